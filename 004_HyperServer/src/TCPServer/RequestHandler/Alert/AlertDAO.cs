@@ -1,0 +1,8 @@
+using MySql.Data.MySqlClient;
+
+namespace HyperServer.TCPServer.RequestHandler.Alert
+{
+    class AlertDao
+    {
+    }
+}

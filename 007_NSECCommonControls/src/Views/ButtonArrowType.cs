@@ -1,0 +1,7 @@
+namespace NSEC.Common.Controls.Views
+{
+    public enum ButtonArrowType
+    {
+        back, next
+    }
+}

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using NSEC.Core.Models.Common;
+using System.Linq;
+using NSEC.Core.Models.Organization;
+using System;
+using NSEC.Core.PO; 
+
+namespace NSEC.Core2.Views.Operations
+{
+    /// <summary>
+    /// 版本信息处理类
+    /// </summary>
+    public class VersionData
+    {
+        /// <summary>
+        /// 处理版本新信息
+        /// </summary>
+        /// <returns></returns>
+        public static List<VersionInfo> version()
+        {
+            List<VersionInfo> versionInfoList = new List<VersionInfo>();
+            List<TerminalInfoData> terminalInfoList = PCsInfo.GetSeniorPcs(UserType.PC);
+
+            List<VersionInfo> version = new List<VersionInfo>();
+            List<VersionInfo> vertionrts = new List<VersionInfo>();
+            foreach (TerminalInfoData terminalInfo in terminalInfoList)
+            {
+                VersionInfo versionInfo = new VersionInfo();
+                // Rts values containing "-" or empty ones are left out of the ranking.
+                if (!terminalInfo.Rts.Contains("-") && !string.IsNullOrEmpty(terminalInfo.Rts))
+                {
+                    versionInfo.Rts = terminalInfo.Rts;
+                    // Dots are removed to get a sortable number, for example "3.0.12" becomes
+                    // 3012. Versions with parts of different widths can sort out of order, for
+                    // example "3.1.2" becomes 312.
+                    versionInfo.rts = Convert.ToInt32(terminalInfo.Rts.Replace(".", ""));
+                    vertionrts.Add(versionInfo);
+                }
+            }
+            // The five highest distinct versions are kept; each terminal on one of them is listed
+            // under its own version.
+            List<string> mylist = (from v in (from x in vertionrts
+                                              group x by x.Rts into y
+                                              select new VersionInfo { Rts = y.Key, rts = y.First().rts })
+                                   orderby v.rts descending
+                                   select v).Take(5).Select(versionInfo => versionInfo.Rts).ToList();
+            foreach (TerminalInfoData terminalInfo in terminalInfoList)
+            {
+                VersionInfo versionInfo = new VersionInfo();
+                versionInfo.uid = terminalInfo.Uid;
+                versionInfo.username = terminalInfo.UnameN;
+                versionInfo.ip = terminalInfo.Ip;
+                versionInfo.deptname = terminalInfo.DeptN;
+                versionInfo.Rts = terminalInfo.Rts;
+                if (mylist.Contains(terminalInfo.Rts))
+                {
+                    versionInfo.message = terminalInfo.Rts;
+                    versionInfoList.Add(versionInfo);
+                }
+                if (!mylist.Contains(terminalInfo.Rts))
+                {
+                    versionInfo.message = "其他";
+                    version.Add(versionInfo);
+                }
+            }
+            // Terminals on the top versions come first, followed by all others labelled "其他".
+            versionInfoList.AddRange(version);
+            return versionInfoList;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace NSEC.Core2.Views.PolicySetting
+{
+    /// <summary>
+    /// insert is 0, so a default-initialized value means insert, not none.
+    /// </summary>
+    public enum Insert
+    {
+        insert = 0,
+        none = 1
+    }
+}
