@@ -298,10 +298,7 @@ namespace NSEC.Util
             InternalResponse response = new InternalResponse();
             try
             {
-                byte[] buffer;
-                BuildRequestHeader(request, out buffer);
-                stream.Write(buffer, 0, buffer.Length);
-                debugTrace += "2";
+                // Compressed before the header is built, so that len is the length sent.
                 if (request.stream != null)
                 {
                     if (request.para.reqCompType != CompressionType.TS_COMPRESSION_NONE)
@@ -316,6 +313,13 @@ namespace NSEC.Util
                         request.stream.Write(buffer3, 0, buffer3.Length);
                         debugTrace += "4";
                     }
+                }
+                byte[] buffer;
+                BuildRequestHeader(request, out buffer);
+                stream.Write(buffer, 0, buffer.Length);
+                debugTrace += "2";
+                if (request.stream != null)
+                {
                     if (request.para.encode)
                     {
                         debugTrace += "5";
@@ -427,7 +431,6 @@ namespace NSEC.Util
                     }
                 }
                 debugTrace += "g";
-                response.error = NSTPError.TS_ERROR_SUCCESS;
             }
             catch (Exception exception)
             {

@@ -22,8 +22,9 @@ namespace ServerCore.Patch
                 {
                     // The trailing separator on basePath stops a sibling folder that shares the
                     // prefix from passing the check. An example is a folder named TSData2.
-                    string basePath = Path.GetFullPath(String.Format("{0}\\", ServerConfig.TSData));
-                    string srcPath = Path.GetFullPath(String.Format("{0}\\{1}", ServerConfig.TSData, req.uri));
+                    // Backslashes become the platform separator, so that GetFullPath resolves ".." on Mono too.
+                    string basePath = Path.GetFullPath(String.Format("{0}\\", ServerConfig.TSData).Replace('\\', Path.DirectorySeparatorChar));
+                    string srcPath = Path.GetFullPath(String.Format("{0}\\{1}", ServerConfig.TSData, req.uri).Replace('\\', Path.DirectorySeparatorChar));
                     // Paths are compared ignoring case to match Windows file system rules.
                     if (!srcPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                     {
@@ -50,11 +51,8 @@ namespace ServerCore.Patch
                         encodeStream.Write(srcData, 0, srcData.Length);
                         encodeStream.Close();
                     }
-                    else
-                    {
-                        FileStream encodeStream = new FileStream(encodePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-                        res.stream = encodeStream;
-                    }
+                    res.stream = new FileStream(encodePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    res.error = TSError.TS_ERROR_SUCCESS;
 
                 }
             }
