@@ -1,5 +1,6 @@
 using Common;
 using Common.PO;
+using ServerCore;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -45,7 +46,7 @@ namespace TSMgr
 
             // When mysql\my56.ini exists beside the executable, the database performance submenu
             // is hidden, so no level handler can be reached from the tray.
-            string path = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + "\\" + "mysql" + "\\" + "my56.ini";
+            string path = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + "\\" + "mysql" + "\\" + "my56.ini";
             if (File.Exists(path))
             {
                 tsmiDatabase.Visible = false;
@@ -236,7 +237,7 @@ namespace TSMgr
             // reports failures from ServerConfig.
             try
             {
-                string app = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + "\\" + "mysql";
+                string app = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + "\\" + "mysql";
                 string iniFile = app + "\\" + "my.ini";
                 string iniMinFile = app + "\\" + "my-small.ini";
                 string iniMedFile = app + "\\" + "my-medium.ini";
