@@ -89,7 +89,7 @@ namespace Common.Tests
             try
             {
                 Assert.True(PolicyPool.GetInstance().Refresh(true));
-                var mine = PolicyPool.GetInstance().GetUserPolicies(uid);
+                var mine = PolicyPool.GetInstance().GetUserPolicies(uid).Where(p => p.policy_id > 9000 && p.policy_id < 9005).ToList();
                 Assert.Equal(new[] { "own", "listed", "all off", "all on" }, mine.Select(p => p.additional));
                 Assert.Equal("2024-01-02 03:04:05", mine[0].time);
                 Assert.Equal(1, mine[0].state);

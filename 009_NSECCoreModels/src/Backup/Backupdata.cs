@@ -107,7 +107,7 @@ namespace NSEC.Core.Models.Backup
                     if (tTerminal != null)
                     {
                         // 游离部门不显示
-                        if (AppProfile.Token.SuperAdmin
+                        if (!AppProfile.Token.SuperAdmin
                             && AppProfile.Token.Orgs != null
                             && AppProfile.Token.Orgs.Count > 0
                             && !AppProfile.Token.Orgs.Contains(tTerminal.deptID))
@@ -172,7 +172,7 @@ namespace NSEC.Core.Models.Backup
                     if (tTerminal != null)
                     {
                         // 游离部门不显示
-                        if (AppProfile.Token.SuperAdmin
+                        if (!AppProfile.Token.SuperAdmin
                             && AppProfile.Token.Orgs != null
                             && AppProfile.Token.Orgs.Count > 0
                             && !AppProfile.Token.Orgs.Contains(tTerminal.deptID))
@@ -188,7 +188,7 @@ namespace NSEC.Core.Models.Backup
                             deptName = tTerminal.deptName,
                             src = msdReader["src"].ToString(),
                             File_extensionName = CommonUtil.GetNullDbValue(msdReader["file_extension"]),
-                            modify_time = Convert.ToDateTime(CommonUtil.GetNullDbValue(msdReader["modify_time"])),
+                            modify_time = msdReader["modify_time"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(msdReader["modify_time"]),
                             BackupName = CommonUtil.GetNullDbValue(msdReader["backup_name"]),
                             BackupTime = Convert.ToDateTime(msdReader["backup_time"]),
                             url = CommonUtil.GetNullDbValue(msdReader["url"]),

@@ -15,6 +15,8 @@ namespace NSEC.Core.Models.Backup
         backupFile,
         dlpPath,
         backupPath,
+        Doc = dlpFile,
+        Path = dlpPath,
     }
 
     /// <summary>

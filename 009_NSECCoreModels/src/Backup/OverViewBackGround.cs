@@ -115,10 +115,10 @@ namespace NSEC.Core.Models.Backup
                         // Rows whose uid is not found in TerminalPool are left out of every total.
                         if (terminal != null)
                         {
-                            // A row is kept for a non-super administrator, or when the department
+                            // A row is kept for a super administrator, or when the department
                             // list is null or empty. Otherwise its department must be in that
                             // list.
-                            if (!AppProfile.Token.SuperAdmin || AppProfile.Token.Orgs == null ||
+                            if (AppProfile.Token.SuperAdmin || AppProfile.Token.Orgs == null ||
                                 AppProfile.Token.Orgs.Count <= 0 || AppProfile.Token.Orgs.Contains(terminal.deptID))
                             {
                                 Progressinfo datainfo = new Progressinfo();

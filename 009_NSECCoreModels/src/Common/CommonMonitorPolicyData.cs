@@ -584,11 +584,10 @@ namespace NSEC.Core.Models.Common
                             comm.Parameters.AddWithValue("@id" + i, policyData.Id);
                             break;
                         case Policy2Flg.Insert:
-                            // Assignment, not append: only the last Insert entry's statement is
-                            // kept. @policyId is added once per Insert entry.
-                            sqlInsert = string.Format(" INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional,common_para)" +
-                                "VALUES(@policyId,@state{0},@name{0},NOW(),@uids{0},@additional{0},@commonpara{0}); ", i);
-                            comm.Parameters.AddWithValue("@policyId", policyData.PolicyId);
+                            // One INSERT per Insert entry, each with its own numbered parameters.
+                            sqlInsert += string.Format(" INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional,common_para)" +
+                                "VALUES(@policyId{0},@state{0},@name{0},NOW(),@uids{0},@additional{0},@commonpara{0}); ", i);
+                            comm.Parameters.AddWithValue("@policyId" + i, policyData.PolicyId);
                             comm.Parameters.AddWithValue("@state" + i, policyData.State);
                             comm.Parameters.AddWithValue("@name" + i, policyData.Name);
                             comm.Parameters.AddWithValue("@uids" + i, policyData.Uid);
@@ -596,15 +595,14 @@ namespace NSEC.Core.Models.Common
                             comm.Parameters.AddWithValue("@commonpara" + i, policyData.CommonPara);
                             break;
                         case Policy2Flg.Update:
-                            // Likewise only the last Update entry's statement is kept, and it uses
-                            // the single @id parameter.
-                            sqlUpdate = string.Format(" UPDATE tbl_policy2 SET state = @state{0},name=@name{0},update_date = NOW(),uids = @uids{0}," +
-                                "additional = @additional{0},common_para=@commonpara{0} WHERE id = @id;", i);
+                            // Likewise one UPDATE per Update entry.
+                            sqlUpdate += string.Format(" UPDATE tbl_policy2 SET state = @state{0},name=@name{0},update_date = NOW(),uids = @uids{0}," +
+                                "additional = @additional{0},common_para=@commonpara{0} WHERE id = @id{0};", i);
                             comm.Parameters.AddWithValue("@state" + i, policyData.State);
                             comm.Parameters.AddWithValue("@name" + i, policyData.Name);
                             comm.Parameters.AddWithValue("@uids" + i, policyData.Uid);
                             comm.Parameters.AddWithValue("@additional" + i, policyData.Additional);
-                            comm.Parameters.AddWithValue("@id", policyData.Id);
+                            comm.Parameters.AddWithValue("@id" + i, policyData.Id);
                             comm.Parameters.AddWithValue("@commonpara" + i, policyData.CommonPara);
                             break;
                     }

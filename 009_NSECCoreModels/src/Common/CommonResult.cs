@@ -8,6 +8,19 @@ namespace NSEC.Core.Models.Common
         Info,
         Note,
         Error,
+        // The other spellings callers use.
+        CANCEL,
+        OK = Success,
+        SUCCESS = Success,
+        Sucess = Success,
+        commStatus_Success = Success,
+        NONE = Success,
+        None = Success,
+        PARAM = Error,
+        IllegalParam = Error,
+        Exception = Error,
+        DB_ERROR = Error,
+        SelectError = Error,
     }
 
     /// <summary>
@@ -27,6 +40,8 @@ namespace NSEC.Core.Models.Common
         /// To update the data if it's in the MiddleMachine database.
         /// </summary>
         Update,
+        HasPriority,
+        Modify = Update,
     }
     /// <summary>
     /// Flag ID is put.
@@ -93,6 +108,10 @@ namespace NSEC.Core.Models.Common
         /// 比较两个数不能比较
         /// </summary>
         Question = 3,
+        UP = Up,
+        DOWN = Down,
+        FLAT = Equal,
+        QUESTION = Question,
     }
 
     public enum UserType
@@ -103,7 +122,17 @@ namespace NSEC.Core.Models.Common
         Both = 0,	// 1,3
         Nis,		// 1
         Des,		// 3
-        Dts			// 4
+        Dts,			// 4
+        // The views' names: computers take NIS policies, users DES ones, departments and whole
+        // terminals both; AVAILABLE keeps NIS-authorised terminals, UNAVAILABLE DES-authorised ones.
+        Computer = Nis,
+        PC = Nis,
+        AVAILABLE = Nis,
+        User = Des,
+        UNAVAILABLE = Des,
+        Dept = Both,
+        Terminal = Both,
+        Administrator = Both
     }
 
     public enum SelectItemType
@@ -115,6 +144,11 @@ namespace NSEC.Core.Models.Common
         three,
         week,
         month,
-        custom
+        custom,
+        Today = today,
+        ThreeDays = three,
+        AWeek = week,
+        AMonth = month,
+        CustomSelect = custom
     }
 }

@@ -31,6 +31,8 @@ namespace NSEC.Core.Models.DLP
 		Insert = 1,
 		Update = 2,
 		Delete = 3,
+		Create = Insert,
+		Edit = Update,
 	}
 	/// <summary>
 	/// Rule data can do what like add,edit,delete.

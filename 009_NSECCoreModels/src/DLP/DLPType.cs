@@ -760,8 +760,8 @@ namespace NSEC.Core.Models.DLP
 
                                 v.OfficialImg = v.Official == 5 ? "0" : "1";
 
-                                // Every child element with these attributes becomes an entry in
-                                // Apps, whatever its element name. A missing ruletype goes through
+                                // <app> children go to Apps and <r3app> children to r3Apps, as
+                                // CreateXml writes them. A missing ruletype goes through
                                 // AttributesZero.
                                 foreach (XmlNode n1 in node.ChildNodes)
                                 {
@@ -781,7 +781,7 @@ namespace NSEC.Core.Models.DLP
                                             Ruletype = CommonUtil.AttributesZero(n1.Attributes["ruletype"])
                                         };
 
-                                        v.Apps.Add(app);
+                                        (n1.Name == "r3app" ? v.r3Apps : v.Apps).Add(app);
                                     }
                                 }
 

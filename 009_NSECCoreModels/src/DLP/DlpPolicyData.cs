@@ -369,10 +369,8 @@ namespace NSEC.Core.Models.DLP
                                 // and ends the parse; this differs from the null-tolerant helpers
                                 // above.
                                 result.IsSpecifiedSize = xnlSize.Attributes["on"].Value;
-                                // Culture-sensitive parse: it reads the invariant text from
-                                // CreateXml correctly only where the current culture's decimal
-                                // separator is a dot.
-                                result.BackupSize = Convert.ToDecimal(xnlSize.Attributes["size"].Value);
+                                // Read with the invariant culture CreateXml writes it in.
+                                result.BackupSize = Convert.ToDecimal(xnlSize.Attributes["size"].Value, CultureInfo.InvariantCulture);
                             }
                         }
 
@@ -384,8 +382,8 @@ namespace NSEC.Core.Models.DLP
                             var xnlNormal = xnlOut.SelectSingleNode("normal");
                             if (xnlNormal != null && xnlNormal.Attributes != null)
                             {
-                                result.OutFile.MaxCount = Convert.ToDecimal(xnlNormal.Attributes["count"].Value);
-                                result.OutFile.MaxDay = Convert.ToDecimal(xnlNormal.Attributes["day"].Value);
+                                result.OutFile.MaxCount = Convert.ToDecimal(xnlNormal.Attributes["count"].Value, CultureInfo.InvariantCulture);
+                                result.OutFile.MaxDay = Convert.ToDecimal(xnlNormal.Attributes["day"].Value, CultureInfo.InvariantCulture);
                                 result.OutFile.Type = xnlNormal.Attributes["type"].Value;
                             }
 

@@ -290,7 +290,7 @@ namespace NSEC.Core.Models.DLP
                         result.file_size = informationnode.Attributes["size_on"].Value;
                         result.file_size_start = Convert.ToInt32(informationnode.Attributes["size_start"].Value);
                         result.file_size_end = Convert.ToInt32(informationnode.Attributes["size_end"].Value);
-                        result.dirs = informationnode.Attributes["dir"].Value.Split(';').ToList();
+                        result.dirs = informationnode.Attributes["dir"].Value.Split(';').Where(s => !string.IsNullOrEmpty(s)).ToList();
                     }
                 }
             }

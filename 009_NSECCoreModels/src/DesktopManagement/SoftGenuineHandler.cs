@@ -19,6 +19,9 @@ namespace NSEC.Core.Models.DesktopManagement
         object _lock = new object();
         List<OmSoftDao> Datas = new List<OmSoftDao>();
         int _miniid = 0;
+        // Rows and smallest id of the last database page, before filtering.
+        [ThreadStatic] private static int pageRows;
+        [ThreadStatic] private static int pageMinId;
         private int isGetData { get; set; }
         private bool isDownload { get; set; }
         private Thread _thread = null;
@@ -78,9 +81,12 @@ namespace NSEC.Core.Models.DesktopManagement
                 {
                     isGetData = 1;
                     lock (_lock) { Datas.AddRange(sbs); }
-                    _miniid =  sbs.Min<OmSoftDao, int>(s => s.id);
                 }
-                if (sbs.Count < 3000)
+                if (pageRows > 0)
+                {
+                    _miniid = pageMinId;
+                }
+                if (pageRows < 3000)
                 {
                     isGetData = 2;
                     break;
@@ -96,6 +102,7 @@ namespace NSEC.Core.Models.DesktopManagement
         private static List<OmSoftDao> GenuineResult( int miniid)
         {
             List<OmSoftDao> list = new List<OmSoftDao>();
+            pageRows = 0;
             MySqlCommand cmd = new MySqlCommand();
             StringBuilder sb = new StringBuilder();
             sb.Append(" SELECT T01.*,T02.icon16 FROM (SELECT * FROM tbl_om_assets_cracksoftware WHERE");
@@ -115,6 +122,8 @@ namespace NSEC.Core.Models.DesktopManagement
                 {
                     while (reader.Read())
                     {
+                        pageRows++;
+                        pageMinId = pageRows == 1 ? Convert.ToInt32(reader["id"]) : Math.Min(pageMinId, Convert.ToInt32(reader["id"]));
                         try
                         {
                             var t = TerminalPool.GetInstance().GetComputer(reader["uid"].ToString());

@@ -161,7 +161,7 @@ namespace NSEC.Core.Models.DesktopManagement
             {
                 if (NativeMethod.NSInit())
                 {
-                    int fb = (int)NativeMethod.GetVolumeDevices(null); //获取数据头地址
+                    long fb = (long)NativeMethod.GetVolumeDevices(null); //获取数据头地址
                     byte[] message = new byte[4096];
                     for (int i = 0; i < 4096; i++)
                     {

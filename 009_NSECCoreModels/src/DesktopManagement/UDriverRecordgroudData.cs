@@ -19,6 +19,9 @@ namespace NSEC.Core.Models.DesktopManagement
     {
         object _lock = new object();
         int _miniid = 0;
+        // Rows and smallest id of the last database page, before filtering.
+        [ThreadStatic] private static int pageRows;
+        [ThreadStatic] private static int pageMinId;
         private int isGetData { get; set; }
         private bool isDownload { get; set; }
         private Thread _thread = null;
@@ -84,9 +87,12 @@ namespace NSEC.Core.Models.DesktopManagement
                     {
                         isGetData = 1;
                         lock (_lock) { Datas.AddRange(Daos); }
-                        _miniid = Daos.Min<UDriverDao, int>(s => s.id);
                     }
-                    if (Daos.Count < 3000)
+                    if (pageRows > 0)
+                    {
+                        _miniid = pageMinId;
+                    }
+                    if (pageRows < 3000)
                     {
                         isGetData = 2;
                         break;
@@ -106,6 +112,7 @@ namespace NSEC.Core.Models.DesktopManagement
         {
             
             List<UDriverDao> list = new List<UDriverDao>();
+            pageRows = 0;
             MySqlCommand cmd = new MySqlCommand();
 
             StringBuilder sb = new StringBuilder();
@@ -162,6 +169,8 @@ namespace NSEC.Core.Models.DesktopManagement
                 {
                     while (reader.Read())
                     {
+                        pageRows++;
+                        pageMinId = pageRows == 1 ? Convert.ToInt32(reader["id"]) : Math.Min(pageMinId, Convert.ToInt32(reader["id"]));
                         try
                         {
                             var t = TerminalPool.GetInstance().GetComputer(reader["uid"].ToString());

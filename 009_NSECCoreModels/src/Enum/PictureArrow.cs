@@ -12,5 +12,7 @@ namespace NSEC.Core.Models.Enum
         Left = 2,       // 左降
         Right = 3,      // 右升
         Equal = 4,      // 持平
+        UP = Up,
+        DOWN = Down,
     }
 }

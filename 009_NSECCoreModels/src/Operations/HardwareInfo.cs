@@ -33,9 +33,9 @@ namespace NSEC.Core.Models.Operations
                             var desComputer = TerminalPool.GetInstance().GetComputer(uid);
                             // Rows for uids the terminal pool does not know are dropped.
                             if (desComputer == null) continue;
-                            // This filter applies only to super admins with a non-empty org list;
-                            // other users see every known terminal.
-                            if (AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(desComputer.deptID)) continue;
+                            // Admins other than super admins, with a non-empty org list, see only
+                            // the terminals of those orgs.
+                            if (!AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(desComputer.deptID)) continue;
 
                             HardwareInfo hi = new HardwareInfo();
                             // A uid seen before reuses its object so detail rows from several

@@ -23,7 +23,9 @@ namespace NSEC.Core.Models.Operations
         [Description("文件")]
         DisFile = 11,
         [Description("补丁文件")]
-        PatchFile = 12
+        PatchFile = 12,
+        [Description("补丁包")]
+        Upgrade = 13
     }
 
     public enum DownloadProgress
@@ -74,6 +76,7 @@ namespace NSEC.Core.Models.Operations
         /// Implicit value one follows Default.
         /// </summary>
         Debugging,//调试分发
+        Repair,//修复分发
     }
 
     public enum RunasType

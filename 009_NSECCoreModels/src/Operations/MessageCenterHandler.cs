@@ -15,6 +15,9 @@ namespace NSEC.Core.Models.Operations
     public class MessageCenterHandler
     {
         private bool isgoon = true;
+        // Rows and smallest id of the last database page, before filtering.
+        private int pageRows;
+        private int pageMinId;
 
         public void Stop()
         {
@@ -47,13 +50,13 @@ namespace NSEC.Core.Models.Operations
                 // With miniid at 0 the first page starts from the newest alert with no lower
                 // bound.
                 List<AlertInfo> infos = GetMessage(miniid);
-                if (infos.Count > 0)
+                if (pageRows > 0)
                 {
-                    miniid = infos.Min(s => s.id);
+                    miniid = pageMinId;
                 }
-                // A page under 3000 rows is taken as the last one. Rows filtered out in GetMessage
-                // lower the count, so a full database page may look short.
-                bool goon = infos.Count < 3000;
+                // A database page under 3000 rows is the last one; rows filtered out in GetMessage
+                // do not count against it.
+                bool goon = pageRows < 3000;
 
                 // The second argument tells the listener whether this is the final page.
                 if (ThreadTranEvent != null && isgoon)
@@ -79,6 +82,7 @@ namespace NSEC.Core.Models.Operations
         private List<AlertInfo> GetMessage(int miniid)
         {
             List<AlertInfo> infos = new List<AlertInfo>();
+            pageRows = 0;
             MySqlCommand cmd = new MySqlCommand();
             StringBuilder sb = new StringBuilder();
             sb.Append(" SELECT *,CASE level WHEN 0 THEN '信息' WHEN 2 THEN '警告' WHEN 4 THEN '紧急' ELSE '' END AS levelmsg FROM tbl_alert");
@@ -98,6 +102,8 @@ namespace NSEC.Core.Models.Operations
                 {
                     while (mReader.Read())
                     {
+                        pageRows++;
+                        pageMinId = pageRows == 1 ? Convert.ToInt32(mReader["id"]) : Math.Min(pageMinId, Convert.ToInt32(mReader["id"]));
                         try
                         {
                             AlertInfo message = new AlertInfo();

@@ -58,8 +58,7 @@ namespace NSEC.Core.Models.Operations
         }
 
         /// <summary>
-        /// Only stores the pid; the next poll carries it in the request header. It is never reset,
-        /// so every later poll sends it again.
+        /// Only stores the pid; the next poll carries it in the request header once.
         /// </summary>
         public void KillProcess(uint pid)
         {
@@ -94,6 +93,7 @@ namespace NSEC.Core.Models.Operations
                 {
                     // killPid travels in the header's second field; 0 means nothing to kill.
                     var cmdData = SocketHelper.BuildPacketHeader(3, killPid);
+                    killPid = 0;
                     networkStream = tcpClient.GetStream();
                     networkStream.Write(cmdData, 0, cmdData.Length);
                     tcpClient.ReceiveTimeout = 3000;

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 
@@ -5,7 +6,7 @@ namespace NSEC.Core.Models.Others
 {
     public class AgentData
     {
-        private readonly string configFile = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + "\\Config\\ui.cfg";
+        private readonly string configFile = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + "\\Config\\ui.cfg";
         public bool isNSEC = true;
         public AgentData()
         {

@@ -23,7 +23,11 @@ namespace NSEC.Core.Models.Others
     public enum UserSorting
     {
         Name = 1,
-        Ip = 2
+        Ip = 2,
+        ByName = Name,
+        NameASC = Name,
+        ByIP = Ip,
+        IPASC = Ip
     }
 
     // 激活管理员状态
@@ -45,5 +49,36 @@ namespace NSEC.Core.Models.Others
         ConnectError2 = 9,//无服务或无网络
         Illegal = 10,//非法入侵
         Expired = 11,//过期
+        // The other spellings callers use: aliases where the meaning is the same, else values of their own.
+        unknown = None,
+        Fail = Failed,
+        AuthExpire = Expired,
+        SuccessAct = Success,
+        AuthSuccess = 20,
+        AuthSwitch = 21,
+        AuthFail = 22,
+        AuthError = 23,
+        AuthWait = 24,
+        AuthVerifyFail = 25,
+        AuthCallFail = 26,
+        AuthException = 27,
+        AuthOutNumber = 28,
+        AuthPermitted = 29,
+        Active = 30,
+        Project = 31,
+        ErrorPost = 32,
+        Error = 33,
+        Complete = 34,
+        SuccessRestartAct = 35,
+        LicenseError = 36,
+        Token = 37,
+        Forward = 38,
+        InputError = 39,
+        InvalidTime = 40,
+        ok = 41,
+        no = 42,
+        mc = 43,
+        exception = 44,
+        err = 45,
     }
 }

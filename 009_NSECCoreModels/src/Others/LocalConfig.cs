@@ -17,7 +17,7 @@ namespace NSEC.Core.Models.Others
 
         private static readonly LocalConfig instance = new LocalConfig();
         private readonly string configFile =
-            Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName)
+            AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/')
             + "\\Config\\config.cfg";
 
         public string IPorWID = "127.0.0.1";
@@ -390,7 +390,7 @@ namespace NSEC.Core.Models.Others
                         IPAddress address;
                         if (IPAddress.TryParse(IPorWID, out address))
                         {
-                            Core.Util.AppProfile.ServIP = IPorWID;
+                            AppProfile.ServIP = IPorWID;
                         }
                         else
                         {
@@ -409,30 +409,30 @@ namespace NSEC.Core.Models.Others
                                 var index = s.IndexOf('=') + 1;
                                 if (s.Contains("ip"))
                                 {
-                                    Core.Util.AppProfile.ServIP = s.Substring(index);
+                                    AppProfile.ServIP = s.Substring(index);
                                 }
                                 else if (s.Contains("saas"))
                                 {
-                                    Core.Util.AppProfile.SaaSMode = (s.Substring(index).Equals("1"));
+                                    AppProfile.SaaSMode = (s.Substring(index).Equals("1"));
                                 }
                             }
                             //是否为SaaS模式
-                            if (Core.Util.AppProfile.SaaSMode)
+                            if (AppProfile.SaaSMode)
                             {
                                 foreach (var s in array)
                                 {
                                     var index = s.IndexOf('=') + 1;
                                     if (s.Contains("port_hb"))
                                     {
-                                        Core.Util.AppProfile.HBPort = Convert.ToInt32(s.Substring(index));
+                                        AppProfile.HBPort = Convert.ToInt32(s.Substring(index));
                                     }
                                     else if (s.Contains("port_master"))
                                     {
-                                        Core.Util.AppProfile.MasterPort = Convert.ToInt32(s.Substring(index));
+                                        AppProfile.MasterPort = Convert.ToInt32(s.Substring(index));
                                     }
                                     else if (s.Contains("port_transit"))
                                     {
-                                        Core.Util.AppProfile.TransitPort = Convert.ToInt32(s.Substring(index));
+                                        AppProfile.TransitPort = Convert.ToInt32(s.Substring(index));
                                     }
                                 }
                             }
@@ -443,7 +443,7 @@ namespace NSEC.Core.Models.Others
                         }
                         break;
                     case IPServerType.PublicDomain:
-                        Core.Util.AppProfile.ServIP = Dns.GetHostEntry(IPorWID).AddressList[0].ToString();
+                        AppProfile.ServIP = Dns.GetHostEntry(IPorWID).AddressList[0].ToString();
                         break;
                 }
             }
@@ -452,8 +452,8 @@ namespace NSEC.Core.Models.Others
                 flags = false;
                 Logger.Log(LOG_LEVEL.Error, "IP_GET_ERROR!!" + e.Message);
             }
-            NSTP.IP = Core.Util.AppProfile.ServIP;
-            NSTP.PORT = Core.Util.AppProfile.MasterPort;
+            NSTP.IP = AppProfile.ServIP;
+            NSTP.PORT = AppProfile.MasterPort;
             return flags;
         }
 

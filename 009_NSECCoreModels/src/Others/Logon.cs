@@ -7,7 +7,10 @@ using NSEC.Util;
 using System;
 using System.Collections;
 using System.Data;
-using System.Data.SQLite;
+// System.Data.SQLite is handed on to Mono's own Mono.Data.Sqlite.
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
+using SQLiteCommand = Mono.Data.Sqlite.SqliteCommand;
+using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
 using System.Linq;
 using System.Text;
 using System.Xml;

@@ -12,8 +12,8 @@ using Common.DB;
 namespace NSEC.Core.Models.Reportform {
     public class IMReportMonths {
         /// <summary>
-        /// Cached for the process; only filled when empty or when its latest month lies past the
-        /// current month or year.
+        /// Cached for the process; only filled when empty or when its latest month lies before the
+        /// current month.
         /// </summary>
         private static List<DateTime> months = new List<DateTime>();
         /// <summary>
@@ -22,17 +22,18 @@ namespace NSEC.Core.Models.Reportform {
         public static List<DateTime> GetMonthPara() {
             DateTime dateNow = DateTime.Now;
             DateTime maxDate = months.Count > 0 ? months.Max() : DateTime.Now;
-            // Year and month are tested separately, so a cached maximum in a later year but
-            // earlier month still refreshes, and the list is appended to, not cleared.
-            if (months.Count <= 0 || maxDate.Year > dateNow.Year || maxDate.Month > dateNow.Month) {
+            // Reloaded, replacing the list, when empty or when its newest month lies before the
+            // current month.
+            if (months.Count <= 0 || maxDate.Year * 12 + maxDate.Month < dateNow.Year * 12 + dateNow.Month) {
+                months.Clear();
                 ReportMonth DateMonth = GetReportMonth();
                 // Moves monthmax to the last day of its month, e.g. 2024-04-17 becomes 2024-04-30,
                 // so every month down to monthmin is listed newest first.
                 DateTime dateMonthStart = DateMonth.monthmax.AddDays(1 - DateMonth.monthmax.Day);
                 DateTime dateMonthEnd = dateMonthStart.AddMonths(1).AddDays(-1);
                 DateMonth.monthmax = dateMonthEnd;
-                for (DateTime i = DateMonth.monthmax; DateTime.Compare(i, DateMonth.monthmin) >= 0; i = i.AddMonths(-1)) {
-                    months.Add(i);
+                for (DateTime i = dateMonthStart; DateTime.Compare(i.AddMonths(1).AddDays(-1), DateMonth.monthmin) >= 0; i = i.AddMonths(-1)) {
+                    months.Add(i.AddMonths(1).AddDays(-1));
                 }
             }
             return months;

@@ -522,22 +522,22 @@ namespace NSEC.Core.Models.Reportform
             // the Count check drives the reload.
             DateTime latest = months.Count > 0 ? months.Max() : DateTime.Now;
 
-            // The cache is reloaded when empty or when its newest month lies after now. Entries
-            // are appended and the list is never cleared.
-            if (months.Count <= 0 || latest.Year > now.Year || latest.Month > now.Month)
+            // The cache is reloaded when empty or when its newest month lies before the current
+            // month; a reload replaces the list.
+            if (months.Count <= 0 || latest.Year * 12 + latest.Month < now.Year * 12 + now.Month)
             {
+                months.Clear();
                 ReportMonth reportMonth = GetReportMonth();
                 // Moves monthmax to the last day of its month; for example, 2019-03-14 becomes
                 // 2019-03-01, then 2019-04-01, then 2019-03-31.
                 DateTime firstDay = reportMonth.monthmax.AddDays(1 - reportMonth.monthmax.Day);
                 reportMonth.monthmax = firstDay.AddMonths(1).AddDays(-1);
 
-                // Steps back one month at a time from that last day while it is still at or after
-                // monthmin. A month whose day-of-month falls before monthmin's day in the same
-                // month is not reached.
-                for (DateTime month = reportMonth.monthmax; DateTime.Compare(month, reportMonth.monthmin) >= 0; month = month.AddMonths(-1))
+                // Steps back one month at a time, listing each month by its last day while that is
+                // still at or after monthmin.
+                for (DateTime first = firstDay; DateTime.Compare(first.AddMonths(1).AddDays(-1), reportMonth.monthmin) >= 0; first = first.AddMonths(-1))
                 {
-                    months.Add(month);
+                    months.Add(first.AddMonths(1).AddDays(-1));
                 }
             }
 

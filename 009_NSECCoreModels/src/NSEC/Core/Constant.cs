@@ -1,5 +1,3 @@
-using Common.DB;
-
 namespace NSEC.Core
 {
     /// <summary>
@@ -17,13 +15,16 @@ namespace NSEC.Core
         Authentication = 4,
         Ultimate = 7,
         ConceptVersion = 10,
-    }
-}
-
-namespace Common.DB
-{
-    public enum DB_Type
-    {
-        DB
+        // The other spellings callers use; NONE, Nos, NIS and One are product lines outside the editions.
+        NONE = -1,
+        _Lite = Lite,
+        _Basic = Basic,
+        _Pro = Professional,
+        _Authentication = Authentication,
+        _Ultimate = Ultimate,
+        _Milestone = ConceptVersion,
+        Nos = 11,
+        NIS = 12,
+        One = 13,
     }
 }

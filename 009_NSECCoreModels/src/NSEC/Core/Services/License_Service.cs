@@ -16,7 +16,25 @@ namespace NSEC.Core.Services
         Activated = 0,
         Trial = 1,
         TrialExpired = 2,
-        LicenseExpired = 3
+        LicenseExpired = 3,
+        // The other spellings callers use for the same states.
+        Unknown = -1,
+        NonActivated = Unknown,
+        Actived = Activated,
+        Activation = Activated,
+        Commercial = Activated,
+        TRIAL = Trial,
+        EXPRIED = TrialExpired,
+        Experience = TrialExpired,
+        Termination = LicenseExpired
+    }
+
+    /// <summary>
+    /// The licence states in which the console's background work stops.
+    /// </summary>
+    public static class ActState
+    {
+        public const ActivationState StateForbid = ActivationState.TrialExpired;
     }
 
     public enum DESLevelState
