@@ -237,17 +237,4 @@ namespace NSEC.Core.Util
         public const int TS_AUDIT_ALL_ACCOUNTS = 0;
         public const int TS_AUDIT_MODE_NONE = 0;
     }
-
-    /// <summary>
-    /// The vendor's name service, which resolves a private domain to the server's address and
-    /// ports ("ip=..&amp;saas=..&amp;port_master=.."). It is not reachable here: the stand-in finds
-    /// nothing, so a private domain does not resolve.
-    /// </summary>
-    public static class WebAPI
-    {
-        public static string GetNDNS(string domain)
-        {
-            return "";
-        }
-    }
 }
