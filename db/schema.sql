@@ -235,7 +235,10 @@ CREATE TABLE IF NOT EXISTS tbl_om_assets_changed (
   event INT);
 CREATE TABLE IF NOT EXISTS tbl_om_assets_cracksoftware (
   id INT NOT NULL AUTO_INCREMENT PRIMARY KEY, uid VARCHAR(64), sha256 VARCHAR(64), name VARCHAR(255),
-  version VARCHAR(128), publisher VARCHAR(255), path TEXT, installed_time VARCHAR(64), state INT DEFAULT 1);
+  version VARCHAR(128), publisher VARCHAR(255), path TEXT, installed_time VARCHAR(64), state INT DEFAULT 1,
+  catalog VARCHAR(64), UNIQUE KEY (uid, sha256));
+CREATE TABLE IF NOT EXISTS tbl_record_screenvideo (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY, uid VARCHAR(64), file VARCHAR(255), custompath TEXT, time DATETIME);
 CREATE TABLE IF NOT EXISTS tbl_om_supportticket (
   id VARCHAR(64) NOT NULL PRIMARY KEY, uid VARCHAR(64), type INT, title VARCHAR(255), content TEXT,
   tel VARCHAR(64), time DATETIME, state INT DEFAULT 0, result TEXT, additional TEXT);

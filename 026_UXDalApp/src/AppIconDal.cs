@@ -1,5 +1,5 @@
 using System.Data;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using NSEC.Util;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;

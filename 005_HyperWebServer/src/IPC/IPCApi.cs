@@ -1,4 +1,4 @@
-using NSEC.ServerCommon;
+using Common;
 using NSEC.Util;
 using System.Net;
 

@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
+using SQLiteCommand = Mono.Data.Sqlite.SqliteCommand;
+using SQLiteTransaction = Mono.Data.Sqlite.SqliteTransaction;
+using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
 using System.IO;
 using System.Linq;
 using NSEC.Common;
-using NSEC.ServerCommon;
+using Common;
+using Common.DB;
 using NSEC.Util;
 using HyperWebServer.Dal.Monitor;
 
@@ -62,8 +66,9 @@ namespace HyperWebServer.Services
             }
 
 
-            string connectionString = string.Format("Data Source ={0}",record_cached_db);
-            string failedConnectionString = string.Format("Data Source ={0}", failed_records_db);
+            // The native SQLite library takes the path as given, so '\' becomes the platform's separator.
+            string connectionString = string.Format("Data Source ={0}",record_cached_db.Replace('\\', Path.DirectorySeparatorChar));
+            string failedConnectionString = string.Format("Data Source ={0}", failed_records_db.Replace('\\', Path.DirectorySeparatorChar));
             conWrite = new SQLiteConnection(connectionString);
             conRead = new SQLiteConnection(connectionString);
             _failedConWrite = new SQLiteConnection(failedConnectionString);
@@ -150,7 +155,7 @@ namespace HyperWebServer.Services
         /// Returns up to readCount records of one type, oldest time first. On an error it returns
         /// whatever rows were read before the error, possibly none.
         /// </summary>
-        public List<RawRecord> GetRecordsByType(Record.RecordType type, int readCount)
+        public List<RawRecord> GetRecordsByType(Dal.Monitor.Record.RecordType type, int readCount)
         {
             List<RawRecord> ret = new List<RawRecord>();
             lock (lockDB)

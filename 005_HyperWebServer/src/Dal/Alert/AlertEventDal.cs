@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using NSEC.Util;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 
 using NSEC.Common.Models.Common.Global;
 

@@ -1,7 +1,7 @@
 using System;
 using MySql.Data.MySqlClient;
 using NSEC.Util;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 
 using HyperWebServer.Model.Monitor.Record;
 using HyperWebServer.Dal.Monitor.Record;

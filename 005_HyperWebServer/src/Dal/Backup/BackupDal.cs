@@ -1,7 +1,7 @@
 using HyperWebServer.Dal.Memcache;
 using HyperWebServer.Model.Backup;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using NSEC.Util;
 using System;
 using System.Collections.Generic;
@@ -121,7 +121,7 @@ namespace HyperWebServer.Dal.Backup
                     model.Des = 0;
                     model.State = 0;
                     string sSize = element.GetAttribute("size");
-                    model.Size = string.IsNullOrEmpty(sSize) ? 0 : int.Parse(sSize);
+                    model.Size = string.IsNullOrEmpty(sSize) ? 0 : long.Parse(sSize);
                     string sMaxBackupVersion = element.GetAttribute("max_backup_version");
                     model.MaxBackupVersion = string.IsNullOrEmpty(sMaxBackupVersion) ? 3 : int.Parse(sMaxBackupVersion);
                     string sReason = element.GetAttribute("reason");
@@ -166,7 +166,7 @@ namespace HyperWebServer.Dal.Backup
                             lstData.Add(new BackupModel()
                             {
                                 Id = int.Parse(reader["id"].ToString()),
-                                Size = int.Parse(reader["size"].ToString()),
+                                Size = long.Parse(reader["size"].ToString()),
                                 Url = DBHelper.GetString(reader["url"]),
                                 FileType = int.Parse(reader["file_type"].ToString()),
                                 BackupTime = Convert.ToDateTime(reader["backup_time"].ToString()),

@@ -4,8 +4,8 @@ using System.Text;
 using System.Xml;
 using MySql.Data.MySqlClient;
 using HyperWebServer.Model.Backup;
-using NSEC.ServerCommon;
-using NSEC.ServerCommon.DB;
+using Common;
+using Common.DB;
 using HyperWebServer.Util;
 using NSEC.Util;
 

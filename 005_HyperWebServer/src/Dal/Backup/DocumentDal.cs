@@ -4,8 +4,8 @@ using System.Linq;
 using System.IO;
 using HyperWebServer.Model.Backup;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon.DB;
-using NSEC.ServerCommon;
+using Common.DB;
+using Common;
 using HyperWebServer.Util;
 using HyperWebServer.Cache.Policy;
 using HyperWebServer.Model.Policy;
@@ -55,7 +55,7 @@ namespace HyperWebServer.Dal.Backup
             }
 
             string customPath = string.Empty;
-            NSEC.ServerCommon.Services.Config.GetInstance().GetConfigData("global-backup_custom_path", ref customPath);
+            Common.Service.Config.GetInstance().GetConfigData("global-backup_custom_path", ref customPath);
             string directPath = string.Empty;
             if (string.IsNullOrEmpty(customPath))
             {
@@ -104,10 +104,9 @@ namespace HyperWebServer.Dal.Backup
                     deleteSubModel = fileIdHistorysInDb.OrderBy(a => a.BackupTime).Take<BackupModel>(deleteCount).ToList();
                     // 删除备份历史
                     BackupDal.DeleteBackupDatas(deleteSubModel.Select(s => s.Id).ToList(), conn, transaction);
-                    // The surviving older versions go to UpdateBackupDatas. When nothing is
-                    // deleted this list stays empty, so no update runs.
-                    updateModel = historyids.Except(deleteSubModel.Select(s => s.Id)).ToList();
                 }
+                // The surviving older versions go to UpdateBackupDatas, which clears their newest flag.
+                updateModel = historyids.Except(deleteSubModel.Select(s => s.Id)).ToList();
 
                 if (updateModel.Count > 0)
                 {
@@ -165,7 +164,7 @@ namespace HyperWebServer.Dal.Backup
                 if (tmpModel.policy_id == 40)
                 {
                     string customPath = string.Empty;
-                    NSEC.ServerCommon.Services.Config.GetInstance().GetConfigData("global-backup_custom_path", ref customPath);
+                    Common.Service.Config.GetInstance().GetConfigData("global-backup_custom_path", ref customPath);
                     if (customPath.Equals(string.Empty))
                     {
                         customPath = string.Format("{0}\\static\\backup", ServerProfile.TSData);

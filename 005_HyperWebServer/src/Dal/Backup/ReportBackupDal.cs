@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using MySql.Data.MySqlClient;
 using HyperWebServer.Model.Backup;
-using NSEC.ServerCommon;
-using NSEC.ServerCommon.DB;
+using Common;
+using Common.DB;
 using HyperWebServer.Util;
 
 namespace HyperWebServer.Dal.Backup
@@ -57,9 +57,7 @@ namespace HyperWebServer.Dal.Backup
                     command.Parameters.AddWithValue("@picturewait", model.Picturewait);
                     command.Parameters.AddWithValue("@drawwait", model.Drawwait);
                     command.Parameters.AddWithValue("@mediawait", model.Mediawait);
-                    // @otherwait is bound to Othersize here. On insert the otherwait column
-                    // receives that value.
-                    command.Parameters.AddWithValue("@otherwait", model.Othersize);
+                    command.Parameters.AddWithValue("@otherwait", model.Otherwait);
                     command.CommandText = sql;
                     command.ExecuteNonQuery();
                     command.Parameters.Clear();
@@ -117,7 +115,7 @@ namespace HyperWebServer.Dal.Backup
                         command.Parameters.AddWithValue("@picturewait", model.Picturewait);
                         command.Parameters.AddWithValue("@drawwait", model.Drawwait);
                         command.Parameters.AddWithValue("@mediawait", model.Mediawait);
-                        command.Parameters.AddWithValue("@otherwait", model.Othersize);
+                        command.Parameters.AddWithValue("@otherwait", model.Otherwait);
                         command.CommandText = sql;
                         command.ExecuteNonQuery();
                         command.Parameters.Clear();
@@ -177,7 +175,7 @@ namespace HyperWebServer.Dal.Backup
                 command.Parameters.AddWithValue("@picturewait", model.Picturewait);
                 command.Parameters.AddWithValue("@drawwait", model.Drawwait);
                 command.Parameters.AddWithValue("@mediawait", model.Mediawait);
-                command.Parameters.AddWithValue("@otherwait", model.Othersize);
+                command.Parameters.AddWithValue("@otherwait", model.Otherwait);
                 command.CommandText = sql;
                 command.ExecuteNonQuery();
                 command.Parameters.Clear();

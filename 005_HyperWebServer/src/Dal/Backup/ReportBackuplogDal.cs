@@ -1,7 +1,7 @@
 using System;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon;
-using NSEC.ServerCommon.DB;
+using Common;
+using Common.DB;
 using HyperWebServer.Util;
 using HyperWebServer.Model.Backup;
 

@@ -1,5 +1,5 @@
 using HyperWebServer.Model.Des;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using System.Collections.Generic;
 using NSEC.Util;
 using MySql.Data.MySqlClient;

@@ -3,7 +3,7 @@ using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using NSEC.Util;
 
 namespace HyperWebServer.Dal.Identity

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using HyperWebServer.Model.Internal;
 
 namespace HyperWebServer.Dal.Internal

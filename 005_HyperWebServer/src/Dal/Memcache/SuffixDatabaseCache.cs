@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Collections;
-using NSEC.ServerCommon;
+using Common;
 
 namespace HyperWebServer.Dal.Memcache
 {

@@ -1,7 +1,7 @@
 using HyperWebServer.Model.Others;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon;
-using NSEC.ServerCommon.DB;
+using Common;
+using Common.DB;
 using System.Collections.Generic;
 
 namespace HyperWebServer.Dal.Others

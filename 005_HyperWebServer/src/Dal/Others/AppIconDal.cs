@@ -1,4 +1,4 @@
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using HyperWebServer.Model.Others;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;

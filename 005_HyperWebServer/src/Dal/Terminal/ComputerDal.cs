@@ -1,7 +1,7 @@
 using HyperWebServer.Model.Terminal;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon;
-using NSEC.ServerCommon.DB;
+using Common;
+using Common.DB;
 using NSEC.Util;
 using System;
 using System.Linq;

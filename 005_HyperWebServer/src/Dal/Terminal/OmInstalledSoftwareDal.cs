@@ -1,6 +1,6 @@
 using HyperWebServer.Model.Terminal;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon;
+using Common;
 using NSEC.Util;
 using System;
 

@@ -1,5 +1,5 @@
 using HyperWebServer.Model.Terminal;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using NSEC.Util;
 using System;
 

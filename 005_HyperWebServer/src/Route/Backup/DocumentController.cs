@@ -5,7 +5,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Threading.Tasks;
-using NSEC.ServerCommon;
+using Common;
 using HyperWebServer.Util;
 
 namespace HyperWebServer.Route.Backup

@@ -1,6 +1,6 @@
 using AxWebServer;
 using HyperWebServer.IPC;
-using NSEC.ServerCommon.Services;
+using Common.Service;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -13,7 +13,7 @@ namespace HyperWebServer.Route.Config
             string uid = ctx.Request.Headers["NSEC-UID"];
             
             IPCApi.PolicyMaskInform(uid, 9);
-            var xmlConfigDoc = NSEC.ServerCommon.Services.Config.GetInstance().GetConfigXmlData();
+            var xmlConfigDoc = Common.Service.Config.GetInstance().GetConfigXmlData();
             if (xmlConfigDoc != null)
             {
                 ctx.Response.StatusCode = 200;

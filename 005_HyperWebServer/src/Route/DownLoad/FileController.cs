@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using System.Xml;
-using NSEC.ServerCommon;
+using Common;
 
 namespace HyperWebServer.Route.DownLoad
 {

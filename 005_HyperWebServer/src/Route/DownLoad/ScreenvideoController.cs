@@ -1,6 +1,6 @@
 using System;
 using AxWebServer;
-using NSEC.ServerCommon;
+using Common;
 using System.IO;
 using System.Threading.Tasks;
 using HyperWebServer.Dal.Monitor.ScreenVideos;

@@ -5,8 +5,7 @@ using HyperWebServer.Model.Global.stat;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NSEC.Common.Models.Common.Global;
-using NSEC.Common.Utils;
-using NSEC.ServerCommon;
+using Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -247,7 +246,7 @@ namespace HyperWebServer.Route.Global
                 case StatInfoType.IPSec:
                     eventCounterItem.IPSec = value;
                     break;
-                case StatInfoType.MoitorPosts:
+                case StatInfoType.MonitorPosts:
                     eventCounterItem.MonitorPosts = value;
                     break;
                 case StatInfoType.IVEvent:

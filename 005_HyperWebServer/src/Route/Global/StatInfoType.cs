@@ -26,7 +26,7 @@ namespace HyperWebServer.Route.Global
         DiskCrpt,  //磁头文件
         UnAuthedConnection, //非法连接
         IPSec,   //内网入侵防御
-        MoitorPosts, //监控帖子
+        MonitorPosts, //监控帖子
         IVEvent, //身份验证事件
         AssetsChanged, //资产指纹变更
         Keyboard,//监控按键

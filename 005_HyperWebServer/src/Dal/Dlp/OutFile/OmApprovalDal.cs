@@ -1,4 +1,4 @@
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using System;
 using System.Collections.Generic;
 using System.Xml;

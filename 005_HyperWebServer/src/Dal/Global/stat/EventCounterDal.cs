@@ -2,7 +2,7 @@ using HyperWebServer.Model.Global.stat;
 using HyperWebServer.Model.Monitor.Record;
 using HyperWebServer.Model.Monitor.ScreenVideos;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using NSEC.Util;
 using System;
 using System.Collections;
@@ -368,7 +368,7 @@ namespace HyperWebServer.Dal.Global.stat
                             }
                             else
                             {
-                                ecm.Date = date.ToString();
+                                ecm.Date = date.ToString("yyyy-MM-dd HH:mm:ss");
                                 ecm.Key = keyType;
                                 ecm.Value = value;
 
@@ -587,9 +587,11 @@ namespace HyperWebServer.Dal.Global.stat
         /// <returns></returns>
         static private Hashtable EventCounterUnitDataHandler(Hashtable eventCounter, string time, string keyType, string uid)
         {
-            // Convert.ToDateTime uses the current culture, and it throws on an unparsable time.
-            // That exception aborts the whole SaveStatEventCounter transaction.
-            var t = Convert.ToDateTime(time);
+            // Callers pass either "yyyyMMddHHmmss" (the DateTime records) or a date text that
+            // Convert.ToDateTime reads. An unparsable time throws and aborts the whole
+            // SaveStatEventCounter transaction.
+            DateTime t;
+            if (!DateTime.TryParseExact(time, "yyyyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out t)) t = Convert.ToDateTime(time);
             // Minutes and seconds are cut off, so 14:59:59 and 14:00:01 fall into the same 14:00
             // bucket.
             var date = new DateTime(t.Year, t.Month, t.Day, t.Hour, 0, 0);
@@ -608,9 +610,7 @@ namespace HyperWebServer.Dal.Global.stat
             }
             else
             {
-                // DateTime.ToString() uses the current culture's format, and MySQL must be able to
-                // parse that format for the date column.
-                ecm.Date = date.ToString();
+                ecm.Date = date.ToString("yyyy-MM-dd HH:mm:ss");
                 ecm.Key = keyType;
                 ecm.Value = 1;
 

@@ -1,6 +1,6 @@
 using HyperWebServer.Model.Global.stat;
 using MySql.Data.MySqlClient;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using NSEC.Util;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using HyperWebServer.Model.Global.stat;
 using HyperWebServer.Model.Monitor.Record;
 using MySql.Data.MySqlClient;
 using NSEC.Common.Models.Common.Global;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -398,7 +398,7 @@ namespace HyperWebServer.Dal.Global.stat
                 "ON DUPLICATE KEY UPDATE web_count=web_count+@webcount,im_count=im_count+@imcount,mail_count=mail_count+@mailcount,leakweb_count=leakweb_count+@leakwebcount, " +
                 "leakusb_count=leakusb_count+@leakusbcount,leak_count=leak_count+@leakcount,fileoper_count=fileoper_count+@fileopercount,screenshot_count=screenshot_count+@screenshotcount,print_count=print_count+@printcount,update_date=NOW();";
 
-            MySqlConnection conn = DBCPool.GetInstance().GetConnection(NSEC.ServerCommon.DB.DB_Type.HYPERENDPOINT);
+            MySqlConnection conn = DBCPool.GetInstance().GetConnection(Common.DB.DB_Type.HYPERENDPOINT);
             MySqlTransaction trans = null;
             MySqlCommand cmd = new MySqlCommand();
             try

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 using System.Collections.Generic;
 using HyperWebServer.Model.Global.stat;
 using HyperWebServer.Model.Monitor.Record;

@@ -1,6 +1,6 @@
 using MySql.Data.MySqlClient;
 using NSEC.Util;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 
 using HyperWebServer.Model.Monitor.Record;
 using Newtonsoft.Json.Linq;

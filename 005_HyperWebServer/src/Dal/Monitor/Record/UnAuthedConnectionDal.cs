@@ -3,7 +3,7 @@ using MySql.Data.MySqlClient;
 using NSEC.Util;
 using System;
 using System.Collections.Generic;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 
 namespace HyperWebServer.Dal.Monitor.Record
 {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using NSEC.ServerCommon.DB;
+using Common.DB;
 
 namespace HyperWebServer.Dal.Monitor.Record
 {

@@ -1,5 +1,4 @@
 using NSEC.Util;
-using NSEC.Common.Models.Monitor.Record;
 
 namespace HyperWebServer.Model.Monitor.Record
 {
