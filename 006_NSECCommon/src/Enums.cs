@@ -7,7 +7,10 @@ namespace NSEC.Common
     {
         HB_Client = 1,
         HB_Console = 2,
-        HB_Server = 3
+        HB_Server = 3,
+        // The server's heartbeat reply (HBHandlerEx): sent by the server (S2C) as a response.
+        S2C = HB_Server,
+        HBResponse = 4
     }
     /// <summary>
     /// Tells which identifier in HBEX addresses the remote end; 0 selects IP.

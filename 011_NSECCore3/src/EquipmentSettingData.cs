@@ -5,7 +5,7 @@ using Common.DB;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.View.Collection3.Views.Other;
 using NSEC.Core.PO;
 using System.Linq;

@@ -5,7 +5,7 @@ using Common.DB;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.View.Collection3.Views.Other;
 using NSEC.Core.PO;
 using System.Linq;
@@ -68,11 +68,10 @@ namespace NSEC.Core3
                             // Uids no longer present in the terminal pool are silently dropped.
                             if (terminal != null)
                             {
-                                // Only a super administrator with a non-empty org list is
-                                // restricted to terminals whose deptID is in that list; everyone
-                                // else, including a super administrator with no orgs, sees all
-                                // terminals.
-                                if (!Token.SuperAdmin || Token.Orgs == null || Token.Orgs.Count <= 0 || Token.Orgs.Contains(terminal.deptID))
+                                // Only an administrator that is not super, with a non-empty org
+                                // list, is restricted to terminals whose deptID is in that list;
+                                // everyone else sees all terminals.
+                                if (Token.SuperAdmin || Token.Orgs == null || Token.Orgs.Count <= 0 || Token.Orgs.Contains(terminal.deptID))
                                 {
                                     PolicyInformationClass _policyData = new PolicyInformationClass();
                                     _policyData.Deptname = terminal.deptName;

@@ -45,9 +45,7 @@ namespace NSEC.Core2.ReportForm
                     element.SetAttribute("type", data.type);
                     element.SetAttribute("uid", data.Uid);
                     element.SetAttribute("message", data.Message);
-                    // The timestamp is the send time for every item, not a time carried by the
-                    // entry.
-                    element.SetAttribute("time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                    element.SetAttribute("time", data.Time.ToString("yyyy-MM-dd HH:mm:ss"));
                     element.SetAttribute("additional", data.Additional);
                     newChild.AppendChild(element);
                 }

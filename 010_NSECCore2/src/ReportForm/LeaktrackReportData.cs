@@ -151,10 +151,10 @@ namespace NSEC.Core2.ReportForm
                     Terminal computer = TerminalPool.GetInstance().GetComputer(reader["uid"].ToString());
                     if (computer != null)
                     {
-                        // Rows are kept unless a super admin has a non-empty org list that
-                        // excludes the terminal's department. Terminals not in the TerminalPool
+                        // Rows are kept unless an admin that is not super has a non-empty org
+                        // list that excludes the terminal's department. Terminals not in the TerminalPool
                         // are always dropped.
-                        if (!AppProfile.Token.SuperAdmin || ((AppProfile.Token.Orgs == null) || (AppProfile.Token.Orgs.Count <= 0)) || AppProfile.Token.Orgs.Contains(computer.deptID))
+                        if (AppProfile.Token.SuperAdmin || ((AppProfile.Token.Orgs == null) || (AppProfile.Token.Orgs.Count <= 0)) || AppProfile.Token.Orgs.Contains(computer.deptID))
                         {
                             LeaKtrackReportInfo info = new LeaKtrackReportInfo();
                             // The merge key is the uid text concatenated with the date's string
@@ -326,7 +326,7 @@ namespace NSEC.Core2.ReportForm
                     Terminal computer = TerminalPool.GetInstance().GetComputer(reader["uid"].ToString());
                     if (computer != null)
                     {
-                        if (!AppProfile.Token.SuperAdmin || ((AppProfile.Token.Orgs == null) || (AppProfile.Token.Orgs.Count <= 0)) || AppProfile.Token.Orgs.Contains(computer.deptID))
+                        if (AppProfile.Token.SuperAdmin || ((AppProfile.Token.Orgs == null) || (AppProfile.Token.Orgs.Count <= 0)) || AppProfile.Token.Orgs.Contains(computer.deptID))
                         {
                             LeaKtrackReportInfo info = new LeaKtrackReportInfo {
                                 uid = reader["uid"].ToString(),
@@ -381,8 +381,7 @@ namespace NSEC.Core2.ReportForm
 
         /// <summary>
         /// Rolls terminal rows up per department (id plus display label), ordered by total
-        /// descending. othercount is not summed here, so it stays 0 on department rows, while
-        /// allcount still includes it.
+        /// descending.
         /// </summary>
         public static List<LeaKtrackReportInfo> DeptInfo(List<LeaKtrackReportInfo> datas)
         {
@@ -398,6 +397,7 @@ namespace NSEC.Core2.ReportForm
                         mailcount = detail.Sum<LeaKtrackReportInfo>(item => item.mailcount),
                         udiskcount = detail.Sum<LeaKtrackReportInfo>(item => item.udiskcount),
                         netdiskcount = detail.Sum<LeaKtrackReportInfo>(item => item.netdiskcount),
+                        othercount = detail.Sum<LeaKtrackReportInfo>(item => item.othercount),
                         allcount = detail.Sum<LeaKtrackReportInfo>(item => item.allcount)
                     };
                 }).OrderByDescending<LeaKtrackReportInfo, int>(x => x.allcount).ToList<LeaKtrackReportInfo>();

@@ -19,7 +19,7 @@ namespace NSEC.Core2.ReportForm
         /// </summary>
         public static List<UserTime> GetMessage(int flg, OperBackgroundPara _para)
         {
-            // Rows come back only for terminals known to the terminal pool and, for a super admin
+            // Rows come back only for terminals known to the terminal pool and, for an admin that is not super,
             // with a non-empty department list, only in those departments; an unknown flg or any
             // database error yields an empty or partial list.
             var ret = new List<UserTime>();
@@ -84,9 +84,9 @@ namespace NSEC.Core2.ReportForm
                         Terminal ter = TerminalPool.GetInstance().GetComputer(rd["uid"].ToString());
                         if (ter != null)
                         {
-                            // The department check applies only to a super admin with a non-empty
-                            // Orgs list; every other token sees all known terminals.
-                            if (AppProfile.Token.SuperAdmin == false || AppProfile.Token.Orgs == null || AppProfile.Token.Orgs.Count <= 0 ||
+                            // The department check applies to an admin that is not super and has
+                            // a non-empty Orgs list; a super admin sees all known terminals.
+                            if (AppProfile.Token.SuperAdmin || AppProfile.Token.Orgs == null || AppProfile.Token.Orgs.Count <= 0 ||
                                 AppProfile.Token.Orgs.Contains(ter.deptID))
                             {
                                 var stat = new UserTime
@@ -151,7 +151,7 @@ namespace NSEC.Core2.ReportForm
                         Terminal ter = TerminalPool.GetInstance().GetComputer(rd["uid"].ToString());
                         if (ter != null)
                         {
-                            if (AppProfile.Token.SuperAdmin == false || AppProfile.Token.Orgs == null || AppProfile.Token.Orgs.Count <= 0 ||
+                            if (AppProfile.Token.SuperAdmin || AppProfile.Token.Orgs == null || AppProfile.Token.Orgs.Count <= 0 ||
                                 AppProfile.Token.Orgs.Contains(ter.deptID))
                             {
                                 // Both values are compared as text: "3" and "3" match, but a

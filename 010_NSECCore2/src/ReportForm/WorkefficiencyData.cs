@@ -223,7 +223,7 @@ namespace NSEC.Core2.ReportForm
                     Core.PO.Terminal ter = Core.Services.TerminalPool.GetInstance().GetComputer(uid);
                     if (ter != null)
                     {
-                        if (Core.AppProfile.Token.SuperAdmin == false || Core.AppProfile.Token.Orgs == null ||
+                        if (Core.AppProfile.Token.SuperAdmin || Core.AppProfile.Token.Orgs == null ||
                             Core.AppProfile.Token.Orgs.Count <= 0 || Core.AppProfile.Token.Orgs.Contains(ter.deptID))
                         {
                             WorkefficiencyInfo info = new WorkefficiencyInfo();

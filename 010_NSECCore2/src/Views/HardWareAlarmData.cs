@@ -78,7 +78,7 @@ namespace NSEC.Core2.Views
                         if (terminal == null)//未找到
                             continue;
 
-                        if (!(NSEC.Core.AppProfile.Token.SuperAdmin && NSEC.Core.AppProfile.Token.Orgs != null && NSEC.Core.AppProfile.Token.Orgs.Count > 0 && !NSEC.Core.AppProfile.Token.Orgs.Contains(terminal.deptID)))
+                        if (!(!NSEC.Core.AppProfile.Token.SuperAdmin && NSEC.Core.AppProfile.Token.Orgs != null && NSEC.Core.AppProfile.Token.Orgs.Count > 0 && !NSEC.Core.AppProfile.Token.Orgs.Contains(terminal.deptID)))
                         {
                             HardWareAlarmInfo itemInfo = new HardWareAlarmInfo()
                                 {

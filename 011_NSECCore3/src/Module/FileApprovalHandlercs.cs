@@ -5,9 +5,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using NSEC.Core;
 using NSEC.Core.PO;
 using NSEC.Core.Services;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Util;
 using System.Data.Common;
 using NSEC.Util;
@@ -81,9 +82,9 @@ namespace NSEC.Core3.Module
                     Terminal t = TerminalPool.GetInstance().GetComputer(reader["uid"].ToString());
                     if (t == null)
                         continue;
-                    // The department filter applies only when SuperAdmin is set and the token
-                    // lists at least one org. With a null or empty org list, every row is kept.
-                    if (AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(t.deptID))
+                    // The department filter applies only when SuperAdmin is not set and the
+                    // token lists at least one org. With a null or empty org list, every row is kept.
+                    if (!AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(t.deptID))
                         continue;
                     FileApprovalClass danmu = new FileApprovalClass();
                     danmu.Username = t.userName;

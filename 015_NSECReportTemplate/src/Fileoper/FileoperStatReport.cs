@@ -89,16 +89,25 @@ namespace NSEC.ReportTemplate.Fileoper
             return dicdept;
         }
 
-        private static Dictionary<string, int> GetFileOps()
+        private static Dictionary<string, int> GetFileOps(List<string> months)
         {
             Dictionary<string, int> dic = new Dictionary<string, int>();
             MySqlConnection conn = GetConn();
             MySqlDataAdapter mda;
             DataSet ds = new DataSet();
 
-            // Counts every row per uid with no date filter, so amount covers all time even when
-            // size covers only the chosen months.
-            mda = new MySqlDataAdapter("SELECT uid, COUNT(*) AS count FROM tbl_fileoper GROUP BY uid", conn);
+            // Counts the rows per uid in the same months as GetSize.
+            string str = "WHERE ";
+            for (int i = 0; i < months.Count; i++)
+            {
+                str = str + "date LIKE @month" + i + " OR ";
+            }
+            str = str.Substring(0, str.Length - 4);
+            mda = new MySqlDataAdapter("SELECT uid, COUNT(*) AS count FROM tbl_fileoper " + str + " GROUP BY uid", conn);
+            for (int i = 0; i < months.Count; i++)
+            {
+                mda.SelectCommand.Parameters.AddWithValue("@month" + i, months[i] + "%");
+            }
             mda.Fill(ds);//填充数据集
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
@@ -159,7 +168,7 @@ namespace NSEC.ReportTemplate.Fileoper
             Dictionary<string, string> ip = GetIP();
             Dictionary<string, string> username = GetUserName();
             Dictionary<string, string> deptname = GetDeptName();
-            Dictionary<string, int> ops = GetFileOps();
+            Dictionary<string, int> ops = GetFileOps(months);
             // Only users with file activity in the given months appear; each must also be present
             // in the IP, user name, department and count maps, or the indexer throws
             // KeyNotFoundException.

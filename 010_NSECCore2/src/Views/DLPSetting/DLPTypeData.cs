@@ -123,8 +123,7 @@ namespace NSEC.Core2.Views.DLPSetting
                 //创建TIEM节点
                 System.Xml.XmlElement timeEle = doc.CreateElement("time");
                 timeEle.SetAttribute("on", CommonUtil.GetNullDbValue(TypeInfo.ontime));
-                // The start time is written as "timestart", but GetAllSetting reads an attribute
-                // named "time".
+                // GetAllSetting reads the start time back from "timestart".
                 timeEle.SetAttribute("timestart", CommonUtil.GetNullDbValue(TypeInfo.timestart.ToString()));
                 tasksEle.AppendChild(timeEle);
                 //创建include_file节点
@@ -189,7 +188,7 @@ namespace NSEC.Core2.Views.DLPSetting
                     if (timeEle != null)
                     {
                         setting.ontime = CommonUtil.AttributesZero(timeEle.Attributes["on"]);
-                        setting.timestart = Convert.ToDateTime(timeEle.Attributes["time"]);
+                        setting.timestart = Convert.ToDateTime(timeEle.Attributes["timestart"]?.Value);
                     }
                     XmlElement includEle = (XmlElement)tasksele.SelectSingleNode("include_file");
                     if (includEle != null)
@@ -579,18 +578,18 @@ namespace NSEC.Core2.Views.DLPSetting
                                 where !string.IsNullOrEmpty(i)
                                 select i;
                     string[] types = query.ToArray();
-                    // Only the last non-empty entry decides the result; each entry overwrites the
-                    // one before it.
+                    // Every non-empty entry must start with "*."; the first one that does not
+                    // decides the result.
                     foreach (string stritem in types)
                     {
-                        // An entry shorter than 2 characters throws here.
-                        if (stritem.Substring(0, 2).Equals("*."))
+                        if (stritem.StartsWith("*."))
                         {
                             result = Result.sucess;
                         }
                         else
                         {
                             result = Result.error;
+                            break;
                         }
                     }
                 }

@@ -1,3 +1,4 @@
+using Common.DB;
 using MySql.Data.MySqlClient;
 using NSEC.Core.Models.DesktopManagement;
 using NSEC.Util;

@@ -259,13 +259,12 @@ namespace NSEC.Core2.Views.DocSecurity
                         {
                             if (node.Attributes != null)
                             {
-                                // Except items read no appname, so it does not survive a round
-                                // trip through CreatXML and back.
                                 DLPFileTypeInfo tentity = new DLPFileTypeInfo
                                 {
                                     type = CommonUtil.IsNullAttributes(node.Attributes["type"]),
                                     mark = CommonUtil.IsNullAttributes(node.Attributes["mark"]),
-                                    guid = CommonUtil.IsNullAttributes(node.Attributes["guid"])
+                                    guid = CommonUtil.IsNullAttributes(node.Attributes["guid"]),
+                                    Appname = CommonUtil.IsNullAttributes(node.Attributes["appname"])
                                 };
                                 info.fileinfo.Add(tentity);
                             }

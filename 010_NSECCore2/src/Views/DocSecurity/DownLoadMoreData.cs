@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
 
+using NSEC.Core;
 using NSEC.Core.Models.Backup.Dao;
 using NSEC.Core.ReportForm;
 using NSEC.Core.Util;
@@ -51,7 +52,7 @@ namespace NSEC.Core2.Views.DocSecurity
 		{
 			bool result = false;
 			string data = string.Format("下载终端 {0} 修改时间为 {1:yyyy-MM-dd HH:mm:ss} 的备份文件", info.Name, info.modify_time);
-			var p = new ReportForm.AdminOperateLogInfo(AppProfile.Token.ID,
+			var p = new NSEC.Core2.ReportForm.AdminOperateLogInfo(AppProfile.Token.ID,
 				(int)AdminOperateModule.USER_OPERATE_MODULE_DATA_COLLECT,
 				(int)AdminOperateAction.USER_OPERATE_DOWNLOAD_BACK_FILE, data, System.DateTime.Now);
 			if (!string.IsNullOrEmpty(info.url))

@@ -5,7 +5,6 @@ using System.Net;
 using NSEC.Util;
 using System.Text;
 using System.IO;
-using EasyHttp.Http;
 
 namespace NSEC.Core2.Views.HTTP
 {
@@ -30,11 +29,12 @@ namespace NSEC.Core2.Views.HTTP
             {
                 string url = string.Format("http://{0}:{1}/download/backupfile?id={2}", AppProfile.ServIP, AppProfile.SVPort, id);
 
-                HttpClient httpClient = new HttpClient();
+                RequestItem request = new RequestItem { URL = url, ResultType = ResultType.Byte };
                 // The server identifies the requesting admin by this header.
-                httpClient.Request.AddExtraHeader("NSEC-UID", AppProfile.Token.ID);
+                request.Header.Add("NSEC-UID", AppProfile.Token.ID);
                 // The response body is written straight to dst, whatever status comes back.
-                var response = httpClient.GetAsFile(url, dst);
+                var response = new HttpHelper().Request(request);
+                File.WriteAllBytes(dst, response.ResultByte ?? new byte[0]);
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     isSuccess = true;

@@ -1,3 +1,4 @@
+using NSEC.Core;
 using NSEC.Core.Models.Monitor;
 using NSEC.Core.PO;
 using NSEC.Core.Services;
@@ -76,7 +77,7 @@ namespace NSEC.Core2.Views.InfoCenter
                     }
                     // The range is bound as parameters, so para.Timestart and para.Timeend reach
                     // MySQL as typed values.
-                    strSql.Append(" day >= @start AND date <= @end");
+                    strSql.Append(" date >= @start AND date <= @end");
                     dc.Parameters.AddWithValue("@start", para.Timestart);
                     dc.Parameters.AddWithValue("@end", para.Timeend);
                     break;

@@ -1,6 +1,8 @@
 using Common.DB;
 using MySql.Data.MySqlClient;
 using NSEC.Common;
+using NSEC.Core;
+using NSEC.Core.PO;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
 using NSEC.Util;

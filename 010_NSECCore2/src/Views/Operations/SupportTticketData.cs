@@ -50,10 +50,10 @@ namespace NSEC.Core2.Views.Operations
                         NSEC.Core.PO.Terminal terminal = TerminalPool.GetInstance().GetComputer(reader["uid"].ToString());
                         if (terminal != null)
                         {
-                            // Department filtering applies only when the token is SuperAdmin and
-                            // has a non-empty Orgs list; otherwise every known terminal's ticket
-                            // is returned.
-                            if (AppProfile.Token.SuperAdmin &&
+                            // Department filtering applies only when the token is not SuperAdmin
+                            // and has a non-empty Orgs list; otherwise every known terminal's
+                            // ticket is returned.
+                            if (!AppProfile.Token.SuperAdmin &&
                                  AppProfile.Token.Orgs != null &&
                                  AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(terminal.deptID))
                             {

@@ -77,9 +77,9 @@ namespace NSEC.Core2.Views.Operations
                     NSEC.Core.PO.Terminal terminal = TerminalPool.GetInstance().GetComputer(reader["uid"].ToString());
                     if (terminal != null)
                     {
-                        // Same department filter as the ticket list: it applies only to a
-                        // SuperAdmin with a non-empty Orgs list.
-                        if (AppProfile.Token.SuperAdmin &&
+                        // Same department filter as the ticket list: it applies only to an
+                        // admin that is not SuperAdmin, with a non-empty Orgs list.
+                        if (!AppProfile.Token.SuperAdmin &&
                        AppProfile.Token.Orgs != null &&
                        AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(terminal.deptID))
                         {

@@ -16,6 +16,8 @@ namespace NSEC.Core2.Views.Operations
         /// <summary>
         /// 升级失败
         /// </summary>
-        fail = 2
+        fail = 2,
+        Success = success,
+        Failure = fail
     }
 }

@@ -10,6 +10,10 @@ namespace NSEC.Core2.Views.Other
         VerFail = 2,
         RegisterSuccess = 3,
         RegisterFail = 4,
-        Neterror = 5
+        Neterror = 5,
+        ProductErr = 6,
+        Flg = 7,
+        Success = 8,
+        ApplyErr = 9
     }
 }

@@ -54,9 +54,9 @@ namespace NSEC.Core2.Views.PolicySetting
 
                     if (terminal != null)
                     {
-                        // A super-admin with a non-empty Orgs list sees only terminals in those
-                        // departments; with no Orgs list every terminal is shown.
-                        if (NSEC.Core.AppProfile.Token.SuperAdmin && NSEC.Core.AppProfile.Token.Orgs != null && NSEC.Core.AppProfile.Token.Orgs.Count > 0)
+                        // An admin that is not super, with a non-empty Orgs list, sees only
+                        // terminals in those departments; otherwise every terminal is shown.
+                        if (!NSEC.Core.AppProfile.Token.SuperAdmin && NSEC.Core.AppProfile.Token.Orgs != null && NSEC.Core.AppProfile.Token.Orgs.Count > 0)
                         {
                             if (NSEC.Core.AppProfile.Token.Orgs.Contains(terminal.deptID) == false)
                             {

@@ -6,6 +6,10 @@ namespace NSEC.Core2.Views.PolicySetting
     public enum Insert
     {
         insert = 0,
-        none = 1
+        none = 1,
+        /// <summary>
+        /// The name 021's AppBanView gives the user's own entries (insert here).
+        /// </summary>
+        select = insert
     }
 }

@@ -329,10 +329,8 @@ namespace NSEC.Core2.Views.PolicySetting
         private List<DesktopBackgroundInfo> GetReportData()
         {
             List<DesktopBackgroundInfo> info = new List<DesktopBackgroundInfo>();
-            // File.Exists is false for a directory, so an existing folder goes through the first
-            // branch and is not emptied; the delete-and-recreate branch runs only when a file has
-            // that name.
-            if (!File.Exists(local))
+            // An existing folder is emptied by deleting and recreating it.
+            if (!Directory.Exists(local))
             {
                 Directory.CreateDirectory(local);
             }

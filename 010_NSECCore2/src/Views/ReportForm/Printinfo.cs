@@ -70,7 +70,7 @@ namespace NSEC.Core2.Views.ReportForm
                             }
                             builder.Append(" AND");
                         }
-                        builder.Append(" day >= @start AND date <= @end");
+                        builder.Append(" date >= @start AND date <= @end");
                         cmd.Parameters.AddWithValue("@start", para.Timestart);
                         cmd.Parameters.AddWithValue("@end", para.Timeend);
                         break;

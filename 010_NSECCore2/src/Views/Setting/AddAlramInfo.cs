@@ -3,7 +3,7 @@ using Common.Utils.WCF;
 using NSEC.Common.Models.Common.HistoryView;
 using MySql.Data.MySqlClient;
 using NSEC.Common.Models.Common.Setting;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Configure.PO;
 using NSEC.Core.Models.LocalPolicy;
 using NSEC.Core.Services;
@@ -14,7 +14,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.Xml;
-using System.Windows;
 using NSEC.Core.Models.AlarmConfig;
 
 namespace NSEC.Core2.Views.Setting

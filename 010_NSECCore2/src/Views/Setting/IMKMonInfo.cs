@@ -2,7 +2,7 @@ using Common.DB;
 using MySql.Data.MySqlClient;
 using NSEC.Common.Models.Common.HistoryView;
 using NSEC.Common.Models.Common.Setting;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Configure.PO;
 using NSEC.Core.PO;
 using NSEC.Core.Util;
@@ -10,7 +10,6 @@ using NSEC.MP.Common;
 using NSEC.Util.Common;
 using System;
 using System.Text;
-using System.Windows;
 using System.Xml;
 
 namespace NSEC.Core2.Views.Setting

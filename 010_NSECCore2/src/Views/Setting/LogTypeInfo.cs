@@ -1,4 +1,4 @@
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Models.LogConfig;
 using NSEC.MP.Common;

@@ -64,9 +64,10 @@ namespace NSEC.Core.Util
         /// </summary>
         public static MySql.Data.MySqlClient.MySqlConnection GetConnection()
         {
-            var open = global::Common.DB.DBCPool.GetInstance().CreateConnection();
-            var conn = new MySql.Data.MySqlClient.MySqlConnection(open.ConnectionString);
-            global::Common.DB.DBCPool.GetInstance().ReleaseConnection(open);
+            // Closed again rather than copied: an opened connection's ConnectionString no longer
+            // holds the password.
+            var conn = global::Common.DB.DBCPool.GetInstance().CreateConnection();
+            conn.Close();
             return conn;
         }
     }

@@ -2,9 +2,6 @@ using NSEC.Core.Services;
 using NSEC.Core2.Views.Util;
 using System;
 using System.Collections.Generic;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Documents;
 
 namespace NSEC.Core2.Views.Ultimate.Equipment
 {

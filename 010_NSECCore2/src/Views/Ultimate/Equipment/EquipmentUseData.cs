@@ -2,7 +2,7 @@ using Common.DB;
 using Common.Utils.WCF;
 using MySql.Data.MySqlClient;
 using NSEC.Common.Models.Common.HistoryView;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.PO;
 using NSEC.Core.Util;
 using NSEC.MP.Common;

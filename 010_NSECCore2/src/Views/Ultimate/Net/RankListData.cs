@@ -3,7 +3,7 @@ using MySql.Data.MySqlClient;
 using NSEC.Common.Models.Common.Global;
 using NSEC.Common.Models.Reportform;
 using NSEC.Core;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Models.EventInfo;
 using NSEC.Core.Models.Reportform;
@@ -119,7 +119,7 @@ namespace NSEC.Core2.Views.Ultimate.Net
 
                 case SelectItemType.CustomSelect:
                     // Only the custom range is parameterised; the other ranges are fixed text.
-                    sql.Append(" day >= @start AND date <= @end");
+                    sql.Append(" date >= @start AND date <= @end");
                     cmd.Parameters.AddWithValue("@start", para.Date.MinDate);
                     cmd.Parameters.AddWithValue("@end", para.Date.MaxDate);
                     break;

@@ -3,7 +3,7 @@ using MySql.Data.MySqlClient;
 using NSEC.Common.Models.Common.Global;
 using NSEC.Common.Models.Reportform;
 using NSEC.Core;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Models.EventInfo;
 using NSEC.Core.Models.Reportform;
@@ -75,9 +75,9 @@ namespace NSEC.Core2.Views.Ultimate.Operations
                             {
                                 tem.ActiveTime = 0;
                             }
-                            // Idle time is whatever running time is left after the adjusted active
-                            // time, so it includes chat and web time.
-                            tem.IdleTime = tem.RunTime - tem.ActiveTime;
+                            // Idle time is the running time left after all active time (as in
+                            // WorkefficiencyData), so it holds no chat or web time.
+                            tem.IdleTime = tem.RunTime - CommonUtil.GetDbZero(reader["user_active"]);
 
                             datas.Add(tem);
                         }

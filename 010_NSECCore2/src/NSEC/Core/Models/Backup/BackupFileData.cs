@@ -183,10 +183,10 @@ namespace NSEC.Core.Models.Backup
                     if (terminal == null)
                         continue;
 
-                    // A row is skipped only when the token is SuperAdmin with a non-empty Orgs
-                    // list that lacks the terminal's department; every other viewer gets all rows
+                    // A row is skipped only when the token is not SuperAdmin and has a non-empty
+                    // Orgs list that lacks the terminal's department; every other viewer gets all rows
                     // whose terminal is known.
-                    if (!(AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(terminal.deptID)))
+                    if (!(!AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(terminal.deptID)))
                     {
                         //向列表里面添加数据
                         BackupFileInfo backupinfo = new BackupFileInfo()
@@ -289,7 +289,7 @@ namespace NSEC.Core.Models.Backup
                     if (terminal == null)
                         continue;
 
-                    if (!(AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(terminal.deptID)))
+                    if (!(!AppProfile.Token.SuperAdmin && AppProfile.Token.Orgs != null && AppProfile.Token.Orgs.Count > 0 && !AppProfile.Token.Orgs.Contains(terminal.deptID)))
                     {
                         //向列表里面添加数据
                         BackupFileInfo backupinfo = new BackupFileInfo();
