@@ -1,4 +1,4 @@
-using HyperServer.Dao;
+using RequestHandler1.Dao;
 using HyperServer.Service.Others;
 using NSEC.Util;
 

@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Text.RegularExpressions;
 
-using System.Data.SQLite;
+using Mono.Data.Sqlite;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
+using SQLiteCommand = Mono.Data.Sqlite.SqliteCommand;
+using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
 using Common;
 
 

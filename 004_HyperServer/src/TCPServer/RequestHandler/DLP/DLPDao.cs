@@ -1,8 +1,8 @@
 using Common.DB;
-using HyperServer.DAO;
+using HyperServer.Dao;
 using HyperServer.PO;
 using HyperServer.PO.Record;
-using HyperServer.TCPServer.RequestHandler.DLP.Model;
+using RequestHandler1.RequestHandler.DES.Model;
 using HyperServer.TCPServer.RequestHandler.DLP.PO;
 using MySql.Data.MySqlClient;
 using NSEC.Util;

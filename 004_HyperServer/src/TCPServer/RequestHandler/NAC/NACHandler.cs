@@ -2,7 +2,6 @@ using ServerCore.PO;
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using HyperServer.TCPServer.Related;
 using HyperServer.TCPServer.RequestHandler.NAC.PO;
 using HyperServer.PO;
 using HyperServer.UDPServer.HeartBeat;

@@ -9,7 +9,6 @@ using NSEC.Util;
 using HyperServer.PO;
 using HyperServer.PO.Record;
 using HyperServer.TCPServer.RequestHandler.OS.PO;
-using NSEC.StatisticsServer.PhotoServer;
 
 
 using Common.DB;
@@ -246,7 +245,7 @@ namespace HyperServer.TCPServer.RequestHandler.OS
             return ret;
         }
 
-        public static bool SaveDeviceEvents(List<HyperServer.PO.Record.SystemDevice> lstRecords)
+        public static bool SaveDeviceEvents(List<global::HyperServer.PO.Record.SystemDevice> lstRecords)
         {
             if (lstRecords == null || lstRecords.Count == 0)
             {

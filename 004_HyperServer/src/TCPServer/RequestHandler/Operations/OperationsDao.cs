@@ -1,7 +1,7 @@
 namespace HyperServer.TCPServer.RequestHandler.Operations
 {
-	using Common.DB;
-	using HyperServer.TCPServer.RequestHandler.Operations.PO;
+	using global::Common.DB;
+	using global::HyperServer.TCPServer.RequestHandler.Operations.PO;
 	using MySql.Data.MySqlClient;
 	using NSEC.Util;
 	using System;

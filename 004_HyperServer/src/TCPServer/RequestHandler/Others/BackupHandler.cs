@@ -6,7 +6,6 @@ using ServerCore.PO;
 using NSEC.Util;
 using HyperServer.PO.Record;
 
-using NSEC.StatisticsServer.PhotoServer;
 
 
 using Common.DB;

@@ -1,4 +1,3 @@
-using HyperMonitor;
 using HyperServer.Service.Monitor32;
 using ServerCore.PO;
 using System;

@@ -8,7 +8,6 @@ using System.Xml;
 using HyperServer.TCPServer.RequestHandler.Reportform.PO;
 using HyperServer.PO;
 using HyperServer.PO.Record;
-using HyperServer.Service.Files;
 using NSEC.Common;
 
 using System.IO;

@@ -9,7 +9,6 @@ using HyperServer.PO;
 using Common.DB;
 using NSEC.Util;
 using System.IO;
-using HyperServer.Service.Files;
 
 namespace HyperServer.TCPServer.RequestHandler.Reportform
 {
@@ -191,7 +190,7 @@ namespace HyperServer.TCPServer.RequestHandler.Reportform
             return result;
         }
 
-        public static void IMCountStat(System.Collections.Generic.List<HyperServer.PO.Record.IMRecord> records)
+        public static void IMCountStat(System.Collections.Generic.List<global::HyperServer.PO.Record.IMRecord> records)
         {
             List<IMCount> count = new List<IMCount>();
             foreach (var record in records)

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Common;
-using Common.Model;
 
 namespace HyperServer.TCPServer.RequestHandler.DLP.PO
 {
