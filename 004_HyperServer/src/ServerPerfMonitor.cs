@@ -177,9 +177,9 @@ namespace HyperServer
 				string fileName = Process.GetCurrentProcess().MainModule.FileName;
 				long totalFreeSpace = 0L;
 				long totalSize = 0L;
-				// The drive comes from the first character of the executable path. If no drive
-				// matches, both sizes become 0 and DriverName keeps its previous value.
-				string name = fileName[0].ToString() + ":\\";
+				// The drive is the root of the executable path (C:\ on Windows, / under Mono). If no
+				// drive matches, both sizes become 0 and DriverName keeps its previous value.
+				string name = Path.GetPathRoot(fileName);
 				DriveInfo[] drives = DriveInfo.GetDrives();
 				for (int i = 0; i < drives.Length; i++)
 				{

@@ -65,7 +65,7 @@ namespace HyperServer.Service
             try
             {
                 System.Collections.Generic.List<string> fileList = new System.Collections.Generic.List<string>();
-                if (HyperServer.Util.ZipHelper.UnZipFile(file, ref fileList))
+                if (global::HyperServer.Util.ZipHelper.UnZipFile(file, ref fileList))
                 {
                     foreach (string tmpfile in fileList)
                     {
@@ -78,7 +78,7 @@ namespace HyperServer.Service
                         }
                     }
                 }
-                HyperServer.Service.Others.ClientPack.MakeClientPack(true);
+                global::HyperServer.Service.Others.ClientPack.MakeClientPack(true);
             }
             catch
             {
@@ -109,7 +109,7 @@ namespace HyperServer.Service
                     {
                         if (string.Compare(System.IO.Path.GetExtension(tmpCabfile.FullName), ".7z", StringComparison.OrdinalIgnoreCase) == 0)
                         {
-                            HyperServer.Util.ZipHelper.UnZipFile(tmpCabfile.FullName, ref fileList);
+                            global::HyperServer.Util.ZipHelper.UnZipFile(tmpCabfile.FullName, ref fileList);
                             break;
                         }
                     }
@@ -124,7 +124,7 @@ namespace HyperServer.Service
                         break;
                     }
                 }
-                HyperServer.Service.Others.ClientPack.MakeClientPack(true);
+                global::HyperServer.Service.Others.ClientPack.MakeClientPack(true);
                 System.IO.File.Delete(zip);
                 System.IO.File.Delete(file);
             }

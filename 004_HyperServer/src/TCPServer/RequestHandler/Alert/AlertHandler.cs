@@ -81,7 +81,7 @@ namespace HyperServer.TCPServer.RequestHandler.Alert
                 return;
             }
 
-            Common.PO.Policy policy =  Common.Service.PolicyPool.GetInstance().GetPolicyInfo(lstRecords[0].uid, (int)StrategyType.LeakTrack);
+            global::Common.PO.Policy policy =  global::Common.Service.PolicyPool.GetInstance().GetPolicyInfo(lstRecords[0].uid, (int)StrategyType.LeakTrack);
             if (policy == null || string.IsNullOrEmpty(policy.additional))
             {
                 return;

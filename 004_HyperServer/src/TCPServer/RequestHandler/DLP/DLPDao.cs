@@ -3,6 +3,7 @@ using HyperServer.Dao;
 using HyperServer.PO;
 using HyperServer.PO.Record;
 using RequestHandler1.RequestHandler.DES.Model;
+using RequestHandler1.RequestHandler.DES.PO;
 using HyperServer.TCPServer.RequestHandler.DLP.PO;
 using MySql.Data.MySqlClient;
 using NSEC.Util;

@@ -1,3 +1,4 @@
+using Common.DB;
 using Common.Dao;
 using Common.Service;
 using HyperServer.PO;

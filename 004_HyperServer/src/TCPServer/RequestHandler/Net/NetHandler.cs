@@ -1,3 +1,4 @@
+using Common.DB;
 using NSEC.Util;
 using ServerCore.PO;
 using System.Collections.Generic;

@@ -63,7 +63,7 @@ namespace HyperServer.TCPServer.RequestHandler.Others
         public static bool InsertAPPsInfoToDB(List<APPInfo> lstAPPs)
         {
             bool bRes = false;
-            MySqlConnection conn = Common.DB.DBCPool.GetInstance().GetConnection(DB_Type.HYPERSEC_DB);
+            MySqlConnection conn = global::Common.DB.DBCPool.GetInstance().GetConnection(DB_Type.HYPERSEC_DB);
             using (MySqlCommand cmd = new MySqlCommand("INSERT INTO tbl_app_db (sha256, file_name, file_path, company, description, file_version, product_version, signed) VALUES (@sha256, @file_name, @file_path, @company, @description, @file_version, @product_version, @signed)", conn))
             {
                 try

@@ -38,11 +38,11 @@ namespace HyperServer.TCPServer.RequestHandler.Others
                         string strRegisterInfo = ((XmlElement)rootNode.SelectSingleNode("register")).OuterXml;
                         Monitor3.GetInstance().ProbeMonitor3(strLicFile, strRegisterInfo);
                         if (HyperServerProfile.ActivationState.LastCheckResult)
-                            Common.Service.Config.UpdateConfigData("global", "backup_db_data", NSEC.Util.Base64Ex.Base64EncodeExUTF8(strRegisterInfo));
+                            global::Common.Service.Config.UpdateConfigData("global", "backup_db_data", NSEC.Util.Base64Ex.Base64EncodeExUTF8(strRegisterInfo));
                     }
 
                     if(HyperServerProfile.ActivationState.LastCheckResult)
-                      Common.Service.Config.UpdateConfigData("global", "backup_db_path", strLicFile);
+                      global::Common.Service.Config.UpdateConfigData("global", "backup_db_path", strLicFile);
 
                     string m_strMachineKey = Monitor1.ProbeMonitor1();
                     string demXml2 = NSEC.Util.RSAHelper.RSAEncryptEx(strPublicKey, m_strMachineKey);

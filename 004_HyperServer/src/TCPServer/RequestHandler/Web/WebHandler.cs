@@ -19,7 +19,7 @@ namespace HyperServer.TCPServer.RequestHandler.Web
             XmlElement re = doc.CreateElement("WebClasses");
             doc.AppendChild(re);
 
-            List<WebInfo> list = HyperServer.Service.Others.WebClassService.GetInstance().GetAllWebs();
+            List<WebInfo> list = global::HyperServer.Service.Others.WebClassService.GetInstance().GetAllWebs();
             foreach (WebInfo wnc in list)
             {
                 XmlElement e = doc.CreateElement("item");
@@ -45,7 +45,7 @@ namespace HyperServer.TCPServer.RequestHandler.Web
             wnc.domain = ele.GetAttribute("domain");
             wnc.related = int.Parse(ele.GetAttribute("related"));
             wnc.type = (WebType)int.Parse(ele.GetAttribute("type"));
-            HyperServer.Service.Others.WebClassService.GetInstance().Set(wnc.domain, wnc);
+            global::HyperServer.Service.Others.WebClassService.GetInstance().Set(wnc.domain, wnc);
 
             response.error = TSError.TS_ERROR_SUCCESS;
             return response;
