@@ -1,10 +1,12 @@
 using HyperServer.TCPServer.RequestHandler.Alert;
 using HyperServer.TCPServer.RequestHandler.Common;
+using HyperServer.TCPServer.RequestHandler.DLP;
 using HyperServer.TCPServer.RequestHandler.File;
 using HyperServer.TCPServer.RequestHandler.Internal;
 using HyperServer.TCPServer.RequestHandler.NAC;
 using HyperServer.TCPServer.RequestHandler.Net;
 using HyperServer.TCPServer.RequestHandler.NSPolicy;
+using HyperServer.TCPServer.RequestHandler.Operations;
 using HyperServer.TCPServer.RequestHandler.Organization;
 using HyperServer.TCPServer.RequestHandler.OS;
 using HyperServer.TCPServer.RequestHandler.Others;
@@ -24,6 +26,7 @@ namespace HyperServer
     {
         public static void RegisterHandler()
         {
+            Handler.RegisterHandler(Command.CMD_TS_M_LOGON, LogonHandler.Logon);
             Handler.RegisterHandler(Command.CMD_TS_MC_SERVTIME, ServInfoHandler.GetServerTime);
             Handler.RegisterHandler(Command.CMD_TS_M_MACHINECODE, ServInfoHandler.GetMachineCode);
             Handler.RegisterHandler(Command.CMD_TS_C_GETPOLICY, PolicyHandler.GetPolicies);
@@ -66,6 +69,9 @@ namespace HyperServer
             Handler.RegisterHandler(Command.CMD_TS_C_APPLOG, OSHandler.APPLogHandler);
             Handler.RegisterHandler(Command.CMD_TS_C_AUTHSETTING, TerminalHandler.TerminalAuthSetting);
             Handler.RegisterHandler(Command.CMD_TS_M_OGRANDTERMINALS, OrganizationHandler.GetOrganizationAndTerminals);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_M_DEAPP, DLPHandler.GetDeApps);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_M_DEAPPHANDLE, DLPHandler.HandleDeApp);
+            Handler.RegisterHandler(Command.CMD_TS_M_DELETEDISTASK, OperationsHandler.DeleteDistributionTask);
             Handler.RegisterHandler(Command.CMD_TS_C_STAT_BASIC, ReportformHandler.ReportBasicStat);
             Handler.RegisterHandler(Command.CMD_TS_M_INTERNALLOG, InternalHandler.SaveInternalHandler);
             Handler.RegisterHandler(Command.CMD_TS_C_SESSIONINFO, OSHandler.ReportSessionInfo);
@@ -87,6 +93,7 @@ namespace HyperServer
             Handler.RegisterHandler(Command.CMD_TS_M_GetDISKCAPACITY, SeverDiskSpace.GetServerSpaceHandle);
             Handler.RegisterHandler(Command.CMD_TS_I_TRIAL, InternalHandler.TrialInfoHandler);
             Handler.RegisterHandler(Command.CMD_TS_M_POSTACT, Monitor32Handler.Handle);
+            Handler.RegisterHandler(Command.CMD_TS_M_POSTACT2, Monitor32Handler.Release);
             Handler.RegisterHandler(Command.CMD_TS_C_TERMINALINFO, TerminalInfoHandler.PackedTerminalInfoHandler);
         }
     }

@@ -94,7 +94,7 @@ namespace HyperServer
 				processStartInfo.CreateNoWindow = true;
 				// TSHost.exe must sit beside this assembly; a failed launch is logged and retried
 				// on the next poll.
-				processStartInfo.FileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\TSHost.exe";
+				processStartInfo.FileName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "TSHost.exe");
 				processStartInfo.Arguments = "-is";
 				processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 				new Process

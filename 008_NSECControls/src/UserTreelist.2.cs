@@ -853,7 +853,7 @@ namespace NSEC.Controls
                 //当选中对象为部门时，不允许拖动
                 if (Convert.ToInt32(dragNode.GetValue("type")) == 1 || Convert.ToInt32(dragNode.GetValue("type")) == 2) return;
                 var targetNode = hitInfo.Node;
-                if (hitInfo.HitInfoType == HitInfoType.Empty || targetNode != null)
+                if (targetNode != null)
                 {
                     tlUser.MakeNodeVisible(targetNode);
                     var parentNode = targetNode.ParentNode;

@@ -106,7 +106,7 @@ namespace NSEC.Controls
         private BarButtonItem bbiComputerName;
         private SvgImageCollection ilUserTree;
 
-        private readonly UserInOrg userInOrg = new UserInOrg();
+        private UserInOrg userInOrg = new UserInOrg();
         private Dictionary<string, UserCount> htDept = new Dictionary<string, UserCount>();
         private Dictionary<string, UserCount> htDeptTmp = new Dictionary<string, UserCount>();
         private readonly ArrayList expandFlg = new ArrayList();

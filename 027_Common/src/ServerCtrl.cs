@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 using System.IO;
 using Common.PO;
@@ -7,32 +6,20 @@ using Microsoft.Win32;
 namespace Common
 {
     /// <summary>
-    /// TSMgr's control of the server: the server runs in TSHost, which the TSMgrSvc service starts and
-    /// which serves while that service runs; the state comes from what ServerPerfMonitor records.
+    /// TSMgr's control of the server: the server runs in TSHost, which the TSMgrSvc service (beside this assembly)
+    /// starts and which serves while that service runs; the state comes from what ServerPerfMonitor records.
     /// </summary>
     public static class ServerCtrl
     {
         private const string ServiceName = "TSMgrSvc";
-        private const string HostName = "TSHost";
 
         public static ServerState GetServerState()
         {
-            if (!IsRunning(HostName))
+            if (Process.GetProcessesByName(ServiceName).Length == 0)
             {
                 return ServerState.STOPPED;
             }
-            object value = null;
-            try
-            {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\EvleBex\\TinyServer"))
-                {
-                    value = key?.GetValue("State");
-                }
-            }
-            catch
-            {
-            }
-            switch (value is int ? (ServerState)(int)value : ServerState.Shutdown)
+            switch (RecordedState())
             {
                 case ServerState.Starting:
                     return ServerState.PENDDB;
@@ -43,19 +30,31 @@ namespace Common
             }
         }
 
+        /// <summary>The state the server last recorded (Shutdown when it never ran).</summary>
+        public static ServerState RecordedState()
+        {
+            try
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\EvleBex\\TinyServer"))
+                {
+                    object value = key?.GetValue("State");
+                    return value is int ? (ServerState)(int)value : ServerState.Shutdown;
+                }
+            }
+            catch
+            {
+                return ServerState.Shutdown;
+            }
+        }
+
         public static void StartServer()
         {
-            if (IsRunning(ServiceName))
+            if (Process.GetProcessesByName(ServiceName).Length > 0)
             {
                 return;
             }
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceName + ".exe");
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            Process.Start(new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory
-            });
+            string dir = Path.GetDirectoryName(typeof(ServerCtrl).Assembly.Location);
+            Process.Start(new ProcessStartInfo(Path.Combine(dir, ServiceName)) { UseShellExecute = false, WorkingDirectory = dir });
         }
 
         public static void ShutdownServer()
@@ -65,16 +64,12 @@ namespace Common
                 try
                 {
                     p.Kill();
+                    p.WaitForExit(5000);
                 }
                 catch
                 {
                 }
             }
-        }
-
-        private static bool IsRunning(string name)
-        {
-            return Process.GetProcessesByName(name).Length > 0;
         }
     }
 }

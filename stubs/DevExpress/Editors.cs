@@ -458,10 +458,13 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get => selectedIndex >= 0 && selectedIndex < Properties.Items.Count ? Properties.Items[selectedIndex].Value : null;
-            set => SelectedIndex = Properties.Items.GetItemIndexByValue(value);
+            set { pendingValue = value; SelectedIndex = Properties.Items.GetItemIndexByValue(value); }
         }
+        // A value set before its items exist (a view's resx applies EditValue before Items.AddRange).
+        private object pendingValue;
         private void Rebuild()
         {
+            if (selectedIndex < 0 && pendingValue != null) selectedIndex = Properties.Items.GetItemIndexByValue(pendingValue);
             Properties.Appearance.ApplyTo(this);
             SuspendLayout();
             foreach (Control c in Controls.OfType<RadioButton>().ToList()) { Controls.Remove(c); c.Dispose(); }
@@ -538,7 +541,7 @@ namespace DevExpress.XtraEditors
             Properties.Appearance.ApplyTo(this);
             if (Properties.DropDownItemHeight > 0) ItemHeight = Properties.DropDownItemHeight;
             if (Items.Cast<object>().SequenceEqual(Properties.Items)) return;
-            var value = EditValue;
+            var value = EditValue ?? pendingValue;
             filling = true;
             Items.Clear();
             foreach (var i in Properties.Items) Items.Add(i);
@@ -548,8 +551,10 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get => (SelectedItem as ImageComboBoxItem)?.Value;
-            set { var item = Properties.Items.GetItem(value); SelectedIndex = item == null ? -1 : Items.IndexOf(item); }
+            set { var item = Properties.Items.GetItem(value); pendingValue = item == null ? value : null; SelectedIndex = item == null ? -1 : Items.IndexOf(item); }
         }
+        // A value set before its items exist (a view's resx applies EditValue before Items.AddRange).
+        private object pendingValue;
         public bool IsEditorActive => Focused;
         public object MenuManager { get; set; }
         public object StyleController { get; set; }

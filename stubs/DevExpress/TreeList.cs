@@ -217,7 +217,9 @@ namespace DevExpress.XtraTreeList
             {
                 record = bl.AddNew();
                 var props = TypeDescriptor.GetProperties(record);
-                for (int i = 0; i < values.Length && i < Columns.Count; i++) props[Columns[i].FieldName]?.SetValue(record, values[i]);
+                // A DataRowView takes the values in its table's column order, as a bound TreeList does.
+                if (record is System.Data.DataRowView drv) for (int i = 0; i < values.Length && i < drv.Row.Table.Columns.Count; i++) drv[i] = values[i];
+                else for (int i = 0; i < values.Length && i < Columns.Count; i++) props[Columns[i].FieldName]?.SetValue(record, values[i]);
                 if (parent != null) props[ParentFieldName]?.SetValue(record, parent.GetValue(KeyFieldName));
                 (record as IEditableObject)?.EndEdit();
             }
@@ -332,7 +334,9 @@ namespace DevExpress.XtraTreeList
             {
                 foreach (var c in keys)
                 {
-                    int r = Comparer.Default.Compare(((TreeListNode)a).GetValue(c) as IComparable ?? "", ((TreeListNode)b).GetValue(c) as IComparable ?? "");
+                    // An empty cell (null) sorts before any value, as in a bound TreeList.
+                    object va = ((TreeListNode)a).GetValue(c), vb = ((TreeListNode)b).GetValue(c);
+                    int r = va == null || vb == null ? (va == null ? 0 : 1) - (vb == null ? 0 : 1) : Comparer.Default.Compare(va, vb);
                     if (r != 0) return c.SortOrder == SortOrder.Descending ? -r : r;
                 }
                 return ((TreeListNode)a).Id.CompareTo(((TreeListNode)b).Id);

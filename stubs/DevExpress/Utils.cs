@@ -116,13 +116,29 @@ namespace DevExpress.Utils
         public ImageCollection(IContainer container) { container?.Add(this); }
         public ImageList List { get; } = new ImageList();
         public ImageList.ImageCollection Images => List.Images;
-        public ImageCollectionStreamer ImageStream { get; set; }
+        private ImageCollectionStreamer imageStream;
+        // A streamer read from a view's resx holds the number of (blank) images, so that the
+        // designer's Images.SetKeyName(i, ...) finds image i.
+        public ImageCollectionStreamer ImageStream
+        {
+            get => imageStream;
+            set { imageStream = value; for (int i = 0; value != null && i < value.Count; i++) List.Images.Add(new Bitmap(List.ImageSize.Width, List.ImageSize.Height)); }
+        }
         public Size ImageSize { get => List.ImageSize; set => List.ImageSize = value; }
         public void BeginInit() { }
         public void EndInit() { }
     }
 
-    public class ImageCollectionStreamer { }
+    [TypeConverter(typeof(ImageCollectionStreamerConverter))]
+    public class ImageCollectionStreamer { public int Count; }
+
+    /// <summary>Reads a streamer from its resx text: the number of images.</summary>
+    public class ImageCollectionStreamerConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) =>
+            value is string s ? new ImageCollectionStreamer { Count = int.Parse(s) } : base.ConvertFrom(context, culture, value);
+    }
 
     public class SvgImageCollection : Component, ISupportInitialize
     {

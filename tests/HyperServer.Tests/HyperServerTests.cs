@@ -14,12 +14,9 @@ using HyperServer.Service.Monitor32;
 using HyperServer.Service.Organization;
 using HyperServer.Service.Others;
 using HyperServer.Service.Record;
-using HyperServer.TCPServer.RequestHandler.Alert;
 using HyperServer.TCPServer.RequestHandler.DLP.PO;
-using HyperServer.TCPServer.RequestHandler.File;
 using HyperServer.TCPServer;
 using HyperServer.TCPServer.RequestHandler.Organization;
-using HyperServer.TCPServer.RequestHandler.Reportform;
 using HyperServer.UDPServer.HeartBeat;
 using MySql.Data.MySqlClient;
 using NSEC.Util;
@@ -31,7 +28,7 @@ using Xunit;
 namespace HyperServer.Tests
 {
     // Runs against the product database that db/schema.sql sets up (MariaDB on 127.0.0.1:3306).
-    public class HyperServerTests
+    public partial class HyperServerTests
     {
         private static object Scalar(string sql, params object[] args)
         {
@@ -139,17 +136,17 @@ namespace HyperServer.Tests
             string body = "<Alerts><a time=\"2026-01-02 03:04:05\" type=\"1\" level=\"4\" data=\"" + data + "\"/>" +
                           "<a time=\"2026-01-02 03:04:06\" type=\"1\" level=\"4\" data=\"" + data + "\"/></Alerts>";
 
-            Assert.Equal(TSError.TS_ERROR_SUCCESS, AlertHandler.ReceiveAlertFromClient(Request(uid, body)).error);
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(38, uid, body).error);
             Assert.Equal(before + 2, alerts.GetUnreadAlertCount());
             Assert.Equal("此用户运行了违规进程：evil.exe", Scalar("SELECT message FROM tbl_alert WHERE uid = @p0 LIMIT 1", uid));
             Assert.EndsWith("evil.exe", alerts.PopLatestAlert().message);
 
             string id = Scalar("SELECT MIN(id) FROM tbl_alert WHERE uid = @p0", uid).ToString();
-            ResponseInfo res = AlertHandler.MarkAlertReaded(Request("", "<MarkReaded><item id=\"" + id + "\"/></MarkReaded>"));
-            Assert.Contains("count=\"" + (before + 1) + "\"", Encoding.UTF8.GetString(((MemoryStream)res.stream).ToArray()));
+            XmlDocument unread = Xml(Send(39, "", "<MarkReaded all=\"False\"><item id=\"" + id + "\"/></MarkReaded>"));
+            Assert.Equal((before + 1).ToString(), unread.SelectSingleNode("/UnReaded/@count").Value);
 
             string id2 = Scalar("SELECT MAX(id) FROM tbl_alert WHERE uid = @p0", uid).ToString();
-            AlertHandler.DeleteAlerts(Request("", "<DeleteAlerts><item id=\"" + id + "\"/><item id=\"" + id2 + "\"/></DeleteAlerts>"));
+            Send(43, "", "<DeleteAlerts all=\"False\"><item id=\"" + id + "\"/><item id=\"" + id2 + "\"/></DeleteAlerts>");
             Assert.Equal(before, alerts.GetUnreadAlertCount());
             Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_alert WHERE uid = @p0", uid)));
         }
@@ -171,23 +168,28 @@ namespace HyperServer.Tests
             Assert.False(HyperServerProfile.ActivationState.DESAuth);
             Assert.Equal("", Monitor1.ProbeMonitor1());
             Assert.Equal(4, Convert.ToInt32(Scalar("SELECT mark FROM tbl_computer WHERE uid = @p0", uid)));
+            // the console's licence release (cmd 109) is refused
+            Assert.Equal(NSTPError.TS_ERROR_ACCESSDENIED, Send(109, "", Base64Ex.Base64EncodeExUTF8("<req version=\"3\"/>")).error);
         }
 
         [Fact]
-        public void Upload_OutsideTSDataIsRefused_AndASoftwareListReachesTheDatabase()
+        public void Files_UploadOutsideTSDataIsRefused_ASoftwareListReachesTheDatabase_AndBackupsWait()
         {
-            Assert.Equal(TSError.TS_ERROR_ACCESSDENIED, FileHandler.UploadFileHandle(new RequestInfo { uri = "\\..\\..\\evil.txt", body = new MemoryStream(new byte[1]) }).error);
+            Assert.False(NSTP.TSUploadFileFromBuffer(new byte[1], "\\..\\..\\evil.txt", null));
 
             string uid = NewUid();
             string list = "<softinfo><s name=\"Editor\" version=\"1.0\" publisher=\"P\"/><s name=\"Game\" version=\"2\"/></softinfo>";
-            RequestInfo req = Request(uid, list);
-            req.uri = "\\data\\softinfo\\" + uid + ".xml";
-            Assert.Equal(TSError.TS_ERROR_SUCCESS, FileHandler.UploadFileHandle(req).error);
+            string uri = "\\data\\softinfo\\" + uid + ".xml";
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(11, uid, list, "", uri).error);
             Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_om_installed_software WHERE uid = @p0", uid)));
 
-            ResponseInfo down = FileHandler.DownloadFileHandle(new RequestInfo { uid = uid, uri = req.uri });
-            Assert.Equal(list, new StreamReader(down.stream).ReadToEnd());
-            Assert.Equal(TSError.TS_ERROR_FILENOTFOUND, FileHandler.DownloadFileHandle(new RequestInfo { uri = "\\nothing.bin" }).error);
+            // plain, and encoded from UpdatePatch's cached copy
+            Assert.Equal(list, Encoding.UTF8.GetString(NSTP.TSDownloadFileToBuffer(uri, null)));
+            Assert.Equal(list, Encoding.UTF8.GetString(NSTP.TSDownloadFileToBuffer(uri, new NSTP_PARA { encode = true })));
+            Assert.Null(NSTP.TSDownloadFileToBuffer("\\nothing.bin", null));
+
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(104, uid, "<root><f id=\"F1\" src=\"C:\\d\\a.docx\" modifyTime=\"2026-01-02 03:04:05\"/></root>").error);
+            Assert.Equal("C:\\d\\a.docx", Scalar("SELECT src FROM tbl_backup_wait WHERE uid = @p0 AND fileid = 'F1'", uid));
         }
 
         [Fact]
@@ -237,11 +239,9 @@ namespace HyperServer.Tests
             foreach (string date in new[] { "2026-01-01", "2026-01-02" })
             {
                 string body = "<BasicStat date=\"" + date + "\"><Time><t type=\"RunningTime\" time=\"100\"/><t type=\"IMTime\" time=\"7\"/></Time></BasicStat>";
-                Assert.Equal(TSError.TS_ERROR_SUCCESS, ReportformHandler.ReportBasicStat(Request(uid, body)).error);
+                Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(75, uid, body).error);
             }
-            ResponseInfo res = ReportformHandler.GetBasicReport(Request("", "<basicreport uids=\"" + uid + "\" dates=\"2026-01-01;2026-01-02;2026-01-03\"/>"));
-            XmlDocument doc = new XmlDocument();
-            doc.Load(res.stream);
+            XmlDocument doc = Xml(Send(34, "", "<basicreport uids=\"" + uid + "\" dates=\"2026-01-01;2026-01-02;2026-01-03\"/>"));
             Assert.Equal("200", doc.SelectSingleNode("/WorkStat/OS/@Run").Value);
             Assert.Equal("14", doc.SelectSingleNode("/WorkStat/OS/@IM").Value);
         }

@@ -381,6 +381,7 @@ namespace FileBackupServer.RequestHandler
                 List<FileUploadData> htdata = de.Value as List<FileUploadData>;
                 if (htdata != null)
                 {
+                    htdata = htdata.OrderBy(s => s.modifytime).ToList();
                     // Frees one slot for the incoming version. Keep 3 with 3 stored: 3 - 3 + 1 =
                     // 1, so the oldest by modifytime is deleted. Keep 3 with 1 stored: -1, so
                     // nothing is deleted.
@@ -648,14 +649,14 @@ namespace FileBackupServer.RequestHandler
                     {
                         info = new FileReportBackup() {
                             filetype=data.filetype,
-                            date=data.modifytime,
+                            date=data.backuptime,
                         };
                     }
                 }
                 else
                 {
                     info.filetype = data.filetype;
-                    info.date = data.modifytime;
+                    info.date = data.backuptime;
                 }
                 info.count -= 1;
                 info.size -= data.size;

@@ -17,6 +17,7 @@ namespace HyperServer.TCPServer
         public static TimeSpan SESSION_TIMEOUT = TimeSpan.FromHours(12);
 
         private readonly Dictionary<string, DateTime> sessions = new Dictionary<string, DateTime>();
+        private readonly Dictionary<string, string> admins = new Dictionary<string, string>();
         private Thread cleaner;
 
         public static SessionManager GetInstance()
@@ -34,14 +35,27 @@ namespace HyperServer.TCPServer
         /// <summary>
         /// A new token for an admin who has logged on.
         /// </summary>
-        public string CreateSession()
+        public string CreateSession(string adminID)
         {
             string token = Guid.NewGuid().ToString().ToUpper();
             lock (sessions)
             {
                 sessions[token] = DateTime.Now;
+                admins[token] = adminID;
             }
             return token;
+        }
+
+        /// <summary>
+        /// The admin a live token belongs to, or null.
+        /// </summary>
+        public string GetAdminID(string token)
+        {
+            string id;
+            lock (sessions)
+            {
+                return VerifySession(token) && admins.TryGetValue(token, out id) ? id : null;
+            }
         }
 
         /// <summary>
@@ -81,6 +95,7 @@ namespace HyperServer.TCPServer
                         foreach (string token in sessions.Where(s => DateTime.Now - s.Value > SESSION_TIMEOUT).Select(s => s.Key).ToList())
                         {
                             sessions.Remove(token);
+                            admins.Remove(token);
                         }
                     }
                 }

@@ -1,5 +1,5 @@
 using NSEC.Controls.Views;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Models.Others;
 using NSEC.Util;
 using System;

@@ -185,8 +185,9 @@ namespace NSEC.OneDLP.Views.DLPSofts
 			ceParentInherit.EditValue = controlAttributes.ParentInherit;
 			ceChildRemove.EditValue = controlAttributes.ChildRemove;
 			ceParentVerify.EditValue = controlAttributes.ParentVerify;
-			ceExplorer.EditValue = controlAttributes.Explorer;
+			// Svchost is set before Explorer: Explorer's handler recomputes ParentVerify from both.
 			ceSvchost.EditValue = controlAttributes.Svchost;
+			ceExplorer.EditValue = controlAttributes.Explorer;
 			ceTrigger.EditValue = controlAttributes.Trigger;
 			ceGlobal.EditValue = controlAttributes.Global;
 			ceProcessDir.EditValue = controlAttributes.ProcessDir;
@@ -204,6 +205,7 @@ namespace NSEC.OneDLP.Views.DLPSofts
 			conditionValidationRule.ErrorType = ErrorType.Information;
 			conditionValidationRule.ErrorText = TextResources.DlpRule010;
 			dxvpMsg.SetValidationRule(teProcess, conditionValidationRule);
+			conditionValidationRule = new ConditionValidationRule { ConditionOperator = ConditionOperator.IsNotBlank, ErrorType = ErrorType.Information };
 			conditionValidationRule.ErrorText = TextResources.Distribution005;
 			dxvpMsg.SetValidationRule(ccbeOS, conditionValidationRule);
 		}

@@ -13,7 +13,7 @@ using NSEC.Common.Controls.Core;
 using NSEC.Controls;
 using NSEC.Controls.Views;
 using NSEC.Core;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Models.Operations;
 using NSEC.Core.Models.Organization;
@@ -21,11 +21,7 @@ using NSEC.Core.Services;
 using NSEC.Core.Util;
 using NSEC.Core2.ReportForm;
 using NSEC.MP.Common;
-using NSEC.OneDLP.Views;
-using NSEC.OneDLP.Views.DLPSetting;
 using NSEC.View.Collection2.Views.DesktopManagement;
-using NSEC.View.Policy.Views.Operations;
-using NSEC.View.Policy.Views.StorageDevice;
 
 namespace NSEC.View.Collection2.Views.CommonControls
 {
@@ -1087,11 +1083,11 @@ namespace NSEC.View.Collection2.Views.CommonControls
             if (null == item)
                 return;
 
-            // Neighbour row to focus after the deletion: the previous row, or handle 1 when the
-            // first row is deleted. Example: deleting handle 2 focuses handle 1.
+            // Neighbour row to focus after the deletion: the previous row, or the new first row
+            // (handle 0) when the first row is deleted. Example: deleting handle 2 focuses handle 1.
             var index = gvPolicy2.FocusedRowHandle > 0
                 ? gvPolicy2.FocusedRowHandle - 1
-                : gvPolicy2.FocusedRowHandle + 1;
+                : 0;
             var sqlArray = new List<string>();
             var otherInfo = new Hashtable();
             switch (_bbiFlg)

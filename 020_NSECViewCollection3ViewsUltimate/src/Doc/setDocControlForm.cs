@@ -102,10 +102,10 @@ namespace NSEC.View.Collection3.Views.Ultimate.Doc
         private List<string> GetAllowList()
         {
             List<string> list = new List<string>();
-            // The split is on both CR and LF with empty entries removed, so "*.doc\r\n\r\n*.pdf"
-            // gives ["*.doc", "*.pdf"]. Lines are not trimmed, so a line of spaces is kept as an
-            // entry.
-            foreach (string str in this.memoEdit1.Text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            // The split is on CR, LF and the ';'/'；' the hint names, with empty entries removed,
+            // so "*.doc;*.pdf\r\n\r\n*.txt" gives ["*.doc", "*.pdf", "*.txt"]. Entries are not
+            // trimmed, so a line of spaces is kept as an entry.
+            foreach (string str in this.memoEdit1.Text.Split(new char[] { '\r', '\n', ';', '；' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 list.Add(str);
             }
@@ -279,7 +279,7 @@ namespace NSEC.View.Collection3.Views.Ultimate.Doc
             this.spinEdit1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this.spinEdit1.Properties.Mask.EditMask = "[0-9]*";
             this.spinEdit1.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            this.spinEdit1.Properties.MaxValue = 4294967296M;
+            this.spinEdit1.Properties.MaxValue = 2147483647M;
             this.spinEdit1.Size = new Size(70, 0x18);
             this.spinEdit1.TabIndex = 20;
             this.spinEdit2.EditValue = decimal.Zero;
@@ -291,7 +291,7 @@ namespace NSEC.View.Collection3.Views.Ultimate.Doc
             this.spinEdit2.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this.spinEdit2.Properties.Mask.EditMask = "[0-9]*";
             this.spinEdit2.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            this.spinEdit2.Properties.MaxValue = 4294967296M;
+            this.spinEdit2.Properties.MaxValue = 2147483647M;
             this.spinEdit2.Size = new Size(70, 0x18);
             this.spinEdit2.TabIndex = 0x15;
             this.memoEdit1.Enabled = false;
@@ -524,8 +524,6 @@ namespace NSEC.View.Collection3.Views.Ultimate.Doc
         /// </summary>
         private void simpleButton1_Click(object sender, EventArgs e)
         {
-            this._info.DocumentInfo.Control.File_type = this.GetCheckState(this.checkEdit6);
-            this._info.DocumentInfo.Control.Size = this.GetCheckState(this.checkEdit5);
             List<string> allowList = this.GetAllowList();
             // At least one program kind must be ticked, otherwise the same message is shown.
             if (((this.checkEdit1.CheckState == CheckState.Unchecked) && (this.checkEdit2.CheckState == CheckState.Unchecked)) && ((this.checkEdit3.CheckState == CheckState.Unchecked) && (this.checkEdit4.CheckState == CheckState.Unchecked)))
@@ -542,10 +540,6 @@ namespace NSEC.View.Collection3.Views.Ultimate.Doc
             }
             else
             {
-                this._info.DocumentInfo.Control.Im = this.GetCheckState(this.checkEdit1);
-                this._info.DocumentInfo.Control.Browser = this.GetCheckState(this.checkEdit2);
-                this._info.DocumentInfo.Control.Mail = this.GetCheckState(this.checkEdit3);
-                this._info.DocumentInfo.Control.Other = this.GetCheckState(this.checkEdit4);
                 // The size range must satisfy start < stop. For example, 100–100 KB is rejected.
                 // The check applies only while size limiting is ticked.
                 if (this.checkEdit5.Checked && (this.spinEdit1.Value >= this.spinEdit2.Value))
@@ -561,11 +555,18 @@ namespace NSEC.View.Collection3.Views.Ultimate.Doc
                 }
                 else
                 {
-                    // Types and both sizes are written only after every check passes. They are
-                    // saved even when their boxes are unticked.
+                    // Everything is written only after every check passes, so a failed check
+                    // followed by Cancel leaves the caller's FileInfo as it was. Types and both
+                    // sizes are saved even when their boxes are unticked.
+                    this._info.DocumentInfo.Control.File_type = this.GetCheckState(this.checkEdit6);
+                    this._info.DocumentInfo.Control.Size = this.GetCheckState(this.checkEdit5);
+                    this._info.DocumentInfo.Control.Im = this.GetCheckState(this.checkEdit1);
+                    this._info.DocumentInfo.Control.Browser = this.GetCheckState(this.checkEdit2);
+                    this._info.DocumentInfo.Control.Mail = this.GetCheckState(this.checkEdit3);
+                    this._info.DocumentInfo.Control.Other = this.GetCheckState(this.checkEdit4);
                     this._info.DocumentInfo.Control.Types = allowList;
-                    // Convert.ToInt32 rounds to the nearest integer and throws OverflowException
-                    // above 2,147,483,647.
+                    // Convert.ToInt32 rounds to the nearest integer; the editors stop at
+                    // 2,147,483,647.
                     this._info.DocumentInfo.Control.Size_Start = Convert.ToInt32(this.spinEdit1.Value);
                     this._info.DocumentInfo.Control.Size_Stop = Convert.ToInt32(this.spinEdit2.Value);
                 }

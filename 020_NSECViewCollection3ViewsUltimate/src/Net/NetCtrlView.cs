@@ -175,10 +175,10 @@ namespace NSEC.View.Collection3.Views.Ultimate.Net {
         public override bool ModuleChange() {
             var common = this.GetCommonParam();
             // Reports a change when either the page-"0" name or the freshly serialized settings
-            // JSON differs from what PaintLayout loaded.
+            // JSON differs from what PaintLayout loaded (the defaults, for an empty Additional).
             if (!common.name.Equals(_policyDatas.Name)) {
                 return true;
-            } else if (!common.additional.Equals(_policyDatas.Additional)) {
+            } else if (!common.additional.Equals(string.IsNullOrEmpty(_policyDatas.Additional) ? NetJsonTool.ToJson(new NetInfo()) : _policyDatas.Additional)) {
                 return true;
             } else {
                 return false;

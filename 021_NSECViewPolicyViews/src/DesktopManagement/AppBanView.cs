@@ -38,7 +38,6 @@ namespace NSEC.View.Policy.Views.DesktopManagement
 
         public override void LoadLayout(Object obj)
         {
-            tlSoftBan.DrawTreeList();
             CommonParam param = obj as CommonParam;
             if (param == null)
             {
@@ -71,6 +70,8 @@ namespace NSEC.View.Policy.Views.DesktopManagement
                 // WindowsData.
                 data.white.AddRange(AppWhiteData.WindowsData());
             }
+            // Drawn after SetIds: the tree ticks the ids only when it reloads.
+            tlSoftBan.DrawTreeList();
             ceWhite.EditValue = data.whiteOn;
             // Both handlers are called by hand because their events do not fire when the loaded
             // value equals the default. They ignore sender and e.
@@ -207,7 +208,7 @@ namespace NSEC.View.Policy.Views.DesktopManagement
             //策略设置如果做了修改，应用库有变化正式通知软件控制目录xml文件更新
             List<SoftInfoItem> list = AppBanData.DrawAppList();
             var count = list.Count;
-            list.AddRange(data.softinfo.Where(info => info.Flg == SoftInfoItem.AppFlg.add)
+            list.AddRange(data.softinfo.Where(info => info.Flg == SoftInfoItem.AppFlg.insert)
                                                 .Select(info => new SoftInfoItem
                                                 {
                                                     ID = info.ID,
@@ -261,7 +262,7 @@ namespace NSEC.View.Policy.Views.DesktopManagement
                 Sig = e.Value4,
                 ID = string.Format("{0:X8}", CommonUtil.GetRadValue(int.MaxValue)),
                 Softtype = e.Value3,
-                Flg = SoftInfoItem.AppFlg.add
+                Flg = SoftInfoItem.AppFlg.insert
             };
             // Softtype values other than 0, 1 or 2 leave Keyword unset.
             switch (Convert.ToInt16(item.Softtype))
@@ -308,7 +309,7 @@ namespace NSEC.View.Policy.Views.DesktopManagement
                         ID = e.ItemId,
                         Sig = e.Sig,
                         Softtype = e.Softtype,
-                        Flg = SoftInfoItem.AppFlg.draw
+                        Flg = SoftInfoItem.AppFlg.exist
                     };
                     switch (Convert.ToInt16(e.Softtype))
                     {
@@ -377,8 +378,8 @@ namespace NSEC.View.Policy.Views.DesktopManagement
                 gcWhite.RefreshDataSource();
             }
             form1.Dispose();
-            // Delete is enabled only when user-selected entries (Insert.select) exist. Built-in
-            // entries (Insert.insert) cannot be deleted or edited.
+            // Delete is enabled only when the admin's own entries (Insert.select) exist. Built-in
+            // entries (Insert.none) cannot be deleted or edited.
             bbiWhiteDel.Enabled = data.white.Count(x => x.insert == Insert.select) > 0;
         }
 
@@ -390,7 +391,7 @@ namespace NSEC.View.Policy.Views.DesktopManagement
                 return;
             }
             // Built-in whitelist entries stay in the list.
-            if (dets.insert == Insert.insert)
+            if (dets.insert == Insert.none)
             {
                 return;
             }
@@ -421,7 +422,7 @@ namespace NSEC.View.Policy.Views.DesktopManagement
             {
                 return;
             }
-            if (dets.insert == Insert.insert)
+            if (dets.insert == Insert.none)
             {
                 return;
             }

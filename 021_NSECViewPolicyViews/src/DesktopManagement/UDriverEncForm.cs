@@ -291,7 +291,7 @@ namespace NSEC.View.Policy.Views.DesktopManagement
                 Policy2Datas driverPolicy2Datas = new Policy2Datas
                 {
                     PolicyId = PolicyId,
-                    Flg = Policy2Flg.HasPriority,
+                    Flg = Policy2Flg.Insert,
                     Name = string.IsNullOrEmpty(this.teName.Text)
                                ? this.teName.Tag.ToString()
                                : this.teName.Text.Trim(),

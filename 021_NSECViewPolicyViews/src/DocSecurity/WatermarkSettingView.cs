@@ -85,6 +85,8 @@ namespace NSEC.View.Policy.Views.DocSecurity
             // field without redrawing once per control, and the single call below draws the
             // preview once.
             this.iseditvaluechanged = true;
+            // icbeDisplay's handler skipped the loaded placement, so the tiling panel follows it here.
+            this.pcPaved.Visible = (this.icbeDisplay.SelectedIndex == 0);
             Font_EditValueChanged(null, null);
         }
 

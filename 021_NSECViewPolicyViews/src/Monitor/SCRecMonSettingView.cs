@@ -2,7 +2,7 @@ using NSEC.Controls;
 using NSEC.Core;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Models.Monitor;
-using NSEC.Core.Util.CommonEventHandler;
+using static NSEC.Core.Util.CommonEventHandler;
 using NSEC.MP.Common;
 using System;
 using System.Windows.Forms;

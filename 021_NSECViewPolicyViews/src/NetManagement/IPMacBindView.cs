@@ -19,7 +19,7 @@ using System.Windows.Forms;
 using NSEC.Core.Models.Operations;
 using NSEC.Core2.Views.NetManagement;
 using NSEC.MP.Common;
-using NSEC.Controls.Core.SelfValidationRule;
+using static NSEC.Controls.Core.SelfValidationRule;
 
 namespace NSEC.View.Policy.Views.NetManagement
 {
@@ -95,8 +95,8 @@ namespace NSEC.View.Policy.Views.NetManagement
              * blue:已绑定
              */
             List<TerminalInfoData> returndata = new List<TerminalInfoData>();
-            // Terminals whose licence text is exactly "未授权" are excluded.
-            List<TerminalInfoData> alldata = PCsInfo.GetSeniorPcs(UserType.Administrator).Where(x => !x.licenseDes.Equals("未授权")).ToList();
+            // Terminals whose licence text is exactly "无授权" (no licence at all) are excluded.
+            List<TerminalInfoData> alldata = PCsInfo.GetSeniorPcs(UserType.Administrator).Where(x => !x.licenseDes.Equals("无授权")).ToList();
 
           
             // Only the first policy row is read.
@@ -274,7 +274,7 @@ namespace NSEC.View.Policy.Views.NetManagement
                 return;
             }
             // 值未更改
-            if (e.OldValue.Equals(e.NewValue))
+            if (Equals(e.OldValue, e.NewValue))
             {
                 return;
             }
@@ -469,9 +469,9 @@ namespace NSEC.View.Policy.Views.NetManagement
             string xmlData = SetIPMacData.CreateXml(_additional, selectData, Convert.ToInt16(operation));
             if (!string.IsNullOrEmpty(xmlData))
             {
-                // A return of -1 is treated as a failed update. InitData below reloads the grid
+                // UpdatePolicy returns 0 on success and 1 on failure. InitData below reloads the grid
                 // either way.
-                if (CommonMonitorPolicyData.UpdatePolicy(PolicyId, _Selectuids, xmlData, 1) != -1)
+                if (CommonMonitorPolicyData.UpdatePolicy(PolicyId, _Selectuids, xmlData, 1) == 0)
                 {
                     if (uidchanged || ipchanged)
                     {

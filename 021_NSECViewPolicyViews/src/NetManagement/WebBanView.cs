@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using NSEC.Controls;
 using NSEC.Core.Models.Common;

@@ -14,17 +14,17 @@ namespace NSEC.Controls.Views.CommonView
             bool isinclude = false;
             try
             {
-                if (Core.AppProfile.Token.SuperAdmin)
+                if (global::NSEC.Core.AppProfile.Token.SuperAdmin)
                 {
                     isinclude = true;
                 }
-                else if (Core.AppProfile.Token.AccessibleModules.Contains(id))
+                else if (global::NSEC.Core.AppProfile.Token.AccessibleModules.Contains(id))
                 {
                     isinclude = true;
                 }
                 else if (id.Equals("59774E84-74F5-A119-6175-D4A0532D3A56", StringComparison.OrdinalIgnoreCase))
                 {
-                    isinclude = Core.AppProfile.Token.Setting;
+                    isinclude = global::NSEC.Core.AppProfile.Token.Setting;
                 }
                 else
                 {
@@ -35,9 +35,9 @@ namespace NSEC.Controls.Views.CommonView
                     {
                         isinclude = true;
                     }
-                    else if (Core.AppProfile.Token != null)
+                    else if (global::NSEC.Core.AppProfile.Token != null)
                     {
-                        foreach (string restilrule in Core.AppProfile.Token.AccessibleModules)
+                        foreach (string restilrule in global::NSEC.Core.AppProfile.Token.AccessibleModules)
                         {
                             if (restilrule.Equals(id))
                             {

@@ -112,7 +112,7 @@ namespace NSEC.Controls.Views.CommonView
                     item.Caption = tagObj.Text;
                     // A button allowed only because it has no AccessGroup still stays hidden
                     // unless the user is super admin or has the module listed.
-                    bool isAllow = Core.AppProfile.Token.SuperAdmin || Core.AppProfile.Token.AccessibleModules.Contains(tagObj.ID);
+                    bool isAllow = global::NSEC.Core.AppProfile.Token.SuperAdmin || global::NSEC.Core.AppProfile.Token.AccessibleModules.Contains(tagObj.ID);
                     item.Visibility = (tagObj.Visable && isAllow) ? BarItemVisibility.Always : BarItemVisibility.Never;
                     // Check buttons share group 1, so only one of them stays down at a time.
                     item.GroupIndex = tagObj.Check ? 1 : 0;

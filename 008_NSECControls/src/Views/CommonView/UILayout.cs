@@ -103,6 +103,7 @@ namespace NSEC.Controls.Views.CommonView
         private bool visable = false;
         private string text;
         private string accessGroup = "";
+        private int policy;
         private Hashtable navTable = new Hashtable();
         
         private string defaultNav;
@@ -125,6 +126,10 @@ namespace NSEC.Controls.Views.CommonView
             if (ribbonNode.Attributes["Group"] != null)
             {
                 accessGroup = ribbonNode.Attributes["Group"].Value;
+            }
+            if (ribbonNode.Attributes["Policy"] != null)
+            {
+                policy = Convert.ToInt32(ribbonNode.Attributes["Policy"].Value);
             }
 
             // With Check false, no children are read, so NavTable stays empty and DefaultNav stays
@@ -176,6 +181,16 @@ namespace NSEC.Controls.Views.CommonView
             get
             {
                 return accessGroup;
+            }
+        }
+        /// <summary>
+        /// Policy number of a policy page (CurrentBarButtonItem.GetPolicy); 0 when not set.
+        /// </summary>
+        public int Policy
+        {
+            get
+            {
+                return policy;
             }
         }
         public string DefaultNav

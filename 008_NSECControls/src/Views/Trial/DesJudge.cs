@@ -6,6 +6,9 @@ namespace NSEC.Controls.Views.Trial
     public enum DesJudge
     {
         First,
-        Other
+        Other,
+        // The activation forms name the first run so: a successful activation then also starts the DLP apps.
+        Blue = First,
+        Import = First
     }
 }

@@ -74,7 +74,7 @@ namespace NSEC.View.Collection.View.DesktopManagement
             foreach (TreeListNode node in treenode.Nodes)
             {
                 this.NavigateTreeNode(node, softId, flg);
-                if (node.GetValue( "itemid").Equals(softId))
+                if (softId.Equals(node.GetValue("itemid")))
                 {
                     // 0 ticks and 1 unticks. Any other value leaves the matched node as it is but
                     // still stops the sibling scan.

@@ -134,5 +134,37 @@ namespace RequestHandler1.Dao
 
             return adminProfile;
         }
+
+        /// <summary>
+        /// The administrator a logon names (cmd 1): name and password hash (lower-hex MD5, as
+        /// tbl_admin.password holds it) must both match one row; otherwise null.
+        /// </summary>
+        public static AdminProfile GetAdminProfile(string name, string password)
+        {
+            AdminProfile adminProfile = null;
+            MySqlConnection dbConnection = DBCPool.GetInstance().GetConnection();
+            try
+            {
+                DataSet temp = new DataSet();
+                using (MySqlCommand dbCommand = new MySqlCommand("SELECT id FROM tbl_admin WHERE name=@name AND password=@password;", dbConnection))
+                {
+                    dbCommand.Parameters.AddWithValue("@name", name);
+                    dbCommand.Parameters.AddWithValue("@password", password);
+                    using (MySqlDataAdapter adapter = new MySqlDataAdapter(dbCommand))
+                    {
+                        if (adapter.Fill(temp) == 1)
+                        {
+                            adminProfile = GetAdminProfile(DBHelper.GetString(temp.Tables[0].Rows[0]["id"]));
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                adminProfile = null;
+            }
+            DBCPool.GetInstance().ReleaseConnection(dbConnection);
+            return adminProfile;
+        }
     }
 }

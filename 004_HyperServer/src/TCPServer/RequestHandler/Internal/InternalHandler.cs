@@ -107,6 +107,7 @@ namespace HyperServer.TCPServer.RequestHandler.Internal
                 int net;
                 net = int.Parse(item.GetAttribute("net")); //0 代表有网 1 代表无网
                 left = int.Parse(item.GetAttribute("left")); //天数
+                serverResponse.error = TSError.TS_ERROR_SUCCESS;
             }
             catch
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using HyperServer.TCPServer.RequestHandler.Operations.PO;
 using NSEC.Util;
+using ServerCore.PO;
 
 namespace HyperServer.TCPServer.RequestHandler.Operations
 {
@@ -50,6 +51,25 @@ namespace HyperServer.TCPServer.RequestHandler.Operations
                 Logger.Log(LOG_LEVEL.ERROR, ex, "OperationsHandler!UpdateInstalledSoftware " + file);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The console deletes distribution tasks once deployed (cmd 74, 010 Views/Operations/PatchData.cs):
+        /// &lt;tasks&gt;&lt;item guid/&gt;&lt;/tasks&gt; → the tasks and their progress rows are removed.
+        /// </summary>
+        public static ResponseInfo DeleteDistributionTask(RequestInfo req)
+        {
+            ResponseInfo res = new ResponseInfo();
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(req.body);
+            List<string> guids = new List<string>();
+            foreach (XmlElement item in doc.SelectNodes("tasks/item"))
+            {
+                guids.Add(item.GetAttribute("guid"));
+            }
+            res.error = OperationsDao.DeleteDistributionTask(guids) < 0 ? TSError.TS_ERROR_DATABASE : TSError.TS_ERROR_SUCCESS;
+            return res;
         }
     }
 }

@@ -284,6 +284,7 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
             }
 
             SessionDao.UpdateSession(lstSessions);
+            result.error = TSError.TS_ERROR_SUCCESS;
 
             return result;
         }
@@ -326,7 +327,7 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
                     TerminalPool.GetInstance().Remove(uid);
                     ClientSessionPool.GetInstance().RemoveSession(uid);
                     IMTaskService.GetInstance().DeletePC(uid);
-                    AuthService.GetInstance().UnAuthPCs(lstTempUid, new List<string>(),true);
+                    AuthService.GetInstance().UnAuthPCs(new List<string> { uid }, new List<string>(),true);
                 }
 
                 result.error = TSError.TS_ERROR_SUCCESS;

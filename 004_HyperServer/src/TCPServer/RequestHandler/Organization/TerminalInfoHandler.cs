@@ -148,12 +148,12 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 				if (string.IsNullOrEmpty(root.GetAttribute("cpu")))
 				{
 					computer.uid = uid;
-					computer.pcName = NSEC.Util.Base64Ex.Base64Decode(GetNodeInnerText(root.SelectNodes("/computerDto/pcName").Item(0)));
-					computer.memory = NSEC.Util.Base64Ex.Base64Decode(GetNodeInnerText(root.SelectNodes("/computerDto/memorySize").Item(0)));
-					computer.cpu = GetNodeInnerText(root.SelectNodes("/computerDto/cpuModel").Item(0));
-					computer.osName = GetNodeInnerText(root.SelectNodes("/computerDto/osName").Item(0));
-					computer.version = GetNodeInnerText(root.SelectNodes("/computerDto/version").Item(0));
-					computer.ip = GetNodeInnerText(root.SelectNodes("/computerDto/ip").Item(0));
+					computer.pcName = NSEC.Util.Base64Ex.Base64Decode(GetNodeInnerText(root.SelectNodes("pcName").Item(0)));
+					computer.memory = NSEC.Util.Base64Ex.Base64Decode(GetNodeInnerText(root.SelectNodes("memorySize").Item(0)));
+					computer.cpu = GetNodeInnerText(root.SelectNodes("cpuModel").Item(0));
+					computer.osName = GetNodeInnerText(root.SelectNodes("osName").Item(0));
+					computer.version = GetNodeInnerText(root.SelectNodes("version").Item(0));
+					computer.ip = GetNodeInnerText(root.SelectNodes("ip").Item(0));
 				}
 				else
 				{

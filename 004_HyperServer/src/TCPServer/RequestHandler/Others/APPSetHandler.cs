@@ -72,6 +72,7 @@ namespace HyperServer.TCPServer.RequestHandler.Others
                     {
                         try
                         {
+                            cmd.Parameters.Clear();
                             cmd.Parameters.AddWithValue("@sha256", objFileInfo.sha256);
                             cmd.Parameters.AddWithValue("@file_name", objFileInfo.file_name);
                             cmd.Parameters.AddWithValue("@file_path", objFileInfo.file_path);
@@ -81,7 +82,6 @@ namespace HyperServer.TCPServer.RequestHandler.Others
                             cmd.Parameters.AddWithValue("@product_version", objFileInfo.product_version);
                             cmd.Parameters.AddWithValue("@signed", objFileInfo.signed);
                             cmd.ExecuteNonQuery();
-                            cmd.Parameters.Clear();
                         }
                         catch { }
                     }

@@ -55,5 +55,15 @@ namespace HyperServer.TCPServer.RequestHandler.Others
             }
             return resp;
         }
+
+        /// <summary>
+        /// cmd 109 (008 Views/Trial/Core/Relieve.cs): the console asks the server to release its
+        /// licence (Base64Ex of &lt;req version/&gt;) before it tells the cloud. The licence stays in
+        /// force: the request is refused and nothing is released.
+        /// </summary>
+        public static ResponseInfo Release(RequestInfo req)
+        {
+            return new ResponseInfo { error = TSError.TS_ERROR_ACCESSDENIED };
+        }
     }
 }

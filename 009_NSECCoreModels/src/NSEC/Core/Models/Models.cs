@@ -321,7 +321,7 @@ namespace NSEC.Core.Models.NetManagement
         }
     }
 
-    public static class WebsiteLibData
+    public partial class WebsiteLibData
     {
         public static bool GetWebLib()
         {

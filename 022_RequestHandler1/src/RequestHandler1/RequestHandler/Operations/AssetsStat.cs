@@ -26,6 +26,7 @@ namespace RequestHandler1.RequestHandler.Operations
         {
 
             ResponseInfo resp = new ResponseInfo();
+            resp.error = TSError.TS_ERROR_SUCCESS;
             return resp;
         }
     }

@@ -1,0 +1,300 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using Common;
+using Common.DB;
+using MySql.Data.MySqlClient;
+using NSEC.Core;
+using NSEC.Core.Models.Common;
+using NSEC.Core.Models.Others;
+using NSEC.Core.Models.Reportform;
+using NSEC.Core.Services;
+using NSEC.Core.Util;
+using NSEC.Util;
+using Xunit;
+
+namespace NSEC.Core.Tests
+{
+    // Runs against the product database that db/schema.sql sets up (MariaDB on 127.0.0.1:3306).
+    public class NSECCoreTests
+    {
+        private static void Exec(string sql, params object[] args)
+        {
+            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
+            try
+            {
+                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+                {
+                    for (int i = 0; i < args.Length; i++)
+                    {
+                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                    }
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                DBCPool.GetInstance().ReleaseConnection(conn);
+            }
+        }
+
+        private static string Md5(string s)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(s)).Select(b => b.ToString("x2")));
+            }
+        }
+
+        private static bool Listening(int port)
+        {
+            try
+            {
+                using (TcpClient c = new TcpClient())
+                {
+                    c.Connect("127.0.0.1", port);
+                    return true;
+                }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        // Admin login: the server is started as 003 does (out/TSConsoleHost.exe), the console sends
+        // CMD_TS_M_LOGON through Logon, a wrong password gets no token, the right one a token that
+        // Parse takes in. No licence is granted, so the activation state is not Activated.
+        [Fact]
+        public void Logon_AgainstServer_RefusesWrongPassword_AndParsesToken()
+        {
+            string outDir = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(NSECCoreTests).Assembly.Location), "..", "..", "..", "out"));
+            Assert.True(File.Exists(Path.Combine(outDir, "TSConsoleHost.exe")), "out/TSConsoleHost.exe is not built");
+            string name = "h" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Exec("INSERT INTO tbl_admin (id, name, create_date, password, super_admin) VALUES (@p0, @p1, NOW(), @p2, 1)",
+                Guid.NewGuid().ToString(), name, Md5("Secret-1"));
+            Process server = null;
+            try
+            {
+                if (!Listening(ServerProfile.MasterServer_Port))
+                {
+                    server = Process.Start(new ProcessStartInfo("mono", "TSConsoleHost.exe")
+                    {
+                        WorkingDirectory = outDir,
+                        UseShellExecute = false,
+                        RedirectStandardOutput = true,
+                        RedirectStandardError = true
+                    });
+                    server.OutputDataReceived += (s, e) => { };
+                    server.ErrorDataReceived += (s, e) => { };
+                    server.BeginOutputReadLine();
+                    server.BeginErrorReadLine();
+                    for (int i = 0; i < 60 && !Listening(ServerProfile.MasterServer_Port); i++)
+                    {
+                        Thread.Sleep(1000);
+                    }
+                }
+                // the console reaches the server the way its configuration says (no config: 127.0.0.1)
+                Assert.True(LocalConfig.GetInstance().GetServInfo());
+                Assert.Equal(ServerProfile.MasterServer_Port, NSTP.PORT);
+
+                Assert.Null(Logon.GetAdminTokenRaw(name, "wrong"));
+                string raw = Logon.GetAdminTokenRaw(name, "Secret-1");
+                Assert.False(string.IsNullOrEmpty(raw));
+                Logon.Parse(raw);
+                Assert.True(AppProfile.Token.SuperAdmin);
+                Assert.NotEqual(ActivationState.Activated, AppProfile.ActivationState.State);
+            }
+            finally
+            {
+                if (server != null && !server.HasExited)
+                {
+                    server.Kill();
+                }
+                Exec("DELETE FROM tbl_admin WHERE name = @p0", name);
+            }
+        }
+
+        // Policy store: insert, overwrite and read back one policy row through CommonMonitorPolicyData.
+        [Fact]
+        public void PolicyStore_RoundTrip()
+        {
+            int policyId = 900000 + new Random().Next(99999);
+            try
+            {
+                Assert.Equal(0, CommonMonitorPolicyData.UpdatePolicy(policyId, "u1;u2", "first", 1));
+                Assert.Equal(0, CommonMonitorPolicyData.UpdatePolicy(policyId, "*", "second", 0));
+                var rows = CommonMonitorPolicyData.GetPolicy2Datas(policyId).Rows;
+                Assert.Equal(1, rows.Count);
+                Assert.Equal("*", rows[0]["uids"]);
+                Assert.Equal("second", rows[0]["additional"]);
+                Assert.Equal(0, Convert.ToInt32(rows[0]["state"]));
+            }
+            finally
+            {
+                Exec("DELETE FROM tbl_policy2 WHERE policy_id = @p0", policyId);
+            }
+        }
+
+        private static Policy2Datas Row(Policy2Flg flg, int id, int policyId, string name)
+        {
+            // TextResources (013) has no resources yet, and the constructor reads one; the batch
+            // only reads the properties set here.
+            var p = (Policy2Datas)FormatterServices.GetUninitializedObject(typeof(Policy2Datas));
+            p.Flg = flg;
+            p.Id = id;
+            p.PolicyId = policyId;
+            p.Name = name;
+            p.State = 1;
+            p.Uid = "*";
+            p.Additional = name;
+            p.CommonPara = "";
+            return p;
+        }
+
+        // A batch with two inserts and two updates stores all four, not only the last of each.
+        [Fact]
+        public void UpdatePolicy_Batch_AppliesEveryInsertAndUpdate()
+        {
+            int policyId = 900000 + new Random().Next(99999);
+            try
+            {
+                CommonMonitorPolicyData.UpdatePolicy(policyId, "*", "a", 1);
+                CommonMonitorPolicyData.UpdatePolicy(policyId + 1, "*", "b", 1);
+                int[] ids = { GetId(policyId), GetId(policyId + 1) };
+                Hashtable batch = new Hashtable
+                {
+                    { 1, Row(Policy2Flg.Insert, 0, policyId, "i1") },
+                    { 2, Row(Policy2Flg.Insert, 0, policyId, "i2") },
+                    { 3, Row(Policy2Flg.Modify, ids[0], policyId, "m1") },
+                    { 4, Row(Policy2Flg.Update, ids[1], policyId + 1, "m2") },
+                };
+                Assert.True(CommonMonitorPolicyData.UpdatePolicy(batch, null, null) > 0);
+                var names = CommonMonitorPolicyData.GetPolicy2Datas(policyId).Rows.Cast<System.Data.DataRow>().Select(r => (string)r["additional"]).OrderBy(s => s).ToList();
+                Assert.Equal(new[] { "i1", "i2", "m1" }, names);
+                Assert.Equal("m2", CommonMonitorPolicyData.GetPolicy2Datas(policyId + 1).Rows[0]["additional"]);
+            }
+            finally
+            {
+                Exec("DELETE FROM tbl_policy2 WHERE policy_id IN (@p0, @p1)", policyId, policyId + 1);
+            }
+        }
+
+        private static int GetId(int policyId)
+        {
+            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
+            try
+            {
+                using (MySqlCommand cmd = new MySqlCommand("SELECT id FROM tbl_policy2 WHERE policy_id = @p", conn))
+                {
+                    cmd.Parameters.AddWithValue("@p", policyId);
+                    return Convert.ToInt32(cmd.ExecuteScalar());
+                }
+            }
+            finally
+            {
+                DBCPool.GetInstance().ReleaseConnection(conn);
+            }
+        }
+
+        // The terminal rules the DAOs rest on: licence bits of mark, and an admin limited to
+        // departments sees only their terminals in the _A lists and through GetUserbyAuth.
+        [Fact]
+        public void TerminalPool_AuthBitsAndAdminOrgs()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<OrganizationInfo><Organizations><item ID='d1' Parent='' Name='Sales'/><item ID='d2' Parent='' Name='R&amp;D'/></Organizations>" +
+                "<Terminals><item uid='a' ip='10.0.0.1' mark='128' name='alice' parent_id='d1'/>" +
+                "<item uid='b' ip='10.0.0.2' mark='384' name='bob' parent_id='d2'/>" +
+                "<item uid='c' ip='10.0.0.3' mark='129' name='carol' parent_id='d1'/></Terminals></OrganizationInfo>");
+            var saved = AppProfile.Token;
+            try
+            {
+                TerminalPool pool = TerminalPool.GetInstance();
+                pool.Load(doc);
+                Assert.Equal("Sales", pool.GetComputer("a").deptName);
+                Assert.True(pool.GetComputer("b").IsDESAuth() && pool.GetComputer("b").IsNISAuth());
+                Assert.True(pool.GetComputer("c").IsUnAvilable());
+                Assert.Equal(new[] { "a", "b" }, pool.GetNisComputers().Select(t => t.uid).OrderBy(u => u));
+
+                AppProfile.Token = new NSEC.Core.Models.Logon.AdminToken { SuperAdmin = false, Management = "1", Orgs = { "d1" } };
+                Assert.Equal(new[] { "a" }, pool.GetNisComputers_A().Select(t => t.uid));
+                Assert.Empty(pool.GetDesComputers_A());
+                Assert.Null(pool.GetUserbyAuth("b"));
+                Assert.NotNull(pool.GetUserbyAuth("a"));
+            }
+            finally
+            {
+                AppProfile.Token = saved;
+            }
+        }
+
+        // A licence not signed by the vendor is refused and leaves the activation state alone; the
+        // edition check fails when the licensed NIS type is below the edition.
+        [Fact]
+        public void Activation_RefusesUnsignedLicence_AndEditionCheckHolds()
+        {
+            string data = "<data nis='7' nisid='x' des='1' company='C' short='C' expire='2099-01-01'/>";
+            string sign;
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+            {
+                sign = Convert.ToBase64String(rsa.SignData(Encoding.UTF8.GetBytes(data), CryptoConfig.MapNameToOID("SHA256")));
+            }
+            var before = AppProfile.ActivationState.State;
+            Assert.Equal(ActType.AuthVerifyFail, Activation.GetInstance().VerifyKey("<license>" + data + "<sign>" + sign + "</sign></license>"));
+            Assert.Equal(before, AppProfile.ActivationState.State);
+            Assert.NotEqual(7, AppProfile.ActivationState.NISType);
+
+            AppProfile.GetInstance().ProductType = _ProductType.Ultimate;
+            Assert.False(Logon.ParseType());
+        }
+
+        // Console setting names "section_key" reach the shared settings table as section-key.
+        [Fact]
+        public void GlobalConfig_ReadsAndWritesSharedSettings()
+        {
+            string key = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                Assert.True(GlobalConfig.GetInstance().SetConfigDatas(new System.Collections.Generic.List<ConfigData>
+                {
+                    new ConfigData { section = "console", key = key, value = "1" }
+                }));
+                int v = 0;
+                Assert.True(GlobalConfig.GetInstance().GetConfigData("console_" + key, ref v));
+                Assert.Equal(1, v);
+            }
+            finally
+            {
+                Exec("DELETE FROM tbl_config WHERE `key` = @p0", key);
+            }
+        }
+
+        // The month list of the IM report reaches the first month with records even when its
+        // first record lies late in that month (30 January below a 31 March maximum).
+        [Fact]
+        public void ReportMonths_KeepFirstMonth()
+        {
+            string uid = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                Exec("INSERT INTO tbl_stat_imcount (uid, date, count) VALUES (@p0, '2024-01-30', 1), (@p0, '2024-03-31', 1)", uid);
+                var months = IMReportMonths.GetMonthPara();
+                Assert.Contains(new DateTime(2024, 1, 31), months);
+                Assert.Contains(new DateTime(2024, 2, 29), months);
+            }
+            finally
+            {
+                Exec("DELETE FROM tbl_stat_imcount WHERE uid = @p0", uid);
+            }
+        }
+    }
+}

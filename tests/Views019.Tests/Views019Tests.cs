@@ -1,0 +1,211 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using System.Xml;
+using Common.DB;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using MySql.Data.MySqlClient;
+using NSEC.Common.Controls.Views;
+using NSEC.Controls.Views.UserView;
+using NSEC.Core.Models.Common;
+using NSEC.Core.Models.DLP;
+using NSEC.View.Collection2.Views.DesktopManagement;
+using NSEC.Core2.Views.Ultimate;
+using NSEC.Core3.JsonTool;
+using NSEC.Util;
+using NSEC.View.Collection2.Views.CommonControls;
+using NSEC.View.Collection3.Views.Ultimate.Doc;
+using NSEC.View.Collection3.Views.Ultimate.Net;
+using Xunit;
+
+namespace Views019.Tests
+{
+    // Runs against the product database of db/schema.sql (MariaDB on 127.0.0.1:3306), under Xvfb.
+    public class Views019Tests
+    {
+        private static object Scalar(string sql, params object[] args)
+        {
+            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
+            try
+            {
+                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+                {
+                    for (int i = 0; i < args.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                    return cmd.ExecuteScalar();
+                }
+            }
+            finally
+            {
+                DBCPool.GetInstance().ReleaseConnection(conn);
+            }
+        }
+
+        private static int NewPolicy(int policyId, string name, string uids, string additional)
+        {
+            Scalar("DELETE FROM tbl_policy2 WHERE policy_id=@p0", policyId);
+            return Convert.ToInt32(Scalar("INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional,common_para) " +
+                "VALUES(@p0,1,@p1,NOW(),@p2,@p3,''); SELECT LAST_INSERT_ID();", policyId, name, uids, additional));
+        }
+
+        private static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+        }
+
+        private static byte[] Read(Stream s, int len)
+        {
+            byte[] buf = new byte[len];
+            for (int n = 0; n < len;)
+            {
+                int r = s.Read(buf, n, len - n);
+                if (r == 0) throw new EndOfStreamException();
+                n += r;
+            }
+            return buf;
+        }
+
+        // A one-shot NSTP peer standing in for HyperServer: takes one request, answers success and
+        // hands back its header and (XOR-decoded) body.
+        private static Task<string[]> FakeServer()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            NSTP.IP = "127.0.0.1";
+            NSTP.PORT = ((IPEndPoint)listener.LocalEndpoint).Port;
+            return Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream s = client.GetStream();
+                    XmlDocument doc = new XmlDocument();
+                    doc.LoadXml(Base64Ex.Base64DecodeExUTF8(Encoding.UTF8.GetString(Read(s, 512))));
+                    byte[] body = Read(s, int.Parse(doc.DocumentElement.GetAttribute("len")));
+                    byte[] header = new byte[512];
+                    byte[] reply = Encoding.UTF8.GetBytes(Base64Ex.Base64EncodeExUTF8("<response error=\"0\" len=\"0\" resComp=\"0\"/>"));
+                    Array.Copy(reply, header, reply.Length);
+                    s.Write(header, 0, header.Length);
+                    listener.Stop();
+                    return new[] { doc.DocumentElement.GetAttribute("cmd"), Encoding.UTF8.GetString(body.Select(b => (byte)(b ^ 0x87)).ToArray()) };
+                }
+            });
+        }
+
+        // One NIS- and DES-authorised terminal in the console's terminal cache (which the server
+        // sends). The policies are made for all terminals ("*"): a uid list needs 013's string
+        // table, which ships empty (Policy2Datas formats TextResources.UserSelect).
+        private static void OneTerminal()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<OrganizationInfo><Organizations/><Terminals><item uid=\"u-019\" name=\"pc\" mark=\"384\"/></Terminals></OrganizationInfo>");
+            NSEC.Core.Services.TerminalPool.GetInstance().Load(doc);
+        }
+
+        [Fact]
+        public void PolicyListLoadsAndEditorSavesNameAndNotifiesTerminals()
+        {
+            OneTerminal();
+            int id = NewPolicy(36, "窗口策略A", "*", "");
+            using (CommonPolicy2View view = new CommonPolicy2View())
+            {
+                view.SetFlg(36, "窗口控制");
+                List<Policy2Datas> rows = (List<Policy2Datas>)((GridControl)Field(view, "gcPolicy2")).DataSource;
+                Policy2Datas item = rows.Single(r => r.Id == id);
+                Assert.Equal("窗口策略A", item.Name);
+                Assert.Equal(new[] { "u-019" }, item.UidList);
+
+                Task<string[]> server = FakeServer();
+                using (PolicySelectForm form = new PolicySelectForm("窗口控制", 36, (Hashtable)Field(view, "htPolicy2"), item))
+                {
+                    ((TextEdit)Field(Field(form, "_page"), "teName")).Text = "窗口策略B";
+                    Assert.True(form.SavePolicy());
+                }
+                Assert.True(server.Wait(10000));
+                Assert.Equal("15", server.Result[0]);
+                Assert.Contains("uid=\"u-019\"", server.Result[1]);
+            }
+            Assert.Equal("窗口策略B", Scalar("SELECT name FROM tbl_policy2 WHERE id=@p0", id));
+        }
+
+        [Fact]
+        public void NetPolicyPageLoadsSettingsAndSavesChange()
+        {
+            NetInfo stored = new NetInfo();
+            stored.Browse.Ban = 1;
+            stored.Browse.List.Add("a.example.com");
+            OneTerminal();
+            int id = NewPolicy(52, "网络策略", "*", NetJsonTool.ToJson(stored));
+            Policy2Datas item = CommonMonitorPolicyData.GetPolicy2Infos(52, UserType.Computer).Single(r => r.Id == id);
+            Task<string[]> server = FakeServer();
+            using (PolicySelectForm form = new PolicySelectForm("网络控制", 52, new Hashtable { { id, item } }, item))
+            {
+                NetCtrlView net = (NetCtrlView)Field(form, "_page");
+                Assert.False(net.ModuleChange());
+                ((NavigationBar)Field(net, "bar")).PerformClick("1");
+                object page = ((CPanelFrame)Field(net, "pcdetail")).Controls[0];
+                Assert.True(((CheckEdit)Field(page, "ceBan")).Checked);
+                MemoEdit list = (MemoEdit)Field(page, "meList");
+                Assert.Equal("a.example.com", list.Text);
+                list.Text = "a.example.com\r\nb.example.com";
+                Assert.True(net.ModuleChange());
+                Assert.True(form.SavePolicy());
+            }
+            Assert.True(server.Wait(10000));
+            NetInfo saved = NetJsonTool.ToObject((string)Scalar("SELECT additional FROM tbl_policy2 WHERE id=@p0", id));
+            Assert.Equal(new[] { "a.example.com", "b.example.com" }, saved.Browse.List);
+            Assert.Equal(1, saved.Browse.Ban);
+        }
+
+        [Fact]
+        public void DlpPolicyLoadsZoneSettingsAndSavesThemBack()
+        {
+            OneTerminal();
+            DlpPolicyInfo info = new DlpPolicyInfo { Print = "1" };
+            Scalar("DELETE FROM tbl_des_zone WHERE id='z-019'");
+            Scalar("INSERT INTO tbl_des_zone(id,name,parameter) VALUES('z-019','dlp',@p0)", DlpPolicyData.CreateXml(info));
+            int id = NewPolicy(28, "dlp", "*", "z-019");
+            Policy2Datas item = CommonMonitorPolicyData.GetPolicy2Infos(28, UserType.User).Single(r => r.Id == id);
+            Task<string[]> server = FakeServer();
+            using (DLPPolicyForm form = new DLPPolicyForm(new Hashtable { { id, item } }, item))
+            {
+                CheckEdit[] checks = (CheckEdit[])Field(Field(form, "_page"), "_checks");
+                Assert.Equal(new[] { "允许打印" }, checks.Where(c => c.Checked).Select(c => c.Text));
+                checks.Single(c => c.Text == "允许截屏").Checked = true;
+                Assert.True(form.SavePolicy());
+            }
+            Assert.True(server.Wait(10000));
+            DlpPolicyInfo saved = DlpPolicyData.GetPolicyXml((string)Scalar("SELECT parameter FROM tbl_des_zone WHERE id='z-019'"));
+            Assert.Equal("1", saved.Print);
+            Assert.Equal("1", saved.Shot);
+        }
+
+        [Fact]
+        public void DocControlSplitsAllowedTypesOnSemicolon()
+        {
+            NSEC.Core3.policy2Info.FileInfo info = new NSEC.Core3.policy2Info.FileInfo();
+            using (setDocControlForm form = new setDocControlForm(info))
+            {
+                form.Show();
+                ((CheckEdit)Field(form, "checkEdit1")).Checked = true;
+                ((CheckEdit)Field(form, "checkEdit6")).Checked = true;
+                ((MemoEdit)Field(form, "memoEdit1")).Text = "*.doc;*.pdf";
+                typeof(setDocControlForm).GetMethod("simpleButton1_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(1, info.DocumentInfo.Control.Im);
+            Assert.Equal(new[] { "*.doc", "*.pdf" }, info.DocumentInfo.Control.Types);
+        }
+    }
+}
