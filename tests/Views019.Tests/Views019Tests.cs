@@ -17,13 +17,14 @@ using NSEC.Common.Controls.Views;
 using NSEC.Controls.Views.UserView;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Models.DLP;
-using NSEC.View.Collection2.Views.DesktopManagement;
+using NSEC.OneDLP.Views;
 using NSEC.Core2.Views.Ultimate;
 using NSEC.Core3.JsonTool;
 using NSEC.Util;
 using NSEC.View.Collection2.Views.CommonControls;
 using NSEC.View.Collection3.Views.Ultimate.Doc;
 using NSEC.View.Collection3.Views.Ultimate.Net;
+using NSEC.View.Policy.Views.Operations;
 using Xunit;
 
 namespace Views019.Tests

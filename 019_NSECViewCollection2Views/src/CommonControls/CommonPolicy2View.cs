@@ -21,7 +21,11 @@ using NSEC.Core.Services;
 using NSEC.Core.Util;
 using NSEC.Core2.ReportForm;
 using NSEC.MP.Common;
+using NSEC.OneDLP.Views;
+using NSEC.OneDLP.Views.DLPSetting;
 using NSEC.View.Collection2.Views.DesktopManagement;
+using NSEC.View.Policy.Views.Operations;
+using NSEC.View.Policy.Views.StorageDevice;
 
 namespace NSEC.View.Collection2.Views.CommonControls
 {

@@ -17,7 +17,8 @@ namespace NSEC.View.Policy.Views.Operations
     /// an error keeps the dialog open with the page's message; otherwise the policy is inserted
     /// (new) or updated by id, the terminals holding it are notified (NSTP cmd 15) and the dialog
     /// returns OK. A module without a page of its own edits the common settings only and keeps
-    /// its additional. Module 42 opens UDriverEncForm instead.
+    /// its additional. Module 42 opens UDriverEncForm instead. The pages of other folders
+    /// (NetCtrlView, DlpPolicyView) read the policy row through PaintLayout.
     /// </summary>
     public class PolicySelectForm : XtraForm
     {
@@ -37,6 +38,9 @@ namespace NSEC.View.Policy.Views.Operations
             { 30, "NSEC.View.Policy.Views.Operations.PowerView" },
             { 38, "NSEC.View.Policy.Views.Operations.UserIDentityView" },
             { 43, "NSEC.View.Policy.Views.DocSecurity.WatermarkSettingView" },
+            { 52, typeof(NSEC.View.Collection3.Views.Ultimate.Net.NetCtrlView).AssemblyQualifiedName },
+            // NSEC.OneDLP (DLPPolicyForm) builds on this assembly, so its page is named with its assembly.
+            { 28, "NSEC.OneDLP.Views.DlpPolicyView, NSEC.OneDLP" },
         };
 
         private readonly int _flag;
@@ -45,6 +49,12 @@ namespace NSEC.View.Policy.Views.Operations
         private readonly BaseModule _page;
         private readonly SimpleButton sbOK = new SimpleButton();
         private readonly SimpleButton sbCancel = new SimpleButton();
+
+        /// <summary>The module page the form shows.</summary>
+        protected BaseModule Page
+        {
+            get { return _page; }
+        }
 
         public PolicySelectForm(string text, int flag, Hashtable htPolicy2, Policy2Datas item)
         {
@@ -78,6 +88,12 @@ namespace NSEC.View.Policy.Views.Operations
                 additional = item != null ? item.Additional : "",
                 commonpara = item != null ? item.CommonPara : ""
             });
+            _page.PaintLayout(item ?? NewRow(text, "", ""));
+        }
+
+        private Policy2Datas NewRow(string name, string additional, string commonPara)
+        {
+            return new Policy2Datas { PolicyId = _flag, State = 1, Name = name, Uid = "", Additional = additional, CommonPara = commonPara, Flg = Policy2Flg.Insert };
         }
 
         /// <summary>
@@ -86,7 +102,7 @@ namespace NSEC.View.Policy.Views.Operations
         public static BaseModule CreatePage(int flag)
         {
             string name;
-            Type type = Pages.TryGetValue(flag, out name) ? typeof(PolicySelectForm).Assembly.GetType(name) : null;
+            Type type = Pages.TryGetValue(flag, out name) ? (name.Contains(",") ? Type.GetType(name) : typeof(PolicySelectForm).Assembly.GetType(name)) : null;
             return type != null ? (BaseModule)Activator.CreateInstance(type) : new PolicyNormalView();
         }
 
@@ -104,10 +120,21 @@ namespace NSEC.View.Policy.Views.Operations
 
         private void sbOK_Click(object sender, EventArgs e)
         {
+            if (SavePolicy())
+            {
+                DialogResult = DialogResult.OK;
+            }
+        }
+
+        /// <summary>
+        /// Takes the page's values and saves them; false keeps the dialog open.
+        /// </summary>
+        public bool SavePolicy()
+        {
             var cp = _page.GetSaveValue() as CommonParam;
             if (cp == null)
             {
-                return;
+                return false;
             }
             if (cp.retError == CommonError.Error || cp.retError == CommonError.CANCEL)
             {
@@ -115,14 +142,14 @@ namespace NSEC.View.Policy.Views.Operations
                 {
                     XtraMessageBox.Show(cp.retValue, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                return;
+                return false;
             }
             if (Save(cp) <= 0)
             {
                 XtraMessageBox.Show("保存失败", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
-            DialogResult = DialogResult.OK;
+            return true;
         }
 
         /// <summary>
@@ -132,25 +159,28 @@ namespace NSEC.View.Policy.Views.Operations
         {
             if (_item == null)
             {
-                return CommonMonitorPolicyData.Policy2_Insert(new Policy2Datas
-                {
-                    PolicyId = _flag,
-                    State = 1,
-                    Name = cp.name,
-                    Uid = "",
-                    Additional = cp.additional ?? "",
-                    CommonPara = cp.commonpara ?? ""
-                });
+                return Save(NewRow(cp.name, cp.additional ?? "", cp.commonpara ?? ""));
             }
             _item.Name = cp.name;
             _item.Additional = cp.additional ?? _item.Additional;
             _item.CommonPara = cp.commonpara ?? _item.CommonPara;
-            int result = CommonMonitorPolicyData.Policy2_UpdateById(_item);
+            _item.Flg = Policy2Flg.Update;
+            int result = Save(_item);
             if (result > 0 && _item.UidList.Count > 0)
             {
                 ClientNotify.PushClientNotify(1, _item.UidList);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Stores the row in tbl_policy2: a new one is inserted, any other updated by id.
+        /// </summary>
+        protected virtual int Save(Policy2Datas item)
+        {
+            return item.Flg == Policy2Flg.Insert
+                ? CommonMonitorPolicyData.Policy2_Insert(item)
+                : CommonMonitorPolicyData.Policy2_UpdateById(item);
         }
     }
 }

@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using NSEC.Core.Models.DesktopManagement;
 using NSEC.MP.Common;
 
-namespace NSEC.View.Collection2.Views.DesktopManagement
+namespace NSEC.View.Policy.Views.StorageDevice
 {
     /// <summary>
     /// Key management of module 42 (UDisk encryption): the keys of tbl_system_diskcrypt_key. A new

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using NSEC.Core2.Views.DesktopManagement;
 using NSEC.MP.Common;
 
-namespace NSEC.View.Collection2.Views.DesktopManagement
+namespace NSEC.View.Policy.Views.StorageDevice
 {
     /// <summary>
     /// USB disk registration of module 9 (移动存储授权): the registered disks of tbl_usb_driver;

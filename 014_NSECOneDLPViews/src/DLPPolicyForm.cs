@@ -4,28 +4,10 @@ using System.Collections.Generic;
 using NSEC.Common;
 using NSEC.Controls;
 using NSEC.Core.Models.Common;
-using NSEC.View.Collection2.Views.CommonControls;
+using NSEC.View.Policy.Views.Operations;
 
-namespace NSEC.View.Collection2.Views.DesktopManagement
+namespace NSEC.OneDLP.Views
 {
-    /// <summary>The IPSec module's editor (policy 35).</summary>
-    public class IPSecForm : PolicySelectForm
-    {
-        public IPSecForm(Hashtable policies, Policy2Datas item)
-            : base(CurrentBarButtonItem.text, PolicyID.POLICY_IPSEC, policies, item)
-        {
-        }
-    }
-
-    /// <summary>The DLP backup module's editor (policy 29).</summary>
-    public class DLPBackupForm : PolicySelectForm
-    {
-        public DLPBackupForm(Hashtable policies, Policy2Datas item)
-            : base(CurrentBarButtonItem.text, PolicyID.POLICY_DLP_BACKUP, policies, item)
-        {
-        }
-    }
-
     /// <summary>
     /// The DLP module's editor (policy 28; page DlpPolicyView). Its policy keeps in additional the
     /// id of a tbl_des_zone row that holds the DLP settings (parameter, DlpPolicyData's XML); a new

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NSEC.Core.Models.DesktopManagement;
 
-namespace NSEC.View.Collection2.Views.DesktopManagement
+namespace NSEC.View.Policy.Views.StorageDevice
 {
     /// <summary>
     /// Creates an encrypted USB drive (module 42): lists the USB partitions the native core reports

@@ -6,7 +6,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
-namespace NSEC.View.Collection2.Views.DesktopManagement
+namespace NSEC.View.Policy.Views.StorageDevice
 {
     /// <summary>
     /// The frame of the module tool dialogs (UDiskRegForm, StorageKeyForm, UDriverEncCreateForm):

@@ -6,7 +6,7 @@ using NSEC.Controls;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Models.DLP;
 
-namespace NSEC.View.Collection2.Views.DesktopManagement
+namespace NSEC.OneDLP.Views
 {
     /// <summary>
     /// The page of DLPPolicyForm (policy 28): the policy name and the switches of its DLP settings
