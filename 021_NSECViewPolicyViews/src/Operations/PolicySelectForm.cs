@@ -70,7 +70,7 @@ namespace NSEC.View.Policy.Views.Operations
             }
             _page = CreatePage(flag);
             _page.Dock = DockStyle.Fill;
-            var bottom = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+            var bottom = new Panel { Dock = DockStyle.Bottom, Width = ClientSize.Width, Height = 40 };
             sbOK.Text = "确定";
             sbOK.SetBounds(570, 8, 75, 25);
             sbOK.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
