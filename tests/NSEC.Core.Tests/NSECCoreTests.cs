@@ -146,8 +146,7 @@ namespace NSEC.Core.Tests
 
         private static Policy2Datas Row(Policy2Flg flg, int id, int policyId, string name)
         {
-            // TextResources (013) has no resources yet, and the constructor reads one; the batch
-            // only reads the properties set here.
+            // The batch only reads the properties set here.
             var p = (Policy2Datas)FormatterServices.GetUninitializedObject(typeof(Policy2Datas));
             p.Flg = flg;
             p.Id = id;

@@ -105,8 +105,7 @@ namespace Views019.Tests
         }
 
         // One NIS- and DES-authorised terminal in the console's terminal cache (which the server
-        // sends). The policies are made for all terminals ("*"): a uid list needs 013's string
-        // table, which ships empty (Policy2Datas formats TextResources.UserSelect).
+        // sends). The policies are made for all terminals ("*").
         private static void OneTerminal()
         {
             XmlDocument doc = new XmlDocument();
