@@ -9,32 +9,13 @@ using Common.Handler;
 using Common.PO;
 using Common.Service;
 using Xunit;
+using static TestSupport;
 
 namespace Common.Tests
 {
     // Runs against the product database that db/schema.sql sets up (MariaDB on 127.0.0.1:3306).
     public class CommonTests
     {
-        private static void Exec(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().GetConnection();
-            try
-            {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
         [Fact]
         public void Config_StoresAndReadsBackAValue()
         {
@@ -56,7 +37,7 @@ namespace Common.Tests
             Assert.False(Config.GetInstance().GetConfigData("server-" + key, ref i));
             Assert.Equal(7, i);
             Assert.False(Config.GetInstance().GetConfigData("server-" + key + "_missing", ref s));
-            Exec("DELETE FROM tbl_config WHERE `key` = @p0", key);
+            Sql("DELETE FROM tbl_config WHERE `key` = @p0", key);
         }
 
         [Fact]
@@ -82,8 +63,8 @@ namespace Common.Tests
         {
             string uid = Guid.NewGuid().ToString(), other = Guid.NewGuid().ToString();
             // policy ids far from the product's own
-            Exec("INSERT INTO tbl_policy (policy_id, uid, update_date, additional) VALUES (9001, @p0, '2024-01-02 03:04:05', 'own')", uid);
-            Exec("INSERT INTO tbl_policy2 (policy_id, state, update_date, uids, additional, common_para) VALUES " +
+            Sql("INSERT INTO tbl_policy (policy_id, uid, update_date, additional) VALUES (9001, @p0, '2024-01-02 03:04:05', 'own')", uid);
+            Sql("INSERT INTO tbl_policy2 (policy_id, state, update_date, uids, additional, common_para) VALUES " +
                 "(9002, 1, NOW(), CONCAT(@p1, ';', @p0, ';'), 'listed', 'cp'), (9003, 1, NOW(), @p1, 'not mine', ''), " +
                 "(9004, 0, NOW(), '*', 'all off', ''), (9004, 1, NOW(), ' * ', 'all on', '')", uid, other);
             try
@@ -105,8 +86,8 @@ namespace Common.Tests
             }
             finally
             {
-                Exec("DELETE FROM tbl_policy WHERE policy_id BETWEEN 9001 AND 9004");
-                Exec("DELETE FROM tbl_policy2 WHERE policy_id BETWEEN 9001 AND 9004");
+                Sql("DELETE FROM tbl_policy WHERE policy_id BETWEEN 9001 AND 9004");
+                Sql("DELETE FROM tbl_policy2 WHERE policy_id BETWEEN 9001 AND 9004");
                 PolicyPool.GetInstance().Refresh(true);
             }
         }

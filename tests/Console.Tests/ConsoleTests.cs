@@ -20,6 +20,7 @@ using NSEC.Core.Models.Common;
 using NSEC.Core.Models.Others;
 using NSEC.View.Collection2.Views.CommonControls;
 using Xunit;
+using static TestSupport;
 
 namespace NSEC.Console.Tests
 {
@@ -27,56 +28,9 @@ namespace NSEC.Console.Tests
     // database (MariaDB on 127.0.0.1).
     public class ConsoleTests
     {
-        private static void Sql(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
-            try
-            {
-                using (var cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
-        private static bool Listening(int port)
-        {
-            try
-            {
-                using (var c = new TcpClient())
-                {
-                    c.Connect("127.0.0.1", port);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
-        }
-
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        // WinForms work on its own STA thread (needs a display: run under xvfb-run).
-        private static void OnUiThread(Action body)
-        {
-            Exception error = null;
-            var t = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
-            if (error != null) throw new Exception("UI thread failed", error);
         }
 
         // Main's path: the login form refuses a wrong password and takes the right one; the main

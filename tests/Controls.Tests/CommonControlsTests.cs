@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using NSEC.Common.Controls.Views;
 using Xunit;
+using static TestSupport;
 
 namespace Controls.Tests
 {
@@ -16,17 +17,6 @@ namespace Controls.Tests
         {
             public int Id { get; set; }
             public string Name { get; set; }
-        }
-
-        // WinForms work runs on its own STA thread (needs a display: run under xvfb-run).
-        private static void OnUiThread(Action body)
-        {
-            Exception error = null;
-            var t = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
-            if (error != null) throw new Exception("UI thread failed", error);
         }
 
         [Fact]

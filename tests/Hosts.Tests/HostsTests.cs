@@ -9,45 +9,16 @@ using System.Threading;
 using Common;
 using Common.DB;
 using Common.PO;
-using MySql.Data.MySqlClient;
 using NSEC.Common;
 using NSEC.Util;
 using Xunit;
+using static TestSupport;
 
 namespace Hosts.Tests
 {
     // The programs as they are started from out/: the server's hosts and the tray manager's control.
     public class HostsTests
     {
-        private static bool Listening(int port)
-        {
-            try
-            {
-                using (TcpClient c = new TcpClient())
-                {
-                    c.Connect(IPAddress.Loopback, port);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
-        }
-
-        private static bool WaitFor(Func<bool> done, int seconds)
-        {
-            for (int i = 0; i < seconds * 2; i++)
-            {
-                if (done())
-                {
-                    return true;
-                }
-                Thread.Sleep(500);
-            }
-            return done();
-        }
-
         private static Process Mono(string exe)
         {
             string dir = Path.GetDirectoryName(typeof(HostsTests).Assembly.Location);
@@ -56,15 +27,7 @@ namespace Hosts.Tests
 
         private static long StartRows()
         {
-            MySqlConnection conn = DBCPool.GetInstance().GetConnection();
-            try
-            {
-                return Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tbl_internal_log WHERE uid = 'EEEEEEEE-EEEE-EEEE-EEEE-EEEEEEEEEEEE'", conn).ExecuteScalar());
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
+            return Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_internal_log WHERE uid = 'EEEEEEEE-EEEE-EEEE-EEEE-EEEEEEEEEEEE'"));
         }
 
         // TSConsoleHost (003) starts HyperServer: it logs its start row, answers the server time over NSTP,

@@ -24,32 +24,13 @@ using RequestHandler1.RequestHandler.DES.Model;
 using ServerCore;
 using ServerCore.PO;
 using Xunit;
+using static TestSupport;
 
 namespace HyperServer.Tests
 {
     // Runs against the product database that db/schema.sql sets up (MariaDB on 127.0.0.1:3306).
     public partial class HyperServerTests
     {
-        private static object Scalar(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().GetConnection();
-            try
-            {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    return cmd.ExecuteScalar();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
         private static string NewUid()
         {
             return Guid.NewGuid().ToString().ToUpper();
@@ -80,8 +61,8 @@ namespace HyperServer.Tests
             ClientSession session = ClientSessionPool.GetInstance().GetSession(uid);
             Assert.Equal(1, session.activeStatus);
             Assert.Equal(5556, session.userPort);
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT status FROM tbl_client_session WHERE uid = @p0", uid)));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_internal_onlinelog WHERE uid = @p0 AND type = 1", uid)));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT status FROM tbl_client_session WHERE uid = @p0", uid)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_internal_onlinelog WHERE uid = @p0 AND type = 1", uid)));
         }
 
         [Fact]
@@ -94,7 +75,7 @@ namespace HyperServer.Tests
 
             ClientSessionPool.GetInstance().ACKNotifyMask(uid, 9);
             Assert.Equal(1, session.GetMark());
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT mark FROM tbl_client_session WHERE uid = @p0", uid)));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT mark FROM tbl_client_session WHERE uid = @p0", uid)));
 
             // the next heartbeat keeps the mask that is still pending
             string reply = HeartBeat.Handle(HBEX(uid), new IPEndPoint(IPAddress.Loopback, 40001));
@@ -113,13 +94,13 @@ namespace HyperServer.Tests
             Assert.Equal(TSError.TS_ERROR_SUCCESS, res.error);
             Terminal t = TerminalPool.GetInstance().GetComputer(uid);
             Assert.True(t.IsDeleting());
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT mark FROM tbl_computer WHERE uid = @p0", uid)));
+            Assert.Equal(2, Convert.ToInt32(Sql("SELECT mark FROM tbl_computer WHERE uid = @p0", uid)));
 
             TerminalCleaner.GetInstance().Clean();
             Assert.NotNull(TerminalPool.GetInstance().GetComputer(uid));
 
             ClientSessionPool.GetInstance().MarkOffline(DateTime.Now + ClientSessionPool.OFFLINE_TIMEOUT + TimeSpan.FromSeconds(1));
-            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT status FROM tbl_client_session WHERE uid = @p0", uid)));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT status FROM tbl_client_session WHERE uid = @p0", uid)));
             TerminalCleaner.GetInstance().Clean();
             Assert.Null(TerminalPool.GetInstance().GetComputer(uid));
             Assert.Null(ClientSessionPool.GetInstance().GetSession(uid));
@@ -138,17 +119,17 @@ namespace HyperServer.Tests
 
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(38, uid, body).error);
             Assert.Equal(before + 2, alerts.GetUnreadAlertCount());
-            Assert.Equal("此用户运行了违规进程：evil.exe", Scalar("SELECT message FROM tbl_alert WHERE uid = @p0 LIMIT 1", uid));
+            Assert.Equal("此用户运行了违规进程：evil.exe", Sql("SELECT message FROM tbl_alert WHERE uid = @p0 LIMIT 1", uid));
             Assert.EndsWith("evil.exe", alerts.PopLatestAlert().message);
 
-            string id = Scalar("SELECT MIN(id) FROM tbl_alert WHERE uid = @p0", uid).ToString();
+            string id = Sql("SELECT MIN(id) FROM tbl_alert WHERE uid = @p0", uid).ToString();
             XmlDocument unread = Xml(Send(39, "", "<MarkReaded all=\"False\"><item id=\"" + id + "\"/></MarkReaded>"));
             Assert.Equal((before + 1).ToString(), unread.SelectSingleNode("/UnReaded/@count").Value);
 
-            string id2 = Scalar("SELECT MAX(id) FROM tbl_alert WHERE uid = @p0", uid).ToString();
+            string id2 = Sql("SELECT MAX(id) FROM tbl_alert WHERE uid = @p0", uid).ToString();
             Send(43, "", "<DeleteAlerts all=\"False\"><item id=\"" + id + "\"/><item id=\"" + id2 + "\"/></DeleteAlerts>");
             Assert.Equal(before, alerts.GetUnreadAlertCount());
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_alert WHERE uid = @p0", uid)));
+            Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_alert WHERE uid = @p0", uid)));
         }
 
         [Fact]
@@ -167,7 +148,7 @@ namespace HyperServer.Tests
             Assert.False(AuthService.GetInstance().AuthCheckNow());
             Assert.False(HyperServerProfile.ActivationState.DESAuth);
             Assert.Equal("", Monitor1.ProbeMonitor1());
-            Assert.Equal(4, Convert.ToInt32(Scalar("SELECT mark FROM tbl_computer WHERE uid = @p0", uid)));
+            Assert.Equal(4, Convert.ToInt32(Sql("SELECT mark FROM tbl_computer WHERE uid = @p0", uid)));
             // the console's licence release (cmd 109) is refused
             Assert.Equal(NSTPError.TS_ERROR_ACCESSDENIED, Send(109, "", Base64Ex.Base64EncodeExUTF8("<req version=\"3\"/>")).error);
         }
@@ -181,7 +162,7 @@ namespace HyperServer.Tests
             string list = "<softinfo><s name=\"Editor\" version=\"1.0\" publisher=\"P\"/><s name=\"Game\" version=\"2\"/></softinfo>";
             string uri = "\\data\\softinfo\\" + uid + ".xml";
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(11, uid, list, "", uri).error);
-            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_om_installed_software WHERE uid = @p0", uid)));
+            Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_om_installed_software WHERE uid = @p0", uid)));
 
             // plain, and encoded from UpdatePatch's cached copy
             Assert.Equal(list, Encoding.UTF8.GetString(NSTP.TSDownloadFileToBuffer(uri, null)));
@@ -189,7 +170,7 @@ namespace HyperServer.Tests
             Assert.Null(NSTP.TSDownloadFileToBuffer("\\nothing.bin", null));
 
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(104, uid, "<root><f id=\"F1\" src=\"C:\\d\\a.docx\" modifyTime=\"2026-01-02 03:04:05\"/></root>").error);
-            Assert.Equal("C:\\d\\a.docx", Scalar("SELECT src FROM tbl_backup_wait WHERE uid = @p0 AND fileid = 'F1'", uid));
+            Assert.Equal("C:\\d\\a.docx", Sql("SELECT src FROM tbl_backup_wait WHERE uid = @p0 AND fileid = 'F1'", uid));
         }
 
         [Fact]
@@ -203,8 +184,8 @@ namespace HyperServer.Tests
                                     "<e time=\"bad\"/></PowerEvents><usbinfo><d class=\"3\" description=\"Disk\" hwID=\"H1\"/></usbinfo></Records>");
 
             RecordsHandlerService.Handle(file);
-            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_system_powerlog WHERE uid = @p0", uid)));
-            Assert.Equal("Disk", Scalar("SELECT description FROM tbl_system_device WHERE uid = @p0", uid));
+            Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_system_powerlog WHERE uid = @p0", uid)));
+            Assert.Equal("Disk", Sql("SELECT description FROM tbl_system_device WHERE uid = @p0", uid));
             Assert.False(File.Exists(file));
         }
 
@@ -219,17 +200,17 @@ namespace HyperServer.Tests
                 link.approval_result.Add(new ApprovalResult { processor = p });
             }
             string xml = ProcessApprovalModel.ConvertObjToXml(new List<ApprovalLink> { link }).InnerXml;
-            Scalar("INSERT INTO tbl_des_deapp (id, uid, state, approval_process) VALUES (@p0, 'u', 2, @p1)", id, xml);
+            Sql("INSERT INTO tbl_des_deapp (id, uid, state, approval_process) VALUES (@p0, 'u', 2, @p1)", id, xml);
 
             ProcessApprovalModel.HandleDecryptionApplication(id, 1, new ApprovalResult { processor = "A", result = 0 });
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT state FROM tbl_des_deapp WHERE id = @p0", id)));
+            Assert.Equal(2, Convert.ToInt32(Sql("SELECT state FROM tbl_des_deapp WHERE id = @p0", id)));
             ProcessApprovalModel.HandleDecryptionApplication(id, 1, new ApprovalResult { processor = "B", result = 0 });
-            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT state FROM tbl_des_deapp WHERE id = @p0", id)));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT state FROM tbl_des_deapp WHERE id = @p0", id)));
 
-            Scalar("UPDATE tbl_des_deapp SET state = 2, approval_process = @p1 WHERE id = @p0", id, xml);
+            Sql("UPDATE tbl_des_deapp SET state = 2, approval_process = @p1 WHERE id = @p0", id, xml);
             ProcessApprovalModel.HandleDecryptionApplication(id, 1, new ApprovalResult { processor = "A", result = 1 });
             ProcessApprovalModel.HandleDecryptionApplication(id, 1, new ApprovalResult { processor = "C", result = 1 });
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT state FROM tbl_des_deapp WHERE id = @p0", id)));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT state FROM tbl_des_deapp WHERE id = @p0", id)));
         }
 
         [Fact]

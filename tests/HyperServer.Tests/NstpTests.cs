@@ -11,6 +11,7 @@ using HyperServer.PO;
 using NSEC.Util;
 using ServerCore;
 using Xunit;
+using static TestSupport;
 
 namespace HyperServer.Tests
 {
@@ -57,7 +58,7 @@ namespace HyperServer.Tests
             string name = "a" + Guid.NewGuid().ToString("N").Substring(0, 10);
             using (MD5 md5 = MD5.Create())
             {
-                Scalar("INSERT INTO tbl_admin (id, name, password, super_admin) VALUES (@p0, @p1, @p2, @p3)", NewUid(), name,
+                Sql("INSERT INTO tbl_admin (id, name, password, super_admin) VALUES (@p0, @p1, @p2, @p3)", NewUid(), name,
                     string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(password)).Select(b => b.ToString("x2"))), super);
             }
             return name;
@@ -79,7 +80,7 @@ namespace HyperServer.Tests
             XmlDocument token = Xml(Logon(name, "Pw-1"));
             Assert.Equal("1", token.SelectSingleNode("/adminTokenDto/superAdmin").InnerText);
             Assert.Equal("1", token.SelectSingleNode("/adminTokenDto/token/system/@on").Value);
-            Assert.Equal(Scalar("SELECT id FROM tbl_admin WHERE name = @p0", name), token.SelectSingleNode("/adminTokenDto/ID").InnerText);
+            Assert.Equal(Sql("SELECT id FROM tbl_admin WHERE name = @p0", name), token.SelectSingleNode("/adminTokenDto/ID").InnerText);
 
             string uid = NewUid();
             TerminalDao.InsertComputer(new Terminal { pcName = "pc-" + uid }, uid);
@@ -93,10 +94,10 @@ namespace HyperServer.Tests
         {
             string uid = NewUid();
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(5, uid, "<computerDto cpu=\"i7\" pc_name=\"PC1\" ram=\"8G\" os_name=\"Win10\" agent_version=\"3.1\" ip=\"10.0.0.5\"/>").error);
-            Assert.Equal("PC1", Scalar("SELECT pc_name FROM tbl_computer WHERE uid = @p0", uid));
+            Assert.Equal("PC1", Sql("SELECT pc_name FROM tbl_computer WHERE uid = @p0", uid));
 
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(84, "", "<Dept deptId=\"D-42\"><user uid=\"" + uid + "\"/></Dept>").error);
-            Assert.Equal("D-42", Scalar("SELECT dept FROM tbl_computer WHERE uid = @p0", uid));
+            Assert.Equal("D-42", Sql("SELECT dept FROM tbl_computer WHERE uid = @p0", uid));
 
             XmlDocument dto = Xml(Send(6, uid, null));
             Assert.Equal("Win10", dto.SelectSingleNode("/computerDto/SysInfo/@os").Value);
@@ -104,7 +105,7 @@ namespace HyperServer.Tests
             // the packed report nests the element form of computerDto
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(110, uid, "<TerminalInfo><BasicInfo><computerDto><pcName>" + Base64Ex.Base64EncodeExUTF8("PC2") +
                 "</pcName><osName>Win11</osName></computerDto></BasicInfo></TerminalInfo>").error);
-            Assert.Equal("PC2", Scalar("SELECT pc_name FROM tbl_computer WHERE uid = @p0", uid));
+            Assert.Equal("PC2", Sql("SELECT pc_name FROM tbl_computer WHERE uid = @p0", uid));
         }
 
         [Fact]
@@ -112,7 +113,7 @@ namespace HyperServer.Tests
         {
             string uid = NewUid();
             int id = 700000 + new Random().Next(99999);
-            Scalar("INSERT INTO tbl_policy2 (policy_id, state, update_date, uids, additional, common_para) VALUES (@p0, 1, NOW(), @p1, 'ADD', '')", id, uid + ";");
+            Sql("INSERT INTO tbl_policy2 (policy_id, state, update_date, uids, additional, common_para) VALUES (@p0, 1, NOW(), @p1, 'ADD', '')", id, uid + ";");
 
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(15, "", "<terminals mask=\"1\"><terminal uid=\"" + uid + "\" mask=\"1\"/></terminals>").error);
             XmlDocument policies = Xml(Send(4, uid, null));
@@ -126,9 +127,9 @@ namespace HyperServer.Tests
             string uid = NewUid();
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(56, uid, "<APPLogs><l time=\"2026-01-02 03:04:05\" pid=\"42\" sha256=\"AB\" file=\"C:\\a.exe\" " +
                 "start_time=\"2026-01-02 03:00:00\" exit_time=\"2026-01-02 03:04:00\"/></APPLogs>").error);
-            Assert.Equal(42, Convert.ToInt32(Scalar("SELECT pid FROM tbl_app_log WHERE uid = @p0", uid)));
+            Assert.Equal(42, Convert.ToInt32(Sql("SELECT pid FROM tbl_app_log WHERE uid = @p0", uid)));
 
-            Scalar("INSERT INTO tbl_appban (uid, appban, livetime) VALUES (@p0, '<ban/>', '8-18')", uid);
+            Sql("INSERT INTO tbl_appban (uid, appban, livetime) VALUES (@p0, '<ban/>', '8-18')", uid);
             Assert.Equal("<ban/>", Xml(Send(8, uid, null)).SelectSingleNode("/appBanDto/@xml").Value);
             Assert.Equal(NSTPError.TS_ERROR_EXCEPTION, Send(8, NewUid(), null).error);
         }
@@ -139,10 +140,10 @@ namespace HyperServer.Tests
             string uid = NewUid();
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(85, uid, "<NetState><n image=\"qq.exe\" pid=\"7\" protocol=\"TCP\" local=\"1.1.1.1:1\" remote=\"2.2.2.2:2\" state=\"5\"/>" +
                 "<n image=\"bad\" pid=\"x\"/></NetState>").error);
-            Assert.Equal("qq.exe", Scalar("SELECT image FROM tbl_net_globalstate WHERE uid = @p0", uid));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_net_globalstate WHERE uid = @p0", uid)));
+            Assert.Equal("qq.exe", Sql("SELECT image FROM tbl_net_globalstate WHERE uid = @p0", uid));
+            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_net_globalstate WHERE uid = @p0", uid)));
 
-            Scalar("INSERT INTO tbl_webbanlist (uid, classname, keywords, livetime, blackorwhite) VALUES (@p0, 'game', 'kw', '0-24', 1)", uid);
+            Sql("INSERT INTO tbl_webbanlist (uid, classname, keywords, livetime, blackorwhite) VALUES (@p0, 'game', 'kw', '0-24', 1)", uid);
             Assert.Equal("kw", Xml(Send(7, uid, null)).SelectSingleNode("/webBanListDto/keywords").InnerText);
         }
 
@@ -152,9 +153,9 @@ namespace HyperServer.Tests
             string uid = NewUid();
             string ip = "10.9." + new Random().Next(255) + "." + new Random().Next(255);
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(94, uid, "<devices><d id=\"" + uid + "\" name=\"sw\" mac=\"AA\" ip=\"10.0.0.1\"/></devices>").error);
-            Assert.Equal(uid, Scalar("SELECT uid FROM tbl_nac_device WHERE id = @p0", uid));
+            Assert.Equal(uid, Sql("SELECT uid FROM tbl_nac_device WHERE id = @p0", uid));
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(95, uid, "<devices><d ip=\"" + ip + "\" mac=\"BB\" name=\"t1\" activity_time=\"2026-01-02 03:04:05\"/></devices>").error);
-            Assert.Equal("BB", Scalar("SELECT mac FROM tbl_nac_terminal WHERE ip = @p0", ip));
+            Assert.Equal("BB", Sql("SELECT mac FROM tbl_nac_terminal WHERE ip = @p0", ip));
         }
 
         [Fact]
@@ -164,7 +165,7 @@ namespace HyperServer.Tests
             XmlDocument token = Xml(Logon(name, "Pw-2"));
             string admin = token.SelectSingleNode("/adminTokenDto/ID").InnerText;
             string app = NewUid();
-            Scalar("INSERT INTO tbl_des_deapp (id, uid, application_reason, application_time, file_count, state, approval_process) VALUES (@p0, 'u', 'why', NOW(), 1, 2, @p1)",
+            Sql("INSERT INTO tbl_des_deapp (id, uid, application_reason, application_time, file_count, state, approval_process) VALUES (@p0, 'u', 'why', NOW(), 1, 2, @p1)",
                 app, "<approval_process><link rand=\"1\" name=\"L\" result=\"2\" type=\"0\" person=\"1\" processor=\"" + admin + ";\">" +
                      "<result processor=\"" + admin + "\" result=\"2\" reason=\"\"/></link></approval_process>");
 
@@ -174,18 +175,18 @@ namespace HyperServer.Tests
             Assert.Null(Xml(Send(64, "", "<DeApp state=\"2\"/>", "no-session")).SelectSingleNode("//DeApp[@guid='" + app + "']"));
 
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(67, "", "<process guid=\"" + app + "\" rank=\"1\" processor=\"" + admin + "\" result=\"1\" reason=\"ok\"/>", session).error);
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT state FROM tbl_des_deapp WHERE id = @p0", app)));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT state FROM tbl_des_deapp WHERE id = @p0", app)));
         }
 
         [Fact]
         public void DeployedDistributionTasks_AreDeletedWithTheirProgress()
         {
             string guid = NewUid();
-            Scalar("INSERT INTO tbl_om_distribution (guid, name) VALUES (@p0, 'patch')", guid);
-            Scalar("INSERT INTO tbl_om_distribution_process (guid, uid, state) VALUES (@p0, 'u1', 1)", guid);
+            Sql("INSERT INTO tbl_om_distribution (guid, name) VALUES (@p0, 'patch')", guid);
+            Sql("INSERT INTO tbl_om_distribution_process (guid, uid, state) VALUES (@p0, 'u1', 1)", guid);
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(74, "", "<tasks><item guid=\"" + guid + "\"/></tasks>").error);
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_om_distribution_process WHERE guid = @p0", guid)));
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tbl_om_distribution WHERE guid = @p0", guid)));
+            Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_om_distribution_process WHERE guid = @p0", guid)));
+            Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_om_distribution WHERE guid = @p0", guid)));
         }
     }
 }

@@ -8,6 +8,7 @@ using Common;
 using Common.DB;
 using MySql.Data.MySqlClient;
 using Xunit;
+using static TestSupport;
 
 namespace HyperWebServer.Tests
 {
@@ -21,26 +22,6 @@ namespace HyperWebServer.Tests
         static HyperWebServerTests()
         {
             new HyperWebServer().Start(new List<string> { "127.0.0.1" });
-        }
-
-        private static object Exec(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().GetConnection();
-            try
-            {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    return cmd.ExecuteScalar();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
         }
 
         private static int Http(string method, string path, byte[] body, out byte[] reply, string metaData = null)
@@ -81,10 +62,10 @@ namespace HyperWebServer.Tests
         [Fact]
         public void Policy_RefreshThenInfoGivesEnabledPoliciesWithTheTerminalsOwnParameters()
         {
-            Exec("DELETE FROM tbl_policy2 WHERE policy_id IN (9601, 9602)");
-            Exec("DELETE FROM tbl_policy WHERE policy_id = 9601");
-            Exec("INSERT INTO tbl_policy2 (policy_id, state, name, uids, additional) VALUES (9601, 1, 'h6on', '*', 'shared'), (9602, 0, 'h6off', '*', '')");
-            Exec("INSERT INTO tbl_policy (uid, policy_id, update_date, additional) VALUES (@p0, 9601, NOW(), 'own')", Uid);
+            Sql("DELETE FROM tbl_policy2 WHERE policy_id IN (9601, 9602)");
+            Sql("DELETE FROM tbl_policy WHERE policy_id = 9601");
+            Sql("INSERT INTO tbl_policy2 (policy_id, state, name, uids, additional) VALUES (9601, 1, 'h6on', '*', 'shared'), (9602, 0, 'h6off', '*', '')");
+            Sql("INSERT INTO tbl_policy (uid, policy_id, update_date, additional) VALUES (@p0, 9601, NOW(), 'own')", Uid);
 
             Get("/policy/refresh", out int status);
             Assert.Equal(200, status);
@@ -98,7 +79,7 @@ namespace HyperWebServer.Tests
         [Fact]
         public void Config_InfoSendsTheConfigTable()
         {
-            Exec("REPLACE INTO tbl_config (`section`, `key`, `value`) VALUES ('h6', 'k', 'v42')");
+            Sql("REPLACE INTO tbl_config (`section`, `key`, `value`) VALUES ('h6', 'k', 'v42')");
             string xml = Get("/config/info", out int status);
             Assert.Equal(200, status);
             Assert.Contains("<h6 k=\"v42\"", xml);
@@ -107,7 +88,7 @@ namespace HyperWebServer.Tests
         [Fact]
         public void Des_SoftsListsTheEncryptedSoftware()
         {
-            Exec("REPLACE INTO tbl_des_softs (guid, sub_apps, name, crypt_suffix) VALUES ('h6-guid', 'word.exe', 'Word', '*.docx')");
+            Sql("REPLACE INTO tbl_des_softs (guid, sub_apps, name, crypt_suffix) VALUES ('h6-guid', 'word.exe', 'Word', '*.docx')");
             string xml = Get("/des/softs", out int status);
             Assert.Equal(200, status);
             Assert.Contains("guid=\"h6-guid\"", xml);
@@ -125,18 +106,18 @@ namespace HyperWebServer.Tests
             string xml = Get("/dlp/outdoc_approval_result", out int status);
             Assert.Equal(200, status);
             Assert.Contains("ApplicationReason=\"h6 reason\"", xml);
-            Exec("DELETE FROM tbl_om_approval WHERE id = @p0", id);
+            Sql("DELETE FROM tbl_om_approval WHERE id = @p0", id);
         }
 
         [Fact]
         public void Backup_KeepsMaxVersionsAndServesTheNewestForDownload()
         {
             // agents back up under the backup policy (40), whose name goes to the backup log
-            Exec("DELETE FROM tbl_policy2 WHERE policy_id = 40 AND uids = @p0", Uid);
-            Exec("INSERT INTO tbl_policy2 (policy_id, state, name, uids) VALUES (40, 1, 'h6backup', @p0)", Uid);
+            Sql("DELETE FROM tbl_policy2 WHERE policy_id = 40 AND uids = @p0", Uid);
+            Sql("INSERT INTO tbl_policy2 (policy_id, state, name, uids) VALUES (40, 1, 'h6backup', @p0)", Uid);
             string fid = "h6-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Assert.Equal(200, Post("/backup/document_wait", "<files><item id=\"" + fid + "\" src=\"C:\\d\\a.docx\" modifyTime=\"1\"/></files>"));
-            Assert.Equal(1L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM tbl_backup_wait WHERE uid = @p0 AND fileid = @p1", Uid, fid)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_backup_wait WHERE uid = @p0 AND fileid = @p1", Uid, fid)));
 
             Func<int, int> upload = v => Post("/backup/document", "v" + v, string.Format(
                 "<uploadfile id=\"{0}\" modifytime=\"{1}\" src=\"C:\\d\\a.docx\" url=\"\\static\\backup\\file\\{0}\\v{1}.docx\" guid=\"g{1}\" size=\"2\" max_backup_version=\"2\"/>", fid, v));
@@ -146,13 +127,13 @@ namespace HyperWebServer.Tests
                 Thread.Sleep(1100); // backup_time orders the versions
                 if (v == 2) // only the latest version is flagged newest, even before any is dropped
                 {
-                    Assert.Equal(0, Convert.ToInt32(Exec("SELECT newest_flg FROM tbl_backup WHERE uid = @p0 AND fileid = @p1 AND modify_time = '1'", Uid, fid)));
+                    Assert.Equal(0, Convert.ToInt32(Sql("SELECT newest_flg FROM tbl_backup WHERE uid = @p0 AND fileid = @p1 AND modify_time = '1'", Uid, fid)));
                 }
             }
 
-            Assert.Equal(0L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM tbl_backup_wait WHERE uid = @p0 AND fileid = @p1", Uid, fid)));
+            Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_backup_wait WHERE uid = @p0 AND fileid = @p1", Uid, fid)));
             Assert.False(File.Exists(ServerProfile.TSData + "\\static\\backup\\file\\" + fid + "\\v1.docx"));
-            object id = Exec("SELECT id FROM tbl_backup WHERE uid = @p0 AND fileid = @p1 AND newest_flg = 1", Uid, fid);
+            object id = Sql("SELECT id FROM tbl_backup WHERE uid = @p0 AND fileid = @p1 AND newest_flg = 1", Uid, fid);
             Assert.Equal("v3", Get("/download/backupfile?id=" + id, out int status));
             Assert.Equal(200, status);
             Get("/download/backupfile?id=0", out status);
@@ -169,7 +150,7 @@ namespace HyperWebServer.Tests
             Get("/download/file/static/h6/none.txt", out status);
             Assert.Equal(404, status);
 
-            object id = Exec("INSERT INTO tbl_record_screenvideo (uid, file, custompath, time) VALUES (@p0, 'a b.txt', @p1, NOW()); SELECT LAST_INSERT_ID();",
+            object id = Sql("INSERT INTO tbl_record_screenvideo (uid, file, custompath, time) VALUES (@p0, 'a b.txt', @p1, NOW()); SELECT LAST_INSERT_ID();",
                 Uid, Path.Combine(ServerProfile.TSData, "static", "h6", "a b.txt"));
             Assert.Equal("hello", Get("/download/screenvideo?id=" + id, out status));
             Assert.Equal(200, status);
@@ -179,7 +160,7 @@ namespace HyperWebServer.Tests
         public void GlobalStat_CountsTodaysMonitorPosts()
         {
             string hour = DateTime.Now.ToString("yyyy-MM-dd 00:00:00");
-            Exec("INSERT INTO tbl_event_counter (`date`, `key`, `value`) VALUES (@p0, 'MonitorPosts', 2) ON DUPLICATE KEY UPDATE value = value + 2", hour);
+            Sql("INSERT INTO tbl_event_counter (`date`, `key`, `value`) VALUES (@p0, 'MonitorPosts', 2) ON DUPLICATE KEY UPDATE value = value + 2", hour);
             string json = Get("/global/stat", out int status);
             Assert.Equal(200, status);
             Assert.Contains("\"MonitorPosts\":", json);
@@ -188,20 +169,20 @@ namespace HyperWebServer.Tests
         [Fact]
         public void Others_AppIconIsCachedForUpload()
         {
-            Exec("DELETE FROM tbl_app_icon WHERE sha256 = 'h6sha'");
+            Sql("DELETE FROM tbl_app_icon WHERE sha256 = 'h6sha'");
             Assert.Equal(200, Post("/others/appicon", "<IconSet><item sha256=\"h6sha\" icon16_base64=\"AAA=\" icon32_base64=\"\"/></IconSet>"));
-            Assert.Equal(0, Convert.ToInt32(Exec("SELECT upload FROM tbl_app_icon WHERE sha256 = 'h6sha'")));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT upload FROM tbl_app_icon WHERE sha256 = 'h6sha'")));
             Assert.Equal(500, Post("/others/appicon", "not xml"));
         }
 
         [Fact]
         public void Assets_CrackSoftwareNoLongerReportedIsMarkedGone()
         {
-            Exec("DELETE FROM tbl_om_assets_cracksoftware WHERE uid = @p0", Uid);
+            Sql("DELETE FROM tbl_om_assets_cracksoftware WHERE uid = @p0", Uid);
             Assert.Equal(200, Post("/assets/crack_software", "<CrackSoftware><item Sha256=\"s1\" Name=\"A\"/><item Sha256=\"s2\" Name=\"B\"/></CrackSoftware>"));
             Assert.Equal(200, Post("/assets/crack_software", "<CrackSoftware><item Sha256=\"s2\" Name=\"B\"/></CrackSoftware>"));
-            Assert.Equal(0, Convert.ToInt32(Exec("SELECT state FROM tbl_om_assets_cracksoftware WHERE uid = @p0 AND sha256 = 's1'", Uid)));
-            Assert.Equal(1, Convert.ToInt32(Exec("SELECT state FROM tbl_om_assets_cracksoftware WHERE uid = @p0 AND sha256 = 's2'", Uid)));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT state FROM tbl_om_assets_cracksoftware WHERE uid = @p0 AND sha256 = 's1'", Uid)));
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT state FROM tbl_om_assets_cracksoftware WHERE uid = @p0 AND sha256 = 's2'", Uid)));
         }
 
         [Fact]
@@ -209,7 +190,7 @@ namespace HyperWebServer.Tests
         {
             string msg = "h6 " + Guid.NewGuid();
             Assert.Equal(200, Post("/internal/log", B64("<internal><item group=\"\" type=\"3\" uid=\"" + Uid + "\" message=\"" + msg + "\" time=\"2026-12-14 10:00:00\" additional=\"\"/></internal>")));
-            Assert.Equal(3, Convert.ToInt32(Exec("SELECT type FROM tbl_internal_log WHERE message = @p0", msg)));
+            Assert.Equal(3, Convert.ToInt32(Sql("SELECT type FROM tbl_internal_log WHERE message = @p0", msg)));
         }
 
         [Fact]
@@ -217,7 +198,7 @@ namespace HyperWebServer.Tests
         {
             string title = "h6 " + Guid.NewGuid();
             string hour = DateTime.Now.ToString("yyyy-MM-dd HH:00:00");
-            long before = Convert.ToInt64(Exec("SELECT IFNULL(SUM(value), 0) FROM tbl_event_counter WHERE `date` = @p0 AND `key` = 'Web'", hour));
+            long before = Convert.ToInt64(Sql("SELECT IFNULL(SUM(value), 0) FROM tbl_event_counter WHERE `date` = @p0 AND `key` = 'Web'", hour));
             string data = B64("{\"Title\":\"" + title + "\",\"Url\":\"http://a/b\",\"Domain\":\"a\",\"Time\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\"}");
             Assert.Equal(200, Post("/record/upload", "[{\"type\":0,\"time\":\"1\",\"data\":\"" + data + "\"},{\"type\":0,\"time\":\"2\",\"data\":\"???\"}]"));
 
@@ -225,11 +206,11 @@ namespace HyperWebServer.Tests
             for (int i = 0; i < 50 && uid == null; i++)
             {
                 Thread.Sleep(200);
-                uid = Exec("SELECT uid FROM tbl_webrecord WHERE title = @p0", title);
+                uid = Sql("SELECT uid FROM tbl_webrecord WHERE title = @p0", title);
             }
             Assert.Equal(Uid, uid);
             Thread.Sleep(500);
-            Assert.Equal(before + 1, Convert.ToInt64(Exec("SELECT IFNULL(SUM(value), 0) FROM tbl_event_counter WHERE `date` = @p0 AND `key` = 'Web'", hour)));
+            Assert.Equal(before + 1, Convert.ToInt64(Sql("SELECT IFNULL(SUM(value), 0) FROM tbl_event_counter WHERE `date` = @p0 AND `key` = 'Web'", hour)));
         }
     }
 }

@@ -18,6 +18,7 @@ using NSEC.Core.Models.Others;
 using NSEC.Util;
 using ServerCore;
 using Xunit;
+using static TestSupport;
 
 namespace NSEC.Controls.Tests
 {
@@ -47,26 +48,6 @@ namespace NSEC.Controls.Tests
             return Guid.NewGuid().ToString().ToUpper();
         }
 
-        private static object Sql(string sql, params object[] args)
-        {
-            var conn = DBCPool.GetInstance().CreateConnection();
-            try
-            {
-                using (var cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    return cmd.ExecuteScalar();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
         private static void StartServer()
         {
             {
@@ -86,17 +67,6 @@ namespace NSEC.Controls.Tests
                 NSTP.PORT = port;
                 NSTP.SESSION_ID = HyperServer.TCPServer.SessionManager.GetInstance().CreateSession("admin");
             }
-        }
-
-        // WinForms work runs on its own STA thread (needs a display: run under xvfb-run).
-        private static void OnUiThread(Action body)
-        {
-            Exception error = null;
-            var t = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
-            if (error != null) throw new Exception("UI thread failed", error);
         }
 
         private static T Field<T>(object o, string name)

@@ -20,53 +20,18 @@ using NSEC.Core.Services;
 using NSEC.Core.Util;
 using NSEC.Util;
 using Xunit;
+using static TestSupport;
 
 namespace NSEC.Core.Tests
 {
     // Runs against the product database that db/schema.sql sets up (MariaDB on 127.0.0.1:3306).
     public class NSECCoreTests
     {
-        private static void Exec(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
-            try
-            {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
         private static string Md5(string s)
         {
             using (MD5 md5 = MD5.Create())
             {
                 return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(s)).Select(b => b.ToString("x2")));
-            }
-        }
-
-        private static bool Listening(int port)
-        {
-            try
-            {
-                using (TcpClient c = new TcpClient())
-                {
-                    c.Connect("127.0.0.1", port);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
             }
         }
 
@@ -79,7 +44,7 @@ namespace NSEC.Core.Tests
             string outDir = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(NSECCoreTests).Assembly.Location), "..", "..", "..", "out"));
             Assert.True(File.Exists(Path.Combine(outDir, "TSConsoleHost.exe")), "out/TSConsoleHost.exe is not built");
             string name = "h" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Exec("INSERT INTO tbl_admin (id, name, create_date, password, super_admin) VALUES (@p0, @p1, NOW(), @p2, 1)",
+            Sql("INSERT INTO tbl_admin (id, name, create_date, password, super_admin) VALUES (@p0, @p1, NOW(), @p2, 1)",
                 Guid.NewGuid().ToString(), name, Md5("Secret-1"));
             Process server = null;
             try
@@ -119,7 +84,7 @@ namespace NSEC.Core.Tests
                 {
                     server.Kill();
                 }
-                Exec("DELETE FROM tbl_admin WHERE name = @p0", name);
+                Sql("DELETE FROM tbl_admin WHERE name = @p0", name);
             }
         }
 
@@ -140,7 +105,7 @@ namespace NSEC.Core.Tests
             }
             finally
             {
-                Exec("DELETE FROM tbl_policy2 WHERE policy_id = @p0", policyId);
+                Sql("DELETE FROM tbl_policy2 WHERE policy_id = @p0", policyId);
             }
         }
 
@@ -183,7 +148,7 @@ namespace NSEC.Core.Tests
             }
             finally
             {
-                Exec("DELETE FROM tbl_policy2 WHERE policy_id IN (@p0, @p1)", policyId, policyId + 1);
+                Sql("DELETE FROM tbl_policy2 WHERE policy_id IN (@p0, @p1)", policyId, policyId + 1);
             }
         }
 
@@ -273,7 +238,7 @@ namespace NSEC.Core.Tests
             }
             finally
             {
-                Exec("DELETE FROM tbl_config WHERE `key` = @p0", key);
+                Sql("DELETE FROM tbl_config WHERE `key` = @p0", key);
             }
         }
 
@@ -285,14 +250,14 @@ namespace NSEC.Core.Tests
             string uid = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
             try
             {
-                Exec("INSERT INTO tbl_stat_imcount (uid, date, count) VALUES (@p0, '2024-01-30', 1), (@p0, '2024-03-31', 1)", uid);
+                Sql("INSERT INTO tbl_stat_imcount (uid, date, count) VALUES (@p0, '2024-01-30', 1), (@p0, '2024-03-31', 1)", uid);
                 var months = IMReportMonths.GetMonthPara();
                 Assert.Contains(new DateTime(2024, 1, 31), months);
                 Assert.Contains(new DateTime(2024, 2, 29), months);
             }
             finally
             {
-                Exec("DELETE FROM tbl_stat_imcount WHERE uid = @p0", uid);
+                Sql("DELETE FROM tbl_stat_imcount WHERE uid = @p0", uid);
             }
         }
     }

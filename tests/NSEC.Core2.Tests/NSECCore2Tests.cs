@@ -19,6 +19,7 @@ using NSEC.Core4.View.Operation;
 using NSEC.ReportTemplate.Fileoper;
 using NSEC.ReportTemplate.Print;
 using Xunit;
+using static TestSupport;
 
 namespace NSEC.Core2.Tests
 {
@@ -28,31 +29,11 @@ namespace NSEC.Core2.Tests
         private const string Uid1 = "H7TEST-0000-0000-0000-000000000001";
         private const string Uid2 = "H7TEST-0000-0000-0000-000000000002";
 
-        private static void Exec(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
-            try
-            {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
         // Two terminals, Uid1 in department H7D1 and Uid2 in H7D2, in the database and in the console's pool.
         private static void Terminals()
         {
-            Exec("REPLACE INTO tbl_dept (id, dept_name) VALUES ('H7D1', 'Dept one'), ('H7D2', 'Dept two')");
-            Exec("REPLACE INTO tbl_computer (uid, ip, user_name, dept) VALUES (@p0, '10.0.0.1', 'alice', 'H7D1'), (@p1, '10.0.0.2', 'bob', 'H7D2')", Uid1, Uid2);
+            Sql("REPLACE INTO tbl_dept (id, dept_name) VALUES ('H7D1', 'Dept one'), ('H7D2', 'Dept two')");
+            Sql("REPLACE INTO tbl_computer (uid, ip, user_name, dept) VALUES (@p0, '10.0.0.1', 'alice', 'H7D1'), (@p1, '10.0.0.2', 'bob', 'H7D2')", Uid1, Uid2);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<OrganizationInfo><Organizations><item ID='H7D1' Name='Dept one'/><item ID='H7D2' Name='Dept two'/></Organizations><Terminals>" +
                         "<item uid='" + Uid1 + "' ip='10.0.0.1' name='alice' parent_id='H7D1'/><item uid='" + Uid2 + "' ip='10.0.0.2' name='bob' parent_id='H7D2'/></Terminals></OrganizationInfo>");
@@ -64,8 +45,8 @@ namespace NSEC.Core2.Tests
         public void MonthlyPrintReportSumsTheMonthsRows()
         {
             Terminals();
-            Exec("DELETE FROM tbl_print WHERE uid = @p0", Uid1);
-            Exec("INSERT INTO tbl_print (uid, date, page) VALUES (@p0, '1999-07-03 10:00:00', 3), (@p0, '1999-07-20 11:00:00', 4), (@p0, '1999-08-01 09:00:00', 9)", Uid1);
+            Sql("DELETE FROM tbl_print WHERE uid = @p0", Uid1);
+            Sql("INSERT INTO tbl_print (uid, date, page) VALUES (@p0, '1999-07-03 10:00:00', 3), (@p0, '1999-07-20 11:00:00', 4), (@p0, '1999-08-01 09:00:00', 9)", Uid1);
 
             pUser user = PrintStatReport.GetPrintMonthReport("1999-07").Single(u => u.uid == Uid1);
             Assert.Equal(2, user.amount);
@@ -79,8 +60,8 @@ namespace NSEC.Core2.Tests
         public void MonthlyFileOperationCountKeepsToTheMonth()
         {
             Terminals();
-            Exec("DELETE FROM tbl_fileoper WHERE uid = @p0", Uid1);
-            Exec("INSERT INTO tbl_fileoper (uid, date, size) VALUES (@p0, '1999-07-03 10:00:00', 100), (@p0, '1999-08-01 09:00:00', 100)", Uid1);
+            Sql("DELETE FROM tbl_fileoper WHERE uid = @p0", Uid1);
+            Sql("INSERT INTO tbl_fileoper (uid, date, size) VALUES (@p0, '1999-07-03 10:00:00', 100), (@p0, '1999-08-01 09:00:00', 100)", Uid1);
 
             Assert.Equal(1, FileoperStatReport.GetFileOperMonthReport("1999-07").Single(u => u.uid == Uid1).amount);
         }
@@ -89,8 +70,8 @@ namespace NSEC.Core2.Tests
         public void PrintStatisticsOverACustomRange()
         {
             Terminals();
-            Exec("DELETE FROM tbl_print WHERE uid IN (@p0, @p1)", Uid1, Uid2);
-            Exec("INSERT INTO tbl_print (uid, date, page) VALUES (@p0, '2001-03-03 10:00:00', 3), (@p0, '2001-03-04 10:00:00', 4), (@p1, '2001-03-05 10:00:00', 1), (@p1, '2001-04-05 10:00:00', 1)", Uid1, Uid2);
+            Sql("DELETE FROM tbl_print WHERE uid IN (@p0, @p1)", Uid1, Uid2);
+            Sql("INSERT INTO tbl_print (uid, date, page) VALUES (@p0, '2001-03-03 10:00:00', 3), (@p0, '2001-03-04 10:00:00', 4), (@p1, '2001-03-05 10:00:00', 1), (@p1, '2001-04-05 10:00:00', 1)", Uid1, Uid2);
 
             OperBackgroundPara para = new OperBackgroundPara { Date = 5, Timestart = "2001-03-01 00:00:00", Timeend = "2001-03-31 23:59:59", Uids = new List<string> { Uid1, Uid2 } };
             List<Printinfo> infos = Printinfo.GetPrintInfos(5, para);
@@ -104,8 +85,8 @@ namespace NSEC.Core2.Tests
         public void DepartmentFilterLimitsAnOrdinaryAdminOnly()
         {
             Terminals();
-            Exec("DELETE FROM tbl_system_device WHERE uid IN (@p0, @p1)", Uid1, Uid2);
-            Exec("INSERT INTO tbl_system_device (uid, class, description, hwID) VALUES (@p0, 1, 'cd', 'hw1'), (@p1, 1, 'cd', 'hw2')", Uid1, Uid2);
+            Sql("DELETE FROM tbl_system_device WHERE uid IN (@p0, @p1)", Uid1, Uid2);
+            Sql("INSERT INTO tbl_system_device (uid, class, description, hwID) VALUES (@p0, 1, 'cd', 'hw1'), (@p1, 1, 'cd', 'hw2')", Uid1, Uid2);
 
             AppProfile.Token = new NSEC.Core.Models.Logon.AdminToken { SuperAdmin = false, Orgs = new List<string> { "H7D1" } };
             Assert.Equal(new[] { Uid1 }, DevReportData.infos().Select(d => d.uid).Where(u => u.StartsWith("H7TEST")).ToArray());
@@ -164,7 +145,7 @@ namespace NSEC.Core2.Tests
             AppProfile.ServIP = "127.0.0.1";
             AppProfile.SVPort = global::Common.ServerProfile.WebServerPort;
             DateTime when = new DateTime(2001, 5, 6, 10, 11, 12);
-            Exec("DELETE FROM tbl_internal_log WHERE time = @p0", when);
+            Sql("DELETE FROM tbl_internal_log WHERE time = @p0", when);
 
             new AdminOperateLogInfo("H7-ADMIN", 3, 150, "h7 audit entry", when);
             Singleton.ExcuteTasks();

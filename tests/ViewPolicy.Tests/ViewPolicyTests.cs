@@ -26,6 +26,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using NSEC.Util;
 using NSEC.View.Policy.Views.Operations;
 using Xunit;
+using static TestSupport;
 
 namespace ViewPolicy.Tests
 {
@@ -36,65 +37,9 @@ namespace ViewPolicy.Tests
     // HyperServer (NSTP cmd 15).
     public class ViewPolicyTests
     {
-        private static object Scalar(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
-            try
-            {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    return cmd.ExecuteScalar();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static byte[] Read(Stream s, int len)
-        {
-            byte[] buf = new byte[len];
-            for (int n = 0; n < len;)
-            {
-                int r = s.Read(buf, n, len - n);
-                if (r == 0) throw new EndOfStreamException();
-                n += r;
-            }
-            return buf;
-        }
-
-        // A one-shot NSTP peer standing in for HyperServer: takes one request, answers success and
-        // hands back its cmd and (XOR-decoded) body.
-        private static Task<string[]> FakeServer()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            NSTP.IP = "127.0.0.1";
-            NSTP.PORT = ((IPEndPoint)listener.LocalEndpoint).Port;
-            return Task.Run(() =>
-            {
-                using (TcpClient client = listener.AcceptTcpClient())
-                {
-                    NetworkStream s = client.GetStream();
-                    XmlDocument doc = new XmlDocument();
-                    doc.LoadXml(Base64Ex.Base64DecodeExUTF8(Encoding.UTF8.GetString(Read(s, 512))));
-                    byte[] body = Read(s, int.Parse(doc.DocumentElement.GetAttribute("len")));
-                    byte[] header = new byte[512];
-                    byte[] reply = Encoding.UTF8.GetBytes(Base64Ex.Base64EncodeExUTF8("<response error=\"0\" len=\"0\" resComp=\"0\"/>"));
-                    Array.Copy(reply, header, reply.Length);
-                    s.Write(header, 0, header.Length);
-                    listener.Stop();
-                    return new[] { doc.DocumentElement.GetAttribute("cmd"), Encoding.UTF8.GetString(body.Select(b => (byte)(b ^ 0x87)).ToArray()) };
-                }
-            });
         }
 
         /// <summary>
@@ -106,8 +51,8 @@ namespace ViewPolicy.Tests
             XmlDocument org = new XmlDocument();
             org.LoadXml("<OrganizationInfo><Organizations/><Terminals><item uid=\"u-021\" name=\"pc\" mark=\"128\"/></Terminals></OrganizationInfo>");
             NSEC.Core.Services.TerminalPool.GetInstance().Load(org);
-            Scalar("DELETE FROM tbl_policy2 WHERE policy_id=@p0", policyId);
-            int id = Convert.ToInt32(Scalar("INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional,common_para) " +
+            Sql("DELETE FROM tbl_policy2 WHERE policy_id=@p0", policyId);
+            int id = Convert.ToInt32(Sql("INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional,common_para) " +
                 "VALUES(@p0,1,'策略A',NOW(),'*',@p1,''); SELECT LAST_INSERT_ID();", policyId, additional));
             Policy2Datas item = CommonMonitorPolicyData.GetPolicy2Infos(policyId, UserType.Nis).Single(r => r.Id == id);
             Task<string[]> server = FakeServer();
@@ -121,7 +66,7 @@ namespace ViewPolicy.Tests
             Assert.True(server.Wait(10000));
             Assert.Equal("15", server.Result[0]);
             Assert.Contains("uid=\"u-021\"", server.Result[1]);
-            return (string)Scalar("SELECT additional FROM tbl_policy2 WHERE id=@p0", id);
+            return (string)Sql("SELECT additional FROM tbl_policy2 WHERE id=@p0", id);
         }
 
         [Fact]

@@ -12,22 +12,13 @@ using NSEC.View.Collection.View.DesktopManagement;
 using NSEC.Toolsets;
 using NSEC.Toolsets.Core;
 using Xunit;
+using static TestSupport;
 
 namespace Views014.Tests
 {
     // Runs against the product database of db/schema.sql (MariaDB on 127.0.0.1:3306), under xvfb-run.
     public class Views014Tests
     {
-        private static void OnUiThread(Action body)
-        {
-            Exception error = null;
-            var t = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
-            if (error != null) throw new Exception("UI thread failed", error);
-        }
-
         private static string Setting(string name)
         {
             Config.GetInstance().Refresh();

@@ -26,34 +26,17 @@ using NSEC.View.Collection3.Views.Ultimate.Doc;
 using NSEC.View.Collection3.Views.Ultimate.Net;
 using NSEC.View.Policy.Views.Operations;
 using Xunit;
+using static TestSupport;
 
 namespace Views019.Tests
 {
     // Runs against the product database of db/schema.sql (MariaDB on 127.0.0.1:3306), under Xvfb.
     public class Views019Tests
     {
-        private static object Scalar(string sql, params object[] args)
-        {
-            MySqlConnection conn = DBCPool.GetInstance().CreateConnection();
-            try
-            {
-                using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    return cmd.ExecuteScalar();
-                }
-            }
-            finally
-            {
-                DBCPool.GetInstance().ReleaseConnection(conn);
-            }
-        }
-
         private static int NewPolicy(int policyId, string name, string uids, string additional)
         {
-            Scalar("DELETE FROM tbl_policy2 WHERE policy_id=@p0", policyId);
-            return Convert.ToInt32(Scalar("INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional,common_para) " +
+            Sql("DELETE FROM tbl_policy2 WHERE policy_id=@p0", policyId);
+            return Convert.ToInt32(Sql("INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional,common_para) " +
                 "VALUES(@p0,1,@p1,NOW(),@p2,@p3,''); SELECT LAST_INSERT_ID();", policyId, name, uids, additional));
         }
 
@@ -64,44 +47,6 @@ namespace Views019.Tests
                 FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
                 if (f != null) return f.GetValue(o);
             }
-        }
-
-        private static byte[] Read(Stream s, int len)
-        {
-            byte[] buf = new byte[len];
-            for (int n = 0; n < len;)
-            {
-                int r = s.Read(buf, n, len - n);
-                if (r == 0) throw new EndOfStreamException();
-                n += r;
-            }
-            return buf;
-        }
-
-        // A one-shot NSTP peer standing in for HyperServer: takes one request, answers success and
-        // hands back its header and (XOR-decoded) body.
-        private static Task<string[]> FakeServer()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            NSTP.IP = "127.0.0.1";
-            NSTP.PORT = ((IPEndPoint)listener.LocalEndpoint).Port;
-            return Task.Run(() =>
-            {
-                using (TcpClient client = listener.AcceptTcpClient())
-                {
-                    NetworkStream s = client.GetStream();
-                    XmlDocument doc = new XmlDocument();
-                    doc.LoadXml(Base64Ex.Base64DecodeExUTF8(Encoding.UTF8.GetString(Read(s, 512))));
-                    byte[] body = Read(s, int.Parse(doc.DocumentElement.GetAttribute("len")));
-                    byte[] header = new byte[512];
-                    byte[] reply = Encoding.UTF8.GetBytes(Base64Ex.Base64EncodeExUTF8("<response error=\"0\" len=\"0\" resComp=\"0\"/>"));
-                    Array.Copy(reply, header, reply.Length);
-                    s.Write(header, 0, header.Length);
-                    listener.Stop();
-                    return new[] { doc.DocumentElement.GetAttribute("cmd"), Encoding.UTF8.GetString(body.Select(b => (byte)(b ^ 0x87)).ToArray()) };
-                }
-            });
         }
 
         // One NIS- and DES-authorised terminal in the console's terminal cache (which the server
@@ -136,7 +81,7 @@ namespace Views019.Tests
                 Assert.Equal("15", server.Result[0]);
                 Assert.Contains("uid=\"u-019\"", server.Result[1]);
             }
-            Assert.Equal("窗口策略B", Scalar("SELECT name FROM tbl_policy2 WHERE id=@p0", id));
+            Assert.Equal("窗口策略B", Sql("SELECT name FROM tbl_policy2 WHERE id=@p0", id));
         }
 
         [Fact]
@@ -163,7 +108,7 @@ namespace Views019.Tests
                 Assert.True(form.SavePolicy());
             }
             Assert.True(server.Wait(10000));
-            NetInfo saved = NetJsonTool.ToObject((string)Scalar("SELECT additional FROM tbl_policy2 WHERE id=@p0", id));
+            NetInfo saved = NetJsonTool.ToObject((string)Sql("SELECT additional FROM tbl_policy2 WHERE id=@p0", id));
             Assert.Equal(new[] { "a.example.com", "b.example.com" }, saved.Browse.List);
             Assert.Equal(1, saved.Browse.Ban);
         }
@@ -173,8 +118,8 @@ namespace Views019.Tests
         {
             OneTerminal();
             DlpPolicyInfo info = new DlpPolicyInfo { Print = "1" };
-            Scalar("DELETE FROM tbl_des_zone WHERE id='z-019'");
-            Scalar("INSERT INTO tbl_des_zone(id,name,parameter) VALUES('z-019','dlp',@p0)", DlpPolicyData.CreateXml(info));
+            Sql("DELETE FROM tbl_des_zone WHERE id='z-019'");
+            Sql("INSERT INTO tbl_des_zone(id,name,parameter) VALUES('z-019','dlp',@p0)", DlpPolicyData.CreateXml(info));
             int id = NewPolicy(28, "dlp", "*", "z-019");
             Policy2Datas item = CommonMonitorPolicyData.GetPolicy2Infos(28, UserType.User).Single(r => r.Id == id);
             Task<string[]> server = FakeServer();
@@ -186,7 +131,7 @@ namespace Views019.Tests
                 Assert.True(form.SavePolicy());
             }
             Assert.True(server.Wait(10000));
-            DlpPolicyInfo saved = DlpPolicyData.GetPolicyXml((string)Scalar("SELECT parameter FROM tbl_des_zone WHERE id='z-019'"));
+            DlpPolicyInfo saved = DlpPolicyData.GetPolicyXml((string)Sql("SELECT parameter FROM tbl_des_zone WHERE id='z-019'"));
             Assert.Equal("1", saved.Print);
             Assert.Equal("1", saved.Shot);
         }
