@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -9,7 +10,9 @@ namespace NSEC.Core.Services
     /// <summary>
     /// Tells the terminals on the local network where the server is: one UDP broadcast of the
     /// server address (AppProfile.ServIP) to the heartbeat port, so that terminals that lost the
-    /// server reconnect before the terminal tree is refreshed.
+    /// server reconnect before the terminal tree is refreshed. The broadcast address is the
+    /// appSetting BroadcastAddress (255.255.255.255 on a terminal network); unset, it stays on this
+    /// machine (127.255.255.255).
     /// </summary>
     public static class Broadcast
     {
@@ -21,7 +24,8 @@ namespace NSEC.Core.Services
                 {
                     udp.EnableBroadcast = true;
                     var data = Encoding.UTF8.GetBytes(AppProfile.ServIP);
-                    udp.Send(data, data.Length, new IPEndPoint(IPAddress.Broadcast, AppProfile.HBPort));
+                    var address = IPAddress.Parse(ConfigurationManager.AppSettings["BroadcastAddress"] ?? "127.255.255.255");
+                    udp.Send(data, data.Length, new IPEndPoint(address, AppProfile.HBPort));
                 }
             }
             catch (Exception ex)
