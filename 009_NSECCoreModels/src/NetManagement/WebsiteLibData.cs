@@ -121,16 +121,7 @@ namespace NSEC.Core.Models.NetManagement
                     cat.AppendChild(e);
                 }
             }
-            string tmp = Path.GetTempFileName();
-            try
-            {
-                doc.Save(tmp);
-                return NSTP.TSUploadFile(tmp, Uri, null);
-            }
-            finally
-            {
-                File.Delete(tmp);
-            }
+            return NSTP.TSUploadFileFromBuffer(Encoding.UTF8.GetBytes(doc.OuterXml), Uri, null);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Runtime.InteropServices;
 using System.Xml;
 using NSEC.Core.Models.DesktopManagement;
@@ -409,16 +410,7 @@ namespace NSEC.Core.Models.DesktopManagement
                     cat.AppendChild(e);
                 }
             }
-            string tmp = Path.GetTempFileName();
-            try
-            {
-                doc.Save(tmp);
-                return NSTP.TSUploadFile(tmp, Uri, null);
-            }
-            finally
-            {
-                File.Delete(tmp);
-            }
+            return NSTP.TSUploadFileFromBuffer(Encoding.UTF8.GetBytes(doc.OuterXml), Uri, null);
         }
     }
 
