@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NSEC.Core2.Views.PolicySetting;
+using NSEC.View.Collection.CommonControl;
 
 namespace NSEC.View.Policy.Views.DesktopManagement
 {
@@ -32,22 +33,7 @@ namespace NSEC.View.Policy.Views.DesktopManagement
             cbType.SelectedIndex = item.typeid >= 1 && item.typeid <= 4 ? item.typeid - 1 : 0;
             teContent.Text = item.content;
             teDes.Text = item.des;
-            int y = 12;
-            foreach (var pair in new[] { Tuple.Create("类型", (Control)cbType), Tuple.Create("内容", (Control)teContent), Tuple.Create("描述", (Control)teDes) })
-            {
-                Controls.Add(new Label { Text = pair.Item1, Left = 12, Top = y + 3, Width = 50 });
-                pair.Item2.SetBounds(70, y, 260, 22);
-                Controls.Add(pair.Item2);
-                y += 32;
-            }
-            lbNote.SetBounds(12, y, 320, 20);
-            sbOK.Text = "确定";
-            sbOK.SetBounds(172, y + 26, 75, 25);
-            sbOK.Click += sbOK_Click;
-            sbCancel.Text = "取消";
-            sbCancel.SetBounds(257, y + 26, 75, 25);
-            sbCancel.DialogResult = DialogResult.Cancel;
-            Controls.AddRange(new Control[] { lbNote, sbOK, sbCancel });
+            FieldFormLayout.Lay(this, lbNote, sbOK, sbCancel, sbOK_Click, Tuple.Create("类型", (Control)cbType), Tuple.Create("内容", (Control)teContent), Tuple.Create("描述", (Control)teDes));
         }
 
         private void sbOK_Click(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NSEC.Core.Models.NetManagement;
+using NSEC.View.Collection.CommonControl;
 
 namespace NSEC.View.Collection.View.Net
 {
@@ -32,22 +33,7 @@ namespace NSEC.View.Collection.View.Net
             {
                 cbType.Items.AddRange(cats.Select(c => (object)c.Name).ToArray());
             }
-            int y = 12;
-            foreach (var pair in new[] { Tuple.Create("类别", (Control)cbType), Tuple.Create("名称", (Control)teName), Tuple.Create("网址", (Control)teKeyword) })
-            {
-                Controls.Add(new Label { Text = pair.Item1, Left = 12, Top = y + 3, Width = 50 });
-                pair.Item2.SetBounds(70, y, 260, 22);
-                Controls.Add(pair.Item2);
-                y += 32;
-            }
-            lbNote.SetBounds(12, y, 320, 20);
-            sbOK.Text = "确定";
-            sbOK.SetBounds(172, y + 26, 75, 25);
-            sbOK.Click += sbOK_Click;
-            sbCancel.Text = "取消";
-            sbCancel.SetBounds(257, y + 26, 75, 25);
-            sbCancel.DialogResult = DialogResult.Cancel;
-            Controls.AddRange(new Control[] { lbNote, sbOK, sbCancel });
+            FieldFormLayout.Lay(this, lbNote, sbOK, sbCancel, sbOK_Click, Tuple.Create("类别", (Control)cbType), Tuple.Create("名称", (Control)teName), Tuple.Create("网址", (Control)teKeyword));
         }
 
         private void sbOK_Click(object sender, EventArgs e)
