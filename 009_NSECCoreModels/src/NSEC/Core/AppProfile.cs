@@ -23,7 +23,7 @@ namespace NSEC.Core
         public static string ServIP = "127.0.0.1";
         public static bool SaaSMode = false;
         public static int MasterPort = 7700;
-        public static int TransitPort = 8088;
+        public static int TransitPort = 7704;
         public static int HBPort = 8288;
         public static int SVPort = 7711;
 

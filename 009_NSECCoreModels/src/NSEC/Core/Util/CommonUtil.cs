@@ -116,21 +116,28 @@ namespace NSEC.Core.Util
 
     /// <summary>
     /// Opens the SUP socket to a terminal: its system service (ServerPort) or the agent in the
-    /// user's session (AgentPort), at the address and ports the server last reported.
+    /// user's session (AgentPort), at the address and ports the server last reported, or with
+    /// forward through the server's relay.
     /// </summary>
     public static class ConnectEx
     {
         public static TcpClient Connect(string uid, PortType type)
         {
-            return Connect(uid, type, -1, true);
+            return Connect(uid, type, -1, false);
         }
 
         /// <summary>
-        /// session and forward name the relay through the server (CMD_FORWARD_*); the server of
-        /// this build has no relay, so the connection is always direct.
+        /// With forward the socket goes to the server's relay (AppProfile.ServIP, TransitPort) and
+        /// asks for the terminal's side named by uid and session (CMD_FORWARD_SCONSOLEUID or
+        /// ACONSOLEUID, then uid_session); it is handed back once the relay answers
+        /// CMD_FORWARD_SUCCESS (after CMD_FORWARD_INITWAIT while the terminal is not there yet).
         /// </summary>
         public static TcpClient Connect(string uid, PortType type, int session, bool forward)
         {
+            if (forward)
+            {
+                return Forward(uid + "_" + session, type == PortType.ServerPort ? Command.CMD_FORWARD_SCONSOLEUID : Command.CMD_FORWARD_ACONSOLEUID);
+            }
             Terminal t = TerminalPool.GetInstance().GetComputer(uid);
             if (t == null)
             {
@@ -141,6 +148,34 @@ namespace NSEC.Core.Util
             try
             {
                 client.Connect(t.ip, port);
+            }
+            catch
+            {
+                client.Close();
+                throw;
+            }
+            return client;
+        }
+
+        private static TcpClient Forward(string uid_session, short cmd)
+        {
+            TcpClient client = new TcpClient();
+            try
+            {
+                client.Connect(AppProfile.ServIP, AppProfile.TransitPort);
+                byte[] name = Encoding.UTF8.GetBytes(uid_session);
+                NetworkStream ns = client.GetStream();
+                ns.Write(BitConverter.GetBytes(cmd), 0, 2);
+                ns.Write(BitConverter.GetBytes((ushort)name.Length), 0, 2);
+                ns.Write(name, 0, name.Length);
+                byte[] reply = new byte[2];
+                do
+                {
+                    if (!SocketHelper.StreamRead(ns, ref reply, 2))
+                    {
+                        throw new IOException("relay closed " + uid_session);
+                    }
+                } while (BitConverter.ToInt16(reply, 0) != Command.CMD_FORWARD_SUCCESS);
             }
             catch
             {
