@@ -138,15 +138,15 @@ CREATE TABLE IF NOT EXISTS tbl_fileoper (
 CREATE TABLE IF NOT EXISTS tbl_capturerecord (
   id INT NOT NULL AUTO_INCREMENT PRIMARY KEY, additional TEXT, date DATETIME, file TEXT, uid VARCHAR(64));
 CREATE TABLE IF NOT EXISTS tbl_stat_basic (
-  uid VARCHAR(64), date DATE, os_run INT DEFAULT 0, os_idle INT DEFAULT 0, im INT DEFAULT 0, web INT DEFAULT 0,
-  user_active INT DEFAULT 0, user_idle INT DEFAULT 0);
+  uid VARCHAR(64) NOT NULL, date DATE NOT NULL, os_run INT DEFAULT 0, os_idle INT DEFAULT 0, im INT DEFAULT 0,
+  web INT DEFAULT 0, user_active INT DEFAULT 0, user_idle INT DEFAULT 0, UNIQUE KEY (uid, date));
 CREATE TABLE IF NOT EXISTS tbl_stat_imcount (
   uid VARCHAR(64) NOT NULL, date DATE NOT NULL, count INT DEFAULT 0, UNIQUE KEY (uid, date));
 CREATE TABLE IF NOT EXISTS tbl_stat_software (
   uid VARCHAR(64) NOT NULL, date DATE NOT NULL, image VARCHAR(255) NOT NULL, des VARCHAR(255), run INT DEFAULT 0,
   major_type VARCHAR(255), minor_type VARCHAR(255), manufacturer VARCHAR(255), UNIQUE KEY (uid, date, image));
 CREATE TABLE IF NOT EXISTS tbl_stat_traffic (
-  uid VARCHAR(64), date DATE, up BIGINT DEFAULT 0, down BIGINT DEFAULT 0);
+  uid VARCHAR(64) NOT NULL, date DATE NOT NULL, up BIGINT DEFAULT 0, down BIGINT DEFAULT 0, UNIQUE KEY (uid, date));
 CREATE TABLE IF NOT EXISTS tbl_event_counter (
   date DATETIME NOT NULL, `key` VARCHAR(64) NOT NULL, value INT DEFAULT 0, UNIQUE KEY (date, `key`));
 CREATE TABLE IF NOT EXISTS tbl_event_leaktrack (

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Common;
+using HyperServer.TCPServer.RequestHandler.Reportform;
 using NSEC.Util;
 
 namespace HyperServer.Service.Others
@@ -10,8 +11,9 @@ namespace HyperServer.Service.Others
     /// <summary>
     /// Daily work statistics of each terminal. The times a terminal reports (heartbeat Stat, cmd 75)
     /// are its totals of the day so far; they go into the OS element of
-    /// TSData\static\data\workstat\&lt;uid&gt;\&lt;yyyy-MM-dd&gt;.xml, which the reports read
-    /// (ReportformModels). Activity counters (ActivityStat) are kept in memory.
+    /// TSData\static\data\workstat\&lt;uid&gt;\&lt;yyyy-MM-dd&gt;.xml, which the server's reports read
+    /// (ReportformModels), and into the terminal's row of the day in tbl_stat_basic, which the
+    /// console's reports read. Activity counters (ActivityStat) are kept in memory.
     /// </summary>
     internal class StatService
     {
@@ -79,6 +81,7 @@ namespace HyperServer.Service.Others
                     Logger.Log(LOG_LEVEL.ERROR, ex, "StatService!UpdateStatInfo " + file);
                 }
             }
+            ReportformDao.UpdateBasicStat(uid, date, stat);
         }
 
         public ActivityStat Get(string uid)

@@ -1,6 +1,7 @@
 using System.Xml;
 using Common.Handler;
 using HyperServer.PO.Record;
+using HyperServer.Service.Record.PO;
 using HyperServer.TCPServer.RequestHandler.DLP.PO;
 using NSEC.Util;
 
@@ -59,6 +60,66 @@ namespace HyperServer.Service.Record
                 start_time = e.GetAttribute("start_time"),
                 exit_time = e.GetAttribute("exit_time")
             };
+        }
+
+        internal static IdentityVerify IdentityVerifyParser(string cid, string uid, string xml)
+        {
+            XmlElement e = Load(xml);
+            return new IdentityVerify
+            {
+                uid = uid,
+                time = e.GetAttribute("time"),
+                name = e.GetAttribute("name"),
+                result = StringHelper.StringToInt(e.GetAttribute("result"), 0)
+            };
+        }
+
+        internal static AssetsChanged AssetsChangedParser(string cid, string uid, string xml)
+        {
+            XmlElement e = Load(xml);
+            return new AssetsChanged
+            {
+                uid = uid,
+                type = StringHelper.StringToInt(e.GetAttribute("type"), 0),
+                current = e.GetAttribute("current"),
+                pre = e.GetAttribute("pre"),
+                time = e.GetAttribute("time"),
+                eventflg = StringHelper.StringToInt(e.GetAttribute("eventflg"), 0)
+            };
+        }
+
+        public static CaptureRecord CaptureRecordParser(string cid, string uid, string xml)
+        {
+            XmlElement e = Load(xml);
+            return new CaptureRecord { uid = uid, date = e.GetAttribute("date"), file = e.GetAttribute("file") };
+        }
+
+        public static IMRecord IMRecordParser(string cid, string uid, string xml)
+        {
+            XmlElement e = Load(xml);
+            IMRecord r = new IMRecord
+            {
+                uid = uid,
+                ownaccount = e.GetAttribute("ownaccount"),
+                ownnick = e.GetAttribute("ownnick"),
+                otheraccount = e.GetAttribute("otheraccount"),
+                othernick = e.GetAttribute("othernick"),
+                message = e.GetAttribute("message"),
+                time = e.GetAttribute("time"),
+                checksum = e.GetAttribute("checksum"),
+                type = StringHelper.StringToInt(e.GetAttribute("type"), 0),
+                recv = StringHelper.StringToInt(e.GetAttribute("recv"), 0),
+                groupname = e.GetAttribute("groupname")
+            };
+            if (!string.IsNullOrEmpty(cid))
+            {
+                r.cid = cid;
+            }
+            if (e.HasAttribute("grouptype"))
+            {
+                r.grouptype = e.GetAttribute("grouptype");
+            }
+            return r;
         }
 
         internal static LeakRecord LeakRecordParser(string cid, string uid, string xml)

@@ -5,9 +5,13 @@ using System.Threading;
 using System.Xml;
 using Common;
 using HyperServer.PO.Record;
+using HyperServer.Service.Record.Dao;
+using HyperServer.Service.Record.PO;
+using HyperServer.TCPServer.RequestHandler.DLP;
 using HyperServer.TCPServer.RequestHandler.Alert;
 using HyperServer.TCPServer.RequestHandler.DLP.PO;
 using HyperServer.TCPServer.RequestHandler.OS;
+using HyperServer.TCPServer.RequestHandler.Reportform;
 using NSEC.Util;
 
 namespace HyperServer.Service.Record
@@ -16,7 +20,9 @@ namespace HyperServer.Service.Record
     /// Record files agents upload to TSData\...\data\record\&lt;uid&gt;\..., handled one after another
     /// on a worker thread. A record file is an XML document (root attribute uid, else the uid of the
     /// upload's folder) whose blocks are the ones the agents also report one at a time:
-    /// &lt;PowerEvents/&gt;, &lt;APPLogs/&gt;, &lt;usbinfo/&gt; and &lt;LeakRecords/&gt;. A handled file
+    /// &lt;PowerEvents/&gt;, &lt;APPLogs/&gt;, &lt;usbinfo/&gt; and &lt;LeakRecords/&gt;, and the kinds of
+    /// TerminalRecord that have a writer: &lt;IVEvents/&gt;, &lt;AssetsChanged/&gt;,
+    /// &lt;CaptureRecords/&gt; and &lt;IMRecords/&gt; (IM records are counted per day). A handled file
     /// is deleted.
     /// </summary>
     public class RecordsHandlerService
@@ -97,6 +103,10 @@ namespace HyperServer.Service.Record
             List<APPLog> apps = new List<APPLog>();
             List<SystemDevice> devices = new List<SystemDevice>();
             List<LeakRecord> leaks = new List<LeakRecord>();
+            List<IdentityVerify> ivs = new List<IdentityVerify>();
+            List<AssetsChanged> assets = new List<AssetsChanged>();
+            List<CaptureRecord> captures = new List<CaptureRecord>();
+            List<IMRecord> ims = new List<IMRecord>();
             foreach (XmlNode block in root.ChildNodes)
             {
                 foreach (XmlNode node in block.ChildNodes)
@@ -113,6 +123,10 @@ namespace HyperServer.Service.Record
                             case "APPLogs": apps.Add(RecordParser.APPLogParser(cid, uid, node.OuterXml)); break;
                             case "usbinfo": devices.Add(RecordParser.SystemDeviceParser(cid, uid, node.OuterXml)); break;
                             case "LeakRecords": leaks.Add(RecordParser.LeakRecordParser(cid, uid, node.OuterXml)); break;
+                            case "IVEvents": ivs.Add(RecordParser.IdentityVerifyParser(cid, uid, node.OuterXml)); break;
+                            case "AssetsChanged": assets.Add(RecordParser.AssetsChangedParser(cid, uid, node.OuterXml)); break;
+                            case "CaptureRecords": captures.Add(RecordParser.CaptureRecordParser(cid, uid, node.OuterXml)); break;
+                            case "IMRecords": ims.Add(RecordParser.IMRecordParser(cid, uid, node.OuterXml)); break;
                         }
                     }
                     catch
@@ -137,13 +151,19 @@ namespace HyperServer.Service.Record
             {
                 AlertHandler.LeakRecordsExtraHandler(leaks);
             }
+            EventDao.SaveIVEvents(ivs);
+            EventDao.SaveAssetsChangedEvents(assets);
+            DLPDao.SaveCaptureRecords(captures);
+            if (ims.Count > 0)
+            {
+                ReportformModels.IMCountStat(ims);
+            }
             System.IO.File.Delete(file);
         }
     }
 
     /// <summary>
-    /// Started with the server; scans no IM content here (no IM record kind is handled by this
-    /// server's record files).
+    /// Started with the server; scans no IM content here (record files' IM records are only counted).
     /// </summary>
     public class IMScanner
     {
