@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Xml;
 using System.Net;
 using HyperServer.Service.Net;
 using HyperServer.UDPServer.HeartBeat;
@@ -30,6 +32,9 @@ namespace HyperServer.Tests
 
             Assert.Equal("3700,500,120,210,3000,650", Sql("SELECT CONCAT_WS(',', SUM(os_run), SUM(os_idle), SUM(im), SUM(web), SUM(user_active), " +
                                                        "SUM(user_idle)) FROM tbl_stat_basic WHERE uid = @p0" + Today, uid));
+            // the server's own report (cmd 34) keeps the same times
+            XmlDocument report = Xml(Send(34, "", "<basicreport uids=\"" + uid + "\" dates=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "\"/>"));
+            Assert.Equal("3700,650,120,210", string.Join(",", new[] { "Run", "Idle", "IM", "Web" }.Select(a => report.SelectSingleNode("/WorkStat/OS/@" + a).Value)));
         }
 
         [Fact]

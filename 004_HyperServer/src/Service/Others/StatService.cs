@@ -69,10 +69,10 @@ namespace HyperServer.Service.Others
                         os = doc.CreateElement("OS");
                         root.AppendChild(os);
                     }
-                    os.SetAttribute("Run", stat.running.ToString());
-                    os.SetAttribute("Idle", stat.activeSessionIdle.ToString());
-                    os.SetAttribute("IM", stat.im.ToString());
-                    os.SetAttribute("Web", stat.web.ToString());
+                    SetAtLeast(os, "Run", stat.running);
+                    SetAtLeast(os, "Idle", stat.activeSessionIdle);
+                    SetAtLeast(os, "IM", stat.im);
+                    SetAtLeast(os, "Web", stat.web);
                     Directory.CreateDirectory(Path.GetDirectoryName(file.Replace('\\', Path.DirectorySeparatorChar)));
                     doc.Save(file);
                 }
@@ -82,6 +82,14 @@ namespace HyperServer.Service.Others
                 }
             }
             ReportformDao.UpdateBasicStat(uid, date, stat);
+        }
+
+        /// <summary>
+        /// A day's times only grow: a late or repeated report lowers none (as in tbl_stat_basic).
+        /// </summary>
+        private static void SetAtLeast(XmlElement os, string name, int time)
+        {
+            os.SetAttribute(name, Math.Max(time, StringHelper.StringToInt(os.GetAttribute(name), 0)).ToString());
         }
 
         public ActivityStat Get(string uid)
