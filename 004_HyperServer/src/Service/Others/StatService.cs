@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Common;
+using HyperServer.TCPServer.RequestHandler.Reportform;
 using NSEC.Util;
 
 namespace HyperServer.Service.Others
@@ -10,8 +11,9 @@ namespace HyperServer.Service.Others
     /// <summary>
     /// Daily work statistics of each terminal. The times a terminal reports (heartbeat Stat, cmd 75)
     /// are its totals of the day so far; they go into the OS element of
-    /// TSData\static\data\workstat\&lt;uid&gt;\&lt;yyyy-MM-dd&gt;.xml, which the reports read
-    /// (ReportformModels). Activity counters (ActivityStat) are kept in memory.
+    /// TSData\static\data\workstat\&lt;uid&gt;\&lt;yyyy-MM-dd&gt;.xml, which the server's reports read
+    /// (ReportformModels), and into the terminal's row of the day in tbl_stat_basic, which the
+    /// console's reports read. Activity counters (ActivityStat) are kept in memory.
     /// </summary>
     internal class StatService
     {
@@ -67,10 +69,10 @@ namespace HyperServer.Service.Others
                         os = doc.CreateElement("OS");
                         root.AppendChild(os);
                     }
-                    os.SetAttribute("Run", stat.running.ToString());
-                    os.SetAttribute("Idle", stat.activeSessionIdle.ToString());
-                    os.SetAttribute("IM", stat.im.ToString());
-                    os.SetAttribute("Web", stat.web.ToString());
+                    SetAtLeast(os, "Run", stat.running);
+                    SetAtLeast(os, "Idle", stat.activeSessionIdle);
+                    SetAtLeast(os, "IM", stat.im);
+                    SetAtLeast(os, "Web", stat.web);
                     Directory.CreateDirectory(Path.GetDirectoryName(file.Replace('\\', Path.DirectorySeparatorChar)));
                     doc.Save(file);
                 }
@@ -79,6 +81,15 @@ namespace HyperServer.Service.Others
                     Logger.Log(LOG_LEVEL.ERROR, ex, "StatService!UpdateStatInfo " + file);
                 }
             }
+            ReportformDao.UpdateBasicStat(uid, date, stat);
+        }
+
+        /// <summary>
+        /// A day's times only grow: a late or repeated report lowers none (as in tbl_stat_basic).
+        /// </summary>
+        private static void SetAtLeast(XmlElement os, string name, int time)
+        {
+            os.SetAttribute(name, Math.Max(time, StringHelper.StringToInt(os.GetAttribute(name), 0)).ToString());
         }
 
         public ActivityStat Get(string uid)
