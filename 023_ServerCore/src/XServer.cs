@@ -17,7 +17,8 @@ namespace ServerCore
 {
     /// <summary>
     /// NSTP TCP server. A request is a 512-byte header (Base64Ex of
-    /// &lt;request cmd len wid uri reqComp resComp uid session encode/&gt;, NUL-padded) and len body
+    /// &lt;request cmd len wid uri reqComp resComp uid session encode additionalLen/&gt;, NUL-padded),
+    /// additionalLen bytes of additional data as sent (none without the attribute), and len body
     /// bytes, compressed (reqComp) then XORed with CRYPT_KEY (encode). The handler registered for
     /// cmd answers; the reply is the 512-byte header &lt;response error len resComp/&gt; and the
     /// answer stream, compressed (resComp) then XORed as the request asked. A connection serves
@@ -198,9 +199,10 @@ namespace ServerCore
                     conn.body = new MemoryStream();
                     conn.state = ConnectionState.Pending;
                 }
-                int m = (int)Math.Min(conn.req.bodyLen - conn.body.Length, count);
+                long total = conn.req.additionalLen + conn.req.bodyLen;
+                int m = (int)Math.Min(total - conn.body.Length, count);
                 conn.body.Write(e.Buffer, offset, m);
-                if (conn.body.Length == conn.req.bodyLen)
+                if (conn.body.Length == total)
                 {
                     ThreadPool.QueueUserWorkItem(state => Process(e, conn));
                     return false;
@@ -218,7 +220,11 @@ namespace ServerCore
         private void Process(SocketAsyncEventArgs e, Connection conn)
         {
             RequestInfo req = conn.req;
-            byte[] body = conn.body.ToArray();
+            byte[] data = conn.body.ToArray();
+            int additionalLen = (int)req.additionalLen;
+            req.additional = additionalLen > 0 ? new MemoryStream(data, 0, additionalLen) : null;
+            byte[] body = new byte[data.Length - additionalLen];
+            Buffer.BlockCopy(data, additionalLen, body, 0, body.Length);
             conn.req = null;
             conn.body = null;
             conn.headerRead = 0;
@@ -297,6 +303,7 @@ namespace ServerCore
             {
                 cmd = int.Parse(root.GetAttribute("cmd")),
                 bodyLen = long.Parse(root.GetAttribute("len")),
+                additionalLen = StringHelper.StringToInt64(root.GetAttribute("additionalLen"), 0),
                 wid = root.GetAttribute("wid"),
                 uri = root.GetAttribute("uri"),
                 uid = root.GetAttribute("uid"),

@@ -9,7 +9,7 @@ namespace FileBackupServer.RequestHandler
     /// <summary>
     /// File transfer of the backup server: a client downloads or uploads one backed-up file, named by
     /// req.uri under TSData's \backup\file\ folder. An upload is then booked by
-    /// FileBackupDeepHandler.UploadFileDeepHandle (req.additional carries the file's data).
+    /// FileBackupDeepHandler.UploadFileDeepHandle (req.additional carries the file's &lt;uploadfile/&gt; description).
     /// </summary>
     internal static class FileBackupHandler
     {

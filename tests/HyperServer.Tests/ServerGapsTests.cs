@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml;
+using NSEC.Util;
+using Xunit;
+using static TestSupport;
+
+namespace HyperServer.Tests
+{
+    public partial class HyperServerTests
+    {
+        // A request whose header carries additionalLen, sent as an agent writes it: header, the
+        // additional data, then the body. Gives the answer's error.
+        private static int SendWithAdditional(int cmd, string uid, string uri, string additional, string body)
+        {
+            Send(NSEC.Common.Command.CMD_TS_MC_SERVTIME, "", null);
+            byte[] add = Encoding.UTF8.GetBytes(additional);
+            byte[] data = Encoding.UTF8.GetBytes(body);
+            XmlElement e = new XmlDocument().CreateElement("request");
+            e.SetAttribute("cmd", cmd.ToString());
+            e.SetAttribute("len", data.Length.ToString());
+            e.SetAttribute("uri", uri);
+            e.SetAttribute("uid", uid);
+            e.SetAttribute("additionalLen", add.Length.ToString());
+            byte[] header = new byte[512];
+            byte[] text = Encoding.UTF8.GetBytes(Base64Ex.Base64EncodeExUTF8(e.OuterXml));
+            Array.Copy(text, header, text.Length);
+            using (TcpClient client = new TcpClient("127.0.0.1", port))
+            {
+                NetworkStream s = client.GetStream();
+                s.ReadTimeout = 10000;
+                s.Write(header, 0, header.Length);
+                s.Write(add, 0, add.Length);
+                s.Write(data, 0, data.Length);
+                XmlDocument res = new XmlDocument();
+                res.LoadXml(Base64Ex.Base64DecodeExUTF8(Encoding.UTF8.GetString(new BinaryReader(s).ReadBytes(512)).TrimEnd('\0')));
+                return int.Parse(res.DocumentElement.GetAttribute("error"));
+            }
+        }
+
+        [Fact]
+        public void UploadWithAdditional_BooksTheBackupFile_AndStoresTheLeakBackup()
+        {
+            string uid = NewUid();
+            string url = "\\backup\\file\\" + uid + "\\a.docx";
+            string info = "<uploadfile id=\"F9\" src=\"C:\\d\\a.docx\" size=\"4\" modifytime=\"2026-01-02 03:04:05\" guid=\"G9\" url=\"" + url +
+                          "\" backuptime=\"2026-01-02 03:04:06\"/>";
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, SendWithAdditional(112, uid, url, info, "data"));
+            Assert.Equal(url, Sql("SELECT url FROM tbl_backup WHERE uid = @p0 AND fileid = 'F9' AND newest_flg = 1", uid));
+
+            string leak = "<r sid=\"S1\" guid=\"" + NewUid() + "\" MK_Time_Stamp=\"2026-01-02 03:04:05\" MK_Up_File=\"C:\\d\\plan.xlsx\" MK_Up_Size=\"9\" MK_Up_Process=\"mail.exe\"/>";
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, SendWithAdditional(11, uid, "\\data\\leakbackup\\" + uid + "\\plan.xlsx", leak, "data"));
+            Assert.Equal("mail.exe", Sql("SELECT process FROM tbl_leaktrack WHERE uid = @p0 AND file = @p1", uid, "C:\\d\\plan.xlsx"));
+        }
+    }
+}
