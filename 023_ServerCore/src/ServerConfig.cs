@@ -6,13 +6,13 @@ using NSEC.Util;
 namespace ServerCore
 {
     /// <summary>
-    /// Server settings: the data folder beside the program, the XOR key of encoded bodies, and the
+    /// Server settings: the data folder (Common.ServerProfile's TSData), the XOR key of encoded bodies, and the
     /// database performance level (myiniType) kept in ServerConfig.xml beside the program.
     /// </summary>
     public class ServerConfig
     {
         public static byte CRYPT_KEY = 135;
-        public static string TSData = Path.Combine(Path.GetDirectoryName(typeof(ServerConfig).Assembly.Location), "tsdata");
+        public static string TSData = Common.ServerProfile.TSData;
 
         private static readonly string configFile = Path.Combine(Path.GetDirectoryName(typeof(ServerConfig).Assembly.Location), "ServerConfig.xml");
         private static ServerConfig instance;
