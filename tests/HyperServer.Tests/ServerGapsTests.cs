@@ -3,6 +3,10 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Xml;
+using HyperServer.Dao;
+using HyperServer.PO;
+using HyperServer.Service.Monitor32;
+using HyperServer.Service.Organization;
 using NSEC.Util;
 using Xunit;
 using static TestSupport;
@@ -53,6 +57,20 @@ namespace HyperServer.Tests
             string leak = "<r sid=\"S1\" guid=\"" + NewUid() + "\" MK_Time_Stamp=\"2026-01-02 03:04:05\" MK_Up_File=\"C:\\d\\plan.xlsx\" MK_Up_Size=\"9\" MK_Up_Process=\"mail.exe\"/>";
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, SendWithAdditional(11, uid, "\\data\\leakbackup\\" + uid + "\\plan.xlsx", leak, "data"));
             Assert.Equal("mail.exe", Sql("SELECT process FROM tbl_leaktrack WHERE uid = @p0 AND file = @p1", uid, "C:\\d\\plan.xlsx"));
+        }
+
+        [Fact]
+        public void AuthSetting_OnAnUnlicensedServer_LeavesNoSeatTaken()
+        {
+            AuthService.GetInstance().AuthCheckNow();
+            string uid = NewUid();
+            TerminalDao.InsertComputer(new Terminal(), uid);
+            TerminalPool.GetInstance().Refresh();
+
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(NSEC.Common.Command.CMD_TS_C_AUTHSETTING, "", "<auth><t uid=\"" + uid + "\" nis=\"1\" des=\"1\"/></auth>").error);
+            int mark = Convert.ToInt32(Sql("SELECT mark FROM tbl_computer WHERE uid = @p0", uid));
+            Assert.Equal(0, mark & ((1 << AuthService.BIT_NISAUTH) | (1 << AuthService.BIT_DESAUTH)));
+            Assert.Equal(0, TerminalPool.GetInstance().GetComputer(uid).mark & (1 << AuthService.BIT_NISAUTH));
         }
     }
 }

@@ -79,16 +79,13 @@ namespace HyperServer.Service.Monitor32
             List<Terminal> terminals = TerminalDao.GetTerminals();
             List<string> nis = terminals.Where(t => ((t.mark >> BIT_NISAUTH) & 1) == 1).Select(t => t.uid).Skip(nisSeats).ToList();
             List<string> des = terminals.Where(t => ((t.mark >> BIT_DESAUTH) & 1) == 1).Select(t => t.uid).Skip(desSeats).ToList();
-            if (nis.Count > 0 || des.Count > 0)
-            {
-                UnAuthPCs(nis, des, false);
-            }
+            Withdraw(nis, des);
         }
 
         /// <summary>
         /// Withdraws NIS authorisation from the terminals in nis and DES authorisation from those in
-        /// des. Terminals being deleted (bDelete) are only let go of: their rows keep the mark their
-        /// deletion set.
+        /// des, then holds all terminals to the seats. Terminals being deleted (bDelete) are only let
+        /// go of: their rows keep the mark their deletion set.
         /// </summary>
         public void UnAuthPCs(List<string> nis, List<string> des, bool bDelete)
         {
@@ -96,6 +93,12 @@ namespace HyperServer.Service.Monitor32
             {
                 return;
             }
+            Withdraw(nis, des);
+            EnforceSeats();
+        }
+
+        private void Withdraw(List<string> nis, List<string> des)
+        {
             foreach (string uid in nis.Union(des))
             {
                 Terminal t = TerminalPool.GetInstance().GetComputer(uid) ?? TerminalDao.GetTerminal(uid);
