@@ -140,8 +140,8 @@ namespace HyperServer.Tests
             TerminalDao.UpdateMark(uid, (1 << AuthService.BIT_NISAUTH) | (1 << AuthService.BIT_DESAUTH) | 4);
             TerminalPool.GetInstance().Refresh();
 
-            string forged = Base64Ex.Base64EncodeExUTF8(string.Format(
-                "<license machine=\"{0}\" nis=\"100\" des=\"100\" deskey=\"K\" expire=\"2099-01-01\" key=\"k\" sign=\"AAAA\"/>", Monitor2.MachineCode));
+            string forged = Base64Ex.Base64EncodeExUTF8(
+                "<license nis=\"100\" des=\"100\" deskey=\"K\" expire=\"2099-01-01\" key=\"k\" sign=\"AAAA\"/>");
             Assert.False(Monitor2.GetInstance().ProbeMonitor2(forged));
             Assert.False(Monitor3.GetInstance().ProbeMonitor3(forged, "<register key=\"k\"/>"));
 
