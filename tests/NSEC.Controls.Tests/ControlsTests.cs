@@ -170,7 +170,7 @@ namespace NSEC.Controls.Tests
         [Fact]
         public void LicenceReleaseIsRefusedWhenTheServerDoesNotReleaseIt()
         {
-            // The server has no handler for cmd 109, so the release stops before the cloud.
+            // The server refuses cmd 109 (Monitor32Handler.Release), so the release stops before the cloud.
             Assert.Equal(ActType.no, Relieve.RelieveLic());
         }
     }

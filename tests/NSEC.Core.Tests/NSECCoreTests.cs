@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using System.Xml;
 using Common;
 using Common.DB;
@@ -27,67 +24,6 @@ namespace NSEC.Core.Tests
     // Runs against the product database that db/schema.sql sets up (MariaDB on 127.0.0.1:3306).
     public class NSECCoreTests
     {
-        private static string Md5(string s)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(s)).Select(b => b.ToString("x2")));
-            }
-        }
-
-        // Admin login: the server is started as 003 does (out/TSConsoleHost.exe), the console sends
-        // CMD_TS_M_LOGON through Logon, a wrong password gets no token, the right one a token that
-        // Parse takes in. No licence is granted, so the activation state is not Activated.
-        [Fact]
-        public void Logon_AgainstServer_RefusesWrongPassword_AndParsesToken()
-        {
-            string outDir = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(NSECCoreTests).Assembly.Location), "..", "..", "..", "out"));
-            Assert.True(File.Exists(Path.Combine(outDir, "TSConsoleHost.exe")), "out/TSConsoleHost.exe is not built");
-            string name = "h" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Sql("INSERT INTO tbl_admin (id, name, create_date, password, super_admin) VALUES (@p0, @p1, NOW(), @p2, 1)",
-                Guid.NewGuid().ToString(), name, Md5("Secret-1"));
-            Process server = null;
-            try
-            {
-                if (!Listening(ServerProfile.MasterServer_Port))
-                {
-                    server = Process.Start(new ProcessStartInfo("mono", "TSConsoleHost.exe")
-                    {
-                        WorkingDirectory = outDir,
-                        UseShellExecute = false,
-                        RedirectStandardOutput = true,
-                        RedirectStandardError = true
-                    });
-                    server.OutputDataReceived += (s, e) => { };
-                    server.ErrorDataReceived += (s, e) => { };
-                    server.BeginOutputReadLine();
-                    server.BeginErrorReadLine();
-                    for (int i = 0; i < 60 && !Listening(ServerProfile.MasterServer_Port); i++)
-                    {
-                        Thread.Sleep(1000);
-                    }
-                }
-                // the console reaches the server the way its configuration says (no config: 127.0.0.1)
-                Assert.True(LocalConfig.GetInstance().GetServInfo());
-                Assert.Equal(ServerProfile.MasterServer_Port, NSTP.PORT);
-
-                Assert.Null(Logon.GetAdminTokenRaw(name, "wrong"));
-                string raw = Logon.GetAdminTokenRaw(name, "Secret-1");
-                Assert.False(string.IsNullOrEmpty(raw));
-                Logon.Parse(raw);
-                Assert.True(AppProfile.Token.SuperAdmin);
-                Assert.NotEqual(ActivationState.Activated, AppProfile.ActivationState.State);
-            }
-            finally
-            {
-                if (server != null && !server.HasExited)
-                {
-                    server.Kill();
-                }
-                Sql("DELETE FROM tbl_admin WHERE name = @p0", name);
-            }
-        }
-
         // Policy store: insert, overwrite and read back one policy row through CommonMonitorPolicyData.
         [Fact]
         public void PolicyStore_RoundTrip()

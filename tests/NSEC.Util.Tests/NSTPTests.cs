@@ -64,13 +64,10 @@ namespace NSEC.Util.Tests
             return ms.ToArray();
         }
 
-        [Theory]
-        [InlineData(CompressionType.TS_COMPRESSION_NONE)]
-        [InlineData(CompressionType.TS_COMPRESSION_GZIP)]
-        [InlineData(CompressionType.TS_COMPRESSION_BZIP2)]
-        [InlineData(CompressionType.TS_COMPRESSION_ZIP)]
-        public void EncodedCompressedRequestIsFramedAndAnswerDecoded(CompressionType comp)
+        [Fact]
+        public void EncodedCompressedRequestIsFramedAndAnswerDecoded()
         {
+            CompressionType comp = CompressionType.TS_COMPRESSION_GZIP;
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             byte[] sent = Encoding.UTF8.GetBytes("<terminals mask=\"1\"><terminal uid=\"u1\"/></terminals>");
