@@ -11,10 +11,10 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+    public enum BarDockStyle { None, Top, Bottom, Standalone }
+    public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
+    public enum BarItemPaintStyle { Standard, CaptionGlyph }
+    public enum BarButtonStyle { Default, Check, CheckDropDown }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -137,7 +137,6 @@ namespace DevExpress.XtraBars
         public BarButtonStyle ButtonStyle { get; set; }
         public int GroupIndex { get; set; }
         public bool AllowAllUp { get; set; }
-        public object DropDownControl { get; set; }
         public event ItemClickEventHandler DownChanged;
 
         /// <summary>Down of a check button; within a GroupIndex only one button is down.</summary>
@@ -174,8 +173,6 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarStaticItem : BarItem { }
-
     public class BarSubItem : BarItem
     {
         private readonly List<ToolStripItemCollection> menus = new List<ToolStripItemCollection>();
@@ -203,13 +200,6 @@ namespace DevExpress.XtraBars
             return link;
         }
 
-        public void ClearLinks()
-        {
-            LinksPersistInfo.Clear();
-            ItemLinks.Clear();
-            foreach (var m in menus) m.Clear();
-        }
-
         internal override void OnClick(BarItemLink link) { }
     }
 
@@ -220,7 +210,6 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; } = true;
         public bool UseWholeRow { get; set; }
         public bool DrawBorder { get; set; } = true;
-        public bool MultiLine { get; set; }
     }
 
     /// <summary>A toolbar: a ToolStrip shown in its StandaloneBarDockControl, or in the manager's dock control on its side.</summary>
@@ -263,7 +252,6 @@ namespace DevExpress.XtraBars
         private BarManager manager;
         internal virtual bool AutoSizeToBars => true;
         public BarManager Manager { get => manager; set { manager = value; foreach (var b in value?.Bars ?? new List<Bar>()) b.Place(); } }
-        public XtraEditors.Controls.BorderStyles BorderStyle2 { get; set; }
     }
 
     public class StandaloneBarDockControl : BarDockControl
@@ -271,7 +259,6 @@ namespace DevExpress.XtraBars
         public StandaloneBarDockControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         internal override bool AutoSizeToBars => false;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AutoSize2 { get; set; }
     }
 
     public class BarItems : List<BarItem>
@@ -310,9 +297,6 @@ namespace DevExpress.XtraBars
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
         public object Images { get; set; }
-        public object LargeImages { get; set; }
-        public Bar MainMenu { get; set; }
-        public Bar StatusBar { get; set; }
         public event ItemClickEventHandler ItemClick;
         public event BarItemCustomDrawEventHandler CustomDrawItem;
         internal void RaiseItemClick(ItemClickEventArgs e) => ItemClick?.Invoke(this, e);
@@ -336,8 +320,6 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         public event EventHandler CloseUp;
         public BarItemLink AddItem(BarItem item) { LinksPersistInfo.Add(new LinkPersistInfo(item)); var l = item.Links.Last(); ItemLinks.Add(l); return l; }
-        public void AddItems(BarItem[] items) { foreach (var i in items) AddItem(i); }
-        public void ClearLinks() { LinksPersistInfo.Clear(); ItemLinks.Clear(); menu.Items.Clear(); }
         /// <summary>Shows the menu at a screen point.</summary>
         public void ShowPopup(Point screenPoint)
         {
@@ -345,7 +327,6 @@ namespace DevExpress.XtraBars
             BeforePopup?.Invoke(this, e);
             if (!e.Cancel) menu.Show(screenPoint);
         }
-        public void HidePopup() => menu.Close();
         public bool Visible => menu.Visible;
         protected override void Dispose(bool disposing) { if (disposing) menu.Dispose(); base.Dispose(disposing); }
     }
@@ -353,7 +334,7 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonControlColorScheme { Default, Yellow, Blue, Orange, Green, Purple, Teal, DarkBlue }
+    public enum RibbonControlColorScheme { Default, Yellow }
 
     public class BackstageViewItemBase : Component
     {
@@ -407,7 +388,6 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControlColorScheme ColorScheme { get; set; }
         public bool VisibleInDesignTime { get; set; }
         public object Ribbon { get; set; }
-        public object OwnerControl { get; set; }
         public event EventHandler SelectedTabChanged;
         public BackstageViewTabItem SelectedTab
         {
@@ -454,14 +434,13 @@ namespace DevExpress.XtraBars.Ribbon
 
 namespace DevExpress.XtraBars.Navigation
 {
-    public enum ScrollBarMode { Default, Auto, Fluent, Touch, Hidden }
+    public enum ScrollBarMode { Default, Hidden }
     public enum HeaderElementType { Image, Text, HeaderControl, ContextButtons }
     public enum ElementStyle { Group, Item }
 
     public class NavigationPageBase : Panel
     {
         public string Caption { get; set; }
-        public string PageText { get; set; }
     }
 
     public class NavigationPage : NavigationPageBase { }
@@ -477,7 +456,6 @@ namespace DevExpress.XtraBars.Navigation
     public class TransitionAnimationProperties
     {
         public int FrameInterval { get; set; }
-        public int FrameCount { get; set; }
     }
 
     /// <summary>NavigationFrame on a Panel holding its pages; only the selected page shows.</summary>
@@ -487,7 +465,6 @@ namespace DevExpress.XtraBars.Navigation
         public NavigationFrame() { Pages = new NavigationPageCollection(this); }
         public NavigationPageCollection Pages { get; }
         public TransitionAnimationProperties TransitionAnimationProperties { get; } = new TransitionAnimationProperties();
-        public bool AllowTransitionAnimation { get; set; }
         public event EventHandler SelectedPageChanged;
         internal void AddPage(NavigationPageBase page)
         {
@@ -570,7 +547,6 @@ namespace DevExpress.XtraBars.Navigation
         public AccordionControl() { Elements = new AccordionControlElementCollection(this); AutoScroll = true; }
         public AccordionControlElementCollection Elements { get; }
         public ScrollBarMode ScrollBarMode { get; set; }
-        public bool AllowItemSelection { get; set; }
         public AccordionControlElement SelectedElement { get; set; }
         public event ElementClickEventHandler ElementClick;
         internal void RaiseElementClick(AccordionControlElement e)
@@ -606,8 +582,6 @@ namespace DevExpress.XtraBars.Alerter
         public AlertControl() { }
         public AlertControl(IContainer container) { container?.Add(this); }
         public int AutoFormDelay { get; set; } = 7000;
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceText { get; } = new AppearanceObject();
         public void Show(Form owner, string caption, string text)
         {
             var f = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, Text = caption, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Size = new Size(300, 120), TopMost = true };

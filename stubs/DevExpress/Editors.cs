@@ -11,9 +11,9 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum FormBorderEffect { Default, None, Shadow, Glow }
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum TileItemContentAlignment { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Manual }
+    public enum FormBorderEffect { Default, Shadow }
+    public enum LabelAutoSizeMode { Default, None, Vertical }
+    public enum TileItemContentAlignment { Default, TopLeft }
 
     [AttributeUsage(AttributeTargets.All)]
     public class DXCategoryAttribute : CategoryAttribute
@@ -40,7 +40,6 @@ namespace DevExpress.XtraEditors
         public int ImageIndex { get; set; } = -1;
         public object Images { get; set; }
         public ContentAlignment Location { get; set; }
-        public ContentAlignment ImageToTextAlignment { get; set; }
     }
 
     public class XtraForm : Form
@@ -50,7 +49,6 @@ namespace DevExpress.XtraEditors
         public FormBorderEffect FormBorderEffect { get; set; }
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public bool AllowFormSkin { get; set; } = true;
     }
 
     public class XtraUserControl : UserControl
@@ -109,8 +107,6 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e) { AlignText(); base.OnPaint(e); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public object StyleController { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
@@ -121,8 +117,6 @@ namespace DevExpress.XtraEditors
             set { if (toolTipController != null && value == null) toolTipController.SetToolTip(this, null); toolTipController = value; }
         }
         private ToolTipController toolTipController;
-        public bool LineVisible { get; set; }
-        public bool AllowHtmlString { get; set; }
         public LabelAutoSizeMode AutoSizeMode
         {
             get => autoSizeMode;
@@ -147,15 +141,9 @@ namespace DevExpress.XtraEditors
             get => borderStyle;
             set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
-        public Image ContentImage { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public void BeginInit() { }
         public void EndInit() { }
-    }
-
-    public class GroupControl : PanelControl
-    {
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
     }
 
     public class SimpleButton : Button
@@ -166,15 +154,12 @@ namespace DevExpress.XtraEditors
             ImageOptions.Changed += (s, e) => Image = ImageOptions.Image;
         }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
         public object StyleController { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public bool AutoWidthInLayoutControl { get; set; }
         protected override bool ShowFocusCues => ShowFocusRectangle != DefaultBoolean.False && base.ShowFocusCues;
     }
 
@@ -231,7 +216,6 @@ namespace DevExpress.XtraEditors
             properties.RaiseEditValueChanged(this);
         }
         protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); properties.RaiseValidating(this, e); }
-        public void SelectAll2() => SelectAll();
         public void BeginInit() { }
         public void EndInit() { ApplyProperties(); }
     }

@@ -12,16 +12,15 @@ using DevExpress.XtraEditors.ImageComboBox;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Delete, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, DropDown, Search, Clear, Separator }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
-    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
-    public enum CameraMenuItemVisibility { Auto, Always, Never }
-    public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D, HotFlat, Office2003 }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat }
+    public enum ButtonPredefines { Glyph, Right, Left, Ellipsis, Combo }
+    public enum TextEditStyles { Standard, DisableTextEditor }
+    public enum ExceptionMode { DisplayError, NoAction }
+    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze }
+    public enum CameraMenuItemVisibility { Auto, Never }
+    public enum PopupBorderStyles { Default, HotFlat }
     public enum ProgressViewStyle { Solid, Broken }
-    public enum BestFitMode { None, BestFit, BestFitResizePopup }
-    public enum PopupCloseMode { Normal, Immediate, Cancel, CloseUpKey, ButtonClick }
+    public enum BestFitMode { None, BestFit }
 
     public class EditorButton
     {
@@ -124,8 +123,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public CloseUpEventArgs(object value) { Value = value; }
         public object Value { get; set; }
-        public bool AcceptValue { get; set; } = true;
-        public PopupCloseMode CloseMode { get; set; }
     }
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 
@@ -135,8 +132,6 @@ namespace DevExpress.XtraEditors.Controls
         public string ErrorText { get; set; }
         public object Value { get; }
         public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
-        public string WindowCaption { get; set; }
-        public string WindowText { get; set; }
     }
     public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 
@@ -159,8 +154,7 @@ namespace DevExpress.XtraEditors.ImageComboBox
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom, TimeSpan, TimeSpanAdvancingCaret, DateOnly, TimeOnly }
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+    public enum MaskType { None, RegEx }
     public class MaskProperties
     {
         public event EventHandler Changed;
@@ -168,25 +162,18 @@ namespace DevExpress.XtraEditors.Mask
         private MaskType maskType;
         public string EditMask { get => editMask; set { editMask = value ?? ""; Changed?.Invoke(this, EventArgs.Empty); } }
         public MaskType MaskType { get => maskType; set { maskType = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public bool UseMaskAsDisplayFormat { get; set; }
-        public bool ShowPlaceHolders { get; set; } = true;
-        public bool IgnoreMaskBlank { get; set; } = true;
-        public bool BeepOnError { get; set; }
-        public bool SaveLiteral { get; set; } = true;
-        public char PlaceHolder { get; set; } = '_';
-        public AutoCompleteType AutoComplete { get; set; }
     }
 }
 
 namespace DevExpress.XtraEditors
 {
-    public enum ContextImageAlignment { Near, Far, MiddleLeft, MiddleRight }
+    public enum ContextImageAlignment { Near, Far, MiddleRight }
     public enum ShowProgressInTaskBar { }
 }
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum ExportMode { Default, Value, DisplayText }
+    public enum ExportMode { Default, DisplayText }
 
     public class ContextImageOptions
     {
@@ -222,7 +209,6 @@ namespace DevExpress.XtraEditors.Repository
         public HorzAlignment GlyphAlignment { get; set; }
         public Padding Padding { get; set; }
         public bool ValidateOnEnterKey { get; set; }
-        public DefaultBoolean AllowMouseWheel { get; set; }
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
         public event CancelEventHandler Validating;
@@ -242,7 +228,6 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get => maxLength; set { maxLength = value; OnChanged(); } }
         public CharacterCasing CharacterCasing { get => casing; set { casing = value; OnChanged(); } }
         public string NullValuePrompt { get; set; }
-        public bool NullValuePromptShowForEmptyValue { get; set; }
         public char PasswordChar { get; set; }
         public bool UseSystemPasswordChar { get; set; }
         public Mask.MaskProperties Mask { get; } = new Mask.MaskProperties();
@@ -254,7 +239,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         private ScrollBars scrollBars = ScrollBars.Vertical;
         public ScrollBars ScrollBars { get => scrollBars; set { scrollBars = value; OnChanged(); } }
-        public bool WordWrap { get; set; } = true;
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -268,7 +252,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
     {
         public string Caption { get; set; }
-        public AppearanceObject LinkColor { get; } = new AppearanceObject();
     }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
@@ -277,8 +260,6 @@ namespace DevExpress.XtraEditors.Repository
         public PopupBorderStyles PopupBorderStyle { get; set; }
         public KeyShortcut CloseUpKey { get; set; }
         public ContextImageOptions ContextImageOptions { get; } = new ContextImageOptions();
-        public bool ShowDropDown { get; set; } = true;
-        public Size PopupFormSize { get; set; }
         public event EventHandler Popup;
         public event CloseUpEventHandler CloseUp;
         internal void RaisePopup(object editor) => Popup?.Invoke(editor, EventArgs.Empty);
@@ -290,7 +271,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemComboBox() { Items.Changed += (s, e) => OnChanged(); }
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownItemHeight { get; set; }
-        public int DropDownRows { get; set; } = 7;
     }
 
     public class RepositoryItemImageComboBox : RepositoryItemPopupBase
@@ -298,9 +278,7 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemImageComboBox() { Items.Changed += (s, e) => OnChanged(); }
         public ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
         public object SmallImages { get; set; }
-        public object LargeImages { get; set; }
         public int DropDownItemHeight { get; set; }
-        public int DropDownRows { get; set; } = 7;
     }
 
     public class RepositoryItemImageEdit : RepositoryItemPopupBase
@@ -326,7 +304,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal Increment { get; set; } = 1;
     }
 
-    public class RepositoryItemDateEdit : RepositoryItemPopupBase { }
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit { }
     public class RepositoryItemColorEdit : RepositoryItemPopupBase { }
 
@@ -345,7 +322,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public string OnText { get; set; } = "On";
         public string OffText { get; set; } = "Off";
-        public bool ShowText { get; set; } = true;
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem
@@ -354,7 +330,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemRadioGroup() { Items.Changed += (s, e) => OnChanged(); }
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
         public int Columns { get => columns; set { columns = value; OnChanged(); } }
-        public bool EnableFocusRect { get; set; }
     }
 
     public class PictureCaption
@@ -377,7 +352,6 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean AllowScrollOnMouseWheel { get; set; }
         public PictureCaption Caption { get; } = new PictureCaption();
         public ContentAlignment PictureAlignment { get; set; }
-        public float ZoomPercent { get; set; } = 100;
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
@@ -385,13 +359,10 @@ namespace DevExpress.XtraEditors.Repository
         private int maximum = 100, minimum;
         public int Maximum { get => maximum; set { maximum = value; OnChanged(); } }
         public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
-        public int Step { get; set; } = 10;
         public bool ShowTitle { get; set; }
         public int FlowAnimationDuration { get; set; }
         public bool FlowAnimationEnabled { get; set; }
         public ProgressViewStyle ProgressViewStyle { get; set; }
-        public Color StartColor { get; set; }
-        public Color EndColor { get; set; }
     }
 
     public class TrackBarLabel
@@ -412,11 +383,7 @@ namespace DevExpress.XtraEditors.Repository
         public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
         public int Maximum { get => maximum; set { maximum = value; OnChanged(); } }
         public TickStyle TickStyle { get => tickStyle; set { tickStyle = value; OnChanged(); } }
-        public int TickFrequency { get; set; } = 1;
-        public int SmallChange { get; set; } = 1;
-        public int LargeChange { get; set; } = 5;
         public TrackBarLabelCollection Labels { get; } = new TrackBarLabelCollection();
-        public bool ShowLabels { get; set; }
         public bool ShowValueToolTip { get; set; }
         public bool AutoSize { get; set; } = true;
         public AppearanceObject LabelAppearance { get; } = new AppearanceObject();
@@ -430,7 +397,6 @@ namespace DevExpress.XtraEditors.Repository
         public XtraTreeList.TreeList TreeList { get; set; } = new XtraTreeList.TreeList();
         public BestFitMode BestFitMode { get; set; }
         public bool ShowFooter { get; set; } = true;
-        public bool AutoExpandAllNodes { get; set; }
     }
 
     public class RepositoryItemCollection : List<RepositoryItem>

@@ -28,9 +28,6 @@ namespace DevExpress.XtraGrid
         public NavigatorButton First { get; } = new NavigatorButton();
         public NavigatorButton Last { get; } = new NavigatorButton();
         public NavigatorButton Next { get; } = new NavigatorButton();
-        public NavigatorButton Prev { get; } = new NavigatorButton();
-        public NavigatorButton NextPage { get; } = new NavigatorButton();
-        public NavigatorButton PrevPage { get; } = new NavigatorButton();
     }
     public class ControlNavigator { public NavigatorButtons Buttons { get; } = new NavigatorButtons(); }
 
@@ -42,7 +39,6 @@ namespace DevExpress.XtraGrid
     public class GridControl : DataGridView, ISupportInitialize
     {
         public const int InvalidRowHandle = -2147483648;
-        public const int NewItemRowHandle = -2147483647;
         private object dataSource;
         private BaseView mainView;
         private bool loaded;
@@ -70,7 +66,6 @@ namespace DevExpress.XtraGrid
             get => mainView;
             set { mainView = value; if (value != null) { value.GridControl = this; (value as ColumnView)?.Populate(); } }
         }
-        public BaseView DefaultView => mainView;
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public bool UseEmbeddedNavigator { get; set; }
@@ -83,7 +78,6 @@ namespace DevExpress.XtraGrid
         public void RefreshDataSource() => (mainView as ColumnView)?.Populate();
         public void BeginUpdate() => SuspendLayout();
         public void EndUpdate() { ResumeLayout(); Invalidate(); }
-        public void ForceInitialize() { }
 
         protected virtual void RegisterAvailableViewsCore(Registrator.InfoCollection collection) { }
         protected virtual BaseView CreateDefaultView() => new GridView(this);
@@ -128,14 +122,10 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; } = true;
         public bool AllowShowHide { get; set; } = true;
         public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
-        public bool AllowSort2 { get; set; } = true;
         public DefaultBoolean AllowSort { get; set; }
         public bool ReadOnly { get; set; }
-        public bool FixedWidth { get; set; }
-        public bool ShowCaption { get; set; } = true;
     }
-    public class OptionsColumnEditForm { public bool Visible2 { get; set; } public DefaultBoolean Visible { get; set; } }
+    public class OptionsColumnEditForm { public DefaultBoolean Visible { get; set; } }
 
     public class GridColumn : Component
     {
@@ -151,12 +141,9 @@ namespace DevExpress.XtraGrid.Columns
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public Data.ColumnSortOrder SortOrder { get; set; }
         public int SortIndex { get; set; } = -1;
         public ColumnView View { get; internal set; }
-        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public object Tag { get; set; }
         public bool Visible { get => visible; set { visible = value; if (value && visibleIndex < 0) visibleIndex = int.MaxValue; if (!value) visibleIndex = -1; View?.Populate(); } }
         public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; visible = value >= 0; View?.Populate(); } }
@@ -170,9 +157,6 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName) ?? this.FirstOrDefault(c => c.Name == fieldName);
         public new void Add(GridColumn c) { c.View = view; base.Add(c); view.Populate(); }
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) { c.View = view; base.Add(c); } view.Populate(); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Caption = fieldName }; Add(c); return c; }
-        public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
-        public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
     }
 
     public class GridColumnSortInfo
@@ -203,7 +187,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void EndInit() { IsLoading = false; }
         public void Focus() => GridControl?.Focus();
         public void Invalidate() => GridControl?.Invalidate();
-        public void LayoutChanged() => GridControl?.Invalidate();
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
@@ -399,9 +382,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? Grid.Rows[rowHandle].Tag : null;
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
-        public System.Data.DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as System.Data.DataRowView)?.Row;
-        public System.Data.DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
-        public int GetDataSourceRowIndex(int rowHandle) => records?.IndexOf(GetRow(rowHandle)) ?? -1;
 
         private string Field(object column) => column is GridColumn c ? c.FieldName : Convert.ToString(column);
         public object GetRowCellValue(int rowHandle, GridColumn column) => GetRecordValue(GetRow(rowHandle), column?.FieldName);
@@ -410,7 +390,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(FocusedRowHandle, fieldName);
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => DisplayText(column, GetRowCellValue(rowHandle, column));
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
-        public string GetFocusedRowCellDisplayText(GridColumn column) => GetRowCellDisplayText(FocusedRowHandle, column);
 
         internal static string DisplayText(GridColumn column, object value)
         {
@@ -439,10 +418,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public int SelectedRowsCount => Grid?.SelectedRows.Count ?? 0;
         public int[] GetSelectedRows() => Grid == null ? new int[0] : Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(x => x).ToArray();
         public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = true; }
-        public void UnselectRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = false; }
         public void SelectAll() => Grid?.SelectAll();
         public void ClearSelection() => Grid?.ClearSelection();
-        public bool IsRowSelected(int rowHandle) => IsValidRowHandle(rowHandle) && Grid.Rows[rowHandle].Selected;
 
         /// <summary>Removes the selected rows' records from the bound list (or table) and shows the rest.</summary>
         public void DeleteSelectedRows()
@@ -453,7 +430,6 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (var r in doomed) Remove(r);
             Populate();
         }
-        public void DeleteRow(int rowHandle) { var r = GetRow(rowHandle); if (r != null) { Remove(r); Populate(); } }
         private void Remove(object record)
         {
             if (record is System.Data.DataRowView drv) drv.Delete();
@@ -461,18 +437,10 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public void RefreshData() => Populate();
-        public void RefreshRow(int rowHandle) => Grid?.InvalidateRow(rowHandle);
         public void MoveFirst() => FocusedRowHandle = 0;
-        public void MoveLast() => FocusedRowHandle = RowCount - 1;
-        public void BestFitColumns() => Grid?.AutoResizeColumns();
-        public void ExpandAllGroups() { }
-        public void CloseEditor() => Grid?.EndEdit();
-        public bool PostEditor() => Grid?.EndEdit() ?? true;
         public void ShowEditor() => Grid?.BeginEdit(true);
         public void BeginUpdate() => Grid?.SuspendLayout();
         public void EndUpdate() { Grid?.ResumeLayout(); Grid?.Invalidate(); }
-        public void BeginDataUpdate() => BeginUpdate();
-        public void EndDataUpdate() { EndUpdate(); Populate(); }
         public override void EndInit() { base.EndInit(); Populate(); }
     }
 
@@ -527,9 +495,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum DrawFocusRectStyle { None, RowFocus }
+    public enum GridMultiSelectMode { RowSelect, CheckBoxRowSelect }
 
     public class GridViewAppearances
     {
@@ -566,10 +533,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowAddRows2 { get; set; }
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
-        public bool AutoPopulateColumns { get; set; } = true;
     }
     public class GridOptionsCustomization
     {
@@ -580,31 +545,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowGroup { get; set; } = true;
         public bool AllowSort { get; set; } = true;
     }
-    public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; public bool ShowDetailTabs { get; set; } = true; }
-    public class GridOptionsFind { public bool ShowClearButton { get; set; } = true; public bool AlwaysVisible { get; set; } }
-    public class GridOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableGroupPanelMenu { get; set; } = true; public bool EnableFooterMenu { get; set; } = true; }
+    public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; }
+    public class GridOptionsFind { public bool ShowClearButton { get; set; } = true; }
+    public class GridOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableGroupPanelMenu { get; set; } = true; }
     public class GridOptionsSelection
     {
         public bool MultiSelect { get; set; }
         public GridMultiSelectMode MultiSelectMode { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
     }
     public class GridOptionsView
     {
         public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
-        public bool ShowHorizontalLines2 { get; set; }
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
         public bool ShowIndicator { get; set; } = true;
-        public bool ShowPreviewRowLines2 { get; set; }
         public DefaultBoolean ShowPreviewRowLines { get; set; }
         public bool AllowHtmlDrawHeaders { get; set; }
         public bool ColumnAutoWidth { get; set; } = true;
-        public NewItemRowPosition NewItemRowPosition { get; set; }
     }
 
     public class RowClickEventArgs : MouseEventArgs
@@ -621,7 +581,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public AppearanceObject Appearance { get; }
-        public int CellValue2 { get; set; }
     }
     public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
 
@@ -721,15 +680,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, RowCell, Row, Column, EmptyRow }
+    public enum GridHitTest { None, RowCell, Column }
     public class GridHitInfo
     {
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public GridColumn Column { get; internal set; }
         public GridHitTest HitTest { get; internal set; }
-        public bool InRow => RowHandle >= 0;
-        public bool InRowCell => HitTest == GridHitTest.RowCell;
-        public bool InColumn => HitTest == GridHitTest.Column;
     }
 }
 
@@ -756,7 +712,6 @@ namespace DevExpress.XtraGrid.Scrolling
         public ScrollInfo(BaseView view) { View = view; }
         public BaseView View { get; }
         public virtual int VScrollSize => SystemInformation.VerticalScrollBarWidth;
-        public virtual int HScrollSize => SystemInformation.HorizontalScrollBarHeight;
         protected virtual VCrkScrollBar CreateVScroll() => new VCrkScrollBar(this);
         protected virtual HCrkScrollBar CreateHScroll() => new HCrkScrollBar(this);
     }

@@ -11,7 +11,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutVisibility { Always, Never }
     public struct Padding
     {
         public Padding(int all) : this(all, all, all, all) { }
@@ -26,7 +26,7 @@ namespace DevExpress.XtraLayout.Utils
 namespace DevExpress.XtraLayout
 {
     using DevExpress.XtraLayout.Utils;
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum SizeConstraintsType { Default, Custom }
 
     public class BaseLayoutItem : Component, ISupportInitialize
     {
@@ -37,14 +37,12 @@ namespace DevExpress.XtraLayout
         public Size MaxSize { get; set; }
         public Size MinSize { get; set; }
         public Padding Padding { get; set; } = new Padding(5, 5, 5, 5);
-        public Padding Spacing { get; set; }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Size TextSize { get; set; }
         public bool TextVisible { get; set; } = true;
         public bool AllowHotTrack { get; set; }
         public LayoutVisibility Visibility { get; set; }
         public ContentAlignment ControlAlignment { get; set; }
-        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
         public int Width { get => Size.Width; set => Size = new Size(value, Size.Height); }
         public int Height { get => Size.Height; set => Size = new Size(Size.Width, value); }
         internal virtual void Place(Point origin) { }
@@ -67,7 +65,6 @@ namespace DevExpress.XtraLayout
 
     public class EmptySpaceItem : BaseLayoutItem { }
     public class SimpleSeparator : BaseLayoutItem { }
-    public class SplitterItem : BaseLayoutItem { }
 
     public class LayoutItemCollection : List<BaseLayoutItem>
     {
@@ -77,7 +74,6 @@ namespace DevExpress.XtraLayout
     public class LayoutControlGroup : BaseLayoutItem
     {
         public LayoutItemCollection Items { get; } = new LayoutItemCollection();
-        public bool EnableIndentsWithoutBorders2 { get; set; }
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public bool GroupBordersVisible { get; set; } = true;
         internal override void Place(Point origin)
@@ -87,7 +83,7 @@ namespace DevExpress.XtraLayout
         }
     }
 
-    public class OptionsView2 { public bool ShareLookAndFeelWithChildren { get; set; } = true; public bool UseDefaultDragAndDropRendering { get; set; } = true; }
+    public class OptionsView2 { public bool ShareLookAndFeelWithChildren { get; set; } = true; }
     public class OptionsCustomizationForm { public Rectangle? DesignTimeCustomizationFormPositionAndSize { get; set; } }
 
     public class LayoutControl : Panel, ISupportInitialize
@@ -96,7 +92,6 @@ namespace DevExpress.XtraLayout
         public bool AllowCustomization { get; set; } = true;
         public OptionsView2 OptionsView { get; } = new OptionsView2();
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
-        public AppearanceObject Appearance2 { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { Root?.Place(Point.Empty); }
         protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); Root?.Place(Point.Empty); }
@@ -107,8 +102,8 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
-    public enum ConditionOperator { None, Equals, NotEquals, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, BeginsWith, EndsWith, Contains, NotContains, Like, NotLike, IsBlank, IsNotBlank, AnyOf, NotAnyOf }
+    public enum ErrorType { None, Default, Information, Critical }
+    public enum ConditionOperator { None, Greater, Contains, IsNotBlank }
 
     public abstract class ValidationRuleBase
     {
@@ -141,20 +136,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             int Compare(object other) => decimal.TryParse(s, out var a) && decimal.TryParse(Convert.ToString(other), out var b) ? a.CompareTo(b) : string.Compare(s, Convert.ToString(other), cmp);
             switch (ConditionOperator)
             {
-                case ConditionOperator.IsBlank: return s.Trim().Length == 0;
                 case ConditionOperator.IsNotBlank: return s.Trim().Length > 0;
-                case ConditionOperator.Equals: return Compare(Value1) == 0;
-                case ConditionOperator.NotEquals: return Compare(Value1) != 0;
                 case ConditionOperator.Greater: return Compare(Value1) > 0;
-                case ConditionOperator.GreaterOrEqual: return Compare(Value1) >= 0;
-                case ConditionOperator.Less: return Compare(Value1) < 0;
-                case ConditionOperator.LessOrEqual: return Compare(Value1) <= 0;
-                case ConditionOperator.Between: return Compare(Value1) >= 0 && Compare(Value2) <= 0;
-                case ConditionOperator.NotBetween: return Compare(Value1) < 0 || Compare(Value2) > 0;
                 case ConditionOperator.Contains: return s.IndexOf(v1, cmp) >= 0;
-                case ConditionOperator.NotContains: return s.IndexOf(v1, cmp) < 0;
-                case ConditionOperator.BeginsWith: return s.StartsWith(v1, cmp);
-                case ConditionOperator.EndsWith: return s.EndsWith(v1, cmp);
                 default: return true;
             }
         }
@@ -167,9 +151,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         private readonly Dictionary<Control, ValidationRuleBase> rules = new Dictionary<Control, ValidationRuleBase>();
         public DXValidationProvider() { }
         public DXValidationProvider(IContainer container) { container?.Add(this); }
-        public ValidationMode ValidationMode { get; set; }
         public void SetValidationRule(Control control, ValidationRuleBase rule) { if (rule == null) rules.Remove(control); else rules[control] = rule; }
-        public ValidationRuleBase GetValidationRule(Control control) => rules.TryGetValue(control, out var r) ? r : null;
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment) => provider.SetIconAlignment(control, alignment);
         public bool Validate() => rules.Keys.ToList().Select(Validate).ToList().All(ok => ok);
         public bool Validate(Control control)
@@ -180,7 +162,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             return ok;
         }
         public void RemoveControlError(Control control) => provider.SetError(control, "");
-        public IList<Control> GetInvalidControls() => rules.Keys.Where(c => provider.GetError(c).Length > 0).ToList();
         private static object ValueOf(Control c)
         {
             var p = c.GetType().GetProperty("EditValue");
@@ -190,6 +171,4 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void BeginInit() { }
         public void EndInit() { }
     }
-
-    public enum ValidationMode { Manual, Auto }
 }

@@ -63,7 +63,6 @@ namespace DevExpress.Utils.Drawing
         public GraphicsCache(PaintEventArgs e) { Graphics = e.Graphics; }
         public Graphics Graphics { get; }
         public void DrawEllipse(Pen pen, Rectangle r) => Graphics.DrawEllipse(pen, r);
-        public void FillEllipse(Brush brush, Rectangle r) => Graphics.FillEllipse(brush, r);
         public void FillRectangle(Brush brush, Rectangle r) => Graphics.FillRectangle(brush, r);
         public void FillRectangle(Color color, Rectangle r) { using (var b = new SolidBrush(color)) Graphics.FillRectangle(b, r); }
         public void DrawRectangle(Pen pen, Rectangle r) => Graphics.DrawRectangle(pen, r);
@@ -74,7 +73,7 @@ namespace DevExpress.Utils.Drawing
         public void Dispose() { }
     }
 
-    public class ObjectInfoArgs { public Rectangle Bounds { get; set; } public GraphicsCache Cache { get; set; } }
+    public class ObjectInfoArgs { public GraphicsCache Cache { get; set; } }
     public class BaseCheckObjectInfoArgs : ObjectInfoArgs { public CheckState CheckState { get; set; } }
     public class ToggleObjectInfoArgs : BaseCheckObjectInfoArgs { public bool IsOn { get; set; } }
 
@@ -83,7 +82,6 @@ namespace DevExpress.Utils.Drawing
     {
         protected virtual Size CalcCheckSize(BaseCheckObjectInfoArgs e) => new Size(16, 16);
         protected virtual Size CalcImageSize(BaseCheckObjectInfoArgs e) => new Size(16, 16);
-        public Size CalcObjectSize(BaseCheckObjectInfoArgs e) => e is ToggleObjectInfoArgs ? CalcImageSize(e) : CalcCheckSize(e);
     }
     public class SkinToggleObjectPainter : BaseCheckObjectPainter
     {
@@ -141,7 +139,6 @@ namespace DevExpress.XtraEditors
         public string Text { get; set; }
         public Icon Icon { get; set; }
         public DialogResult[] Buttons { get; set; } = { DialogResult.OK };
-        public int DefaultButtonIndex { get; set; }
         public IWin32Window Owner { get; set; }
         public event EventHandler<XtraMessageShowingArgs> Showing;
         internal void RaiseShowing(XtraMessageShowingArgs e) => Showing?.Invoke(this, e);

@@ -14,10 +14,10 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum TreeListState { Regular, Editing, NodeDragging, ColumnDragging, Design }
-    public enum HitInfoType { None, Empty, Cell, Button, StateImage, SelectImage, Column, RowIndicator, Row, Check }
-    public enum FilterMode { Default, Standard, Smart, Extended, ParentBranch, EntireBranch, Matches }
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum TreeListState { Regular, Editing }
+    public enum HitInfoType { None, Empty, Cell }
+    public enum FilterMode { Default, Extended }
+    public enum DrawFocusRectStyle { None, RowFocus }
 
     public class NodeEventArgs : EventArgs
     {
@@ -41,10 +41,7 @@ namespace DevExpress.XtraTreeList
         public bool AllowRecursiveNodeChecking { get; set; }
         public DefaultBoolean AllowPixelScrolling { get; set; }
         public bool EnableFiltering { get; set; }
-        public bool DragNodes { get; set; }
         public bool ReadOnly { get; set; }
-        public bool AutoPopulateColumns { get; set; } = true;
-        public bool PopulateServiceColumns { get; set; }
     }
 
     public class TreeListOptionsView
@@ -57,9 +54,6 @@ namespace DevExpress.XtraTreeList
         public bool ShowVertLines { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool ShowIndentAsRowStyle { get; set; }
-        public bool ShowRoot { get; set; } = true;
-        public bool ShowButtons { get; set; } = true;
-        public bool ShowFocusedFrame { get; set; } = true;
         public bool AutoWidth { get; set; } = true;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
     }
@@ -67,7 +61,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool MultiSelect { get; set; }
     }
 
@@ -118,7 +111,6 @@ namespace DevExpress.XtraTreeList
         public string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
         public string ImageIndexFieldName { get; set; } = "ImageIndex";
-        public object RootValue { get; set; }
         private object selectImageList;
         /// <summary>An ImageList (or ImageCollection) gives the node images; SVG collections are not drawn here.</summary>
         public object SelectImageList
@@ -126,7 +118,6 @@ namespace DevExpress.XtraTreeList
             get => selectImageList;
             set { selectImageList = value; ImageList = value as ImageList ?? (value as ImageCollection)?.List; }
         }
-        public object StateImageList { get; set; }
         public object MenuManager { get; set; }
         public float ZoomFactor { get; set; } = 1f;
         public new XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
@@ -253,8 +244,6 @@ namespace DevExpress.XtraTreeList
             return list;
         }
 
-        public void ExpandAll2() => ExpandAll();
-
         public TreeListHitInfo CalcHitInfo(Point pt)
         {
             var node = GetNodeAt(pt) as TreeListNode;
@@ -369,7 +358,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Count => Base.Count;
         public TreeListNode this[int index] => (TreeListNode)Base[index];
         public TreeListNode FirstNode => Count > 0 ? this[0] : null;
-        public TreeListNode LastNode => Count > 0 ? this[Count - 1] : null;
         public int IndexOf(TreeListNode node) => Base.IndexOf(node);
         public TreeListNode Add(object[] values) => tree.AppendNode(values, owner);
         public TreeListNode Add(object value) => tree.AppendNode(value as object[] ?? new[] { value }, owner);
@@ -402,7 +390,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode => Parent as TreeListNode;
         public bool HasChildren => base.Nodes.Count > 0;
         public int Level => base.Level;
-        public object Tag2 { get; set; }
         public bool Expanded { get => IsExpanded; set { if (value) Expand(); else Collapse(); } }
         public bool Selected { get => IsSelected; set { if (value && tree != null) tree.SelectedNode = this; } }
         public new bool Checked { get => checkState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
@@ -477,8 +464,6 @@ namespace DevExpress.XtraTreeList.Nodes
             RefreshText();
         }
 
-        public string GetDisplayText(object column) => Convert.ToString(GetValue(column));
-
         internal void RefreshText()
         {
             var cols = tree.VisibleColumns;
@@ -498,10 +483,8 @@ namespace DevExpress.XtraTreeList.Columns
         public bool AllowMove { get; set; } = true;
         public bool AllowMoveToCustomizationForm { get; set; } = true;
         public bool AllowSort { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowFocus { get; set; } = true;
-        public bool ShowInCustomizationForm { get; set; } = true;
     }
 
     public class TreeListColumn : Component
@@ -517,11 +500,8 @@ namespace DevExpress.XtraTreeList.Columns
         public int Width { get; set; }
         public int MinWidth { get; set; }
         public object ColumnEdit { get; set; }
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public XtraEditors.ImageOptions ImageOptions { get; } = new XtraEditors.ImageOptions();
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
-        public int AbsoluteIndex => Owner?.Columns.IndexOf(this) ?? -1;
         public bool Visible { get => visible; set { visible = value; if (value && visibleIndex < 0) visibleIndex = 0; if (!value) visibleIndex = -1; Owner?.ColumnsChanged(); } }
         public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; visible = value >= 0; Owner?.ColumnsChanged(); } }
         public SortOrder SortOrder { get => sortOrder; set { sortOrder = value; Owner?.ColumnsChanged(); } }
@@ -535,8 +515,6 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
         public new void Add(TreeListColumn c) { c.Owner = owner; base.Add(c); owner.ColumnsChanged(); }
         public void AddRange(TreeListColumn[] columns) { foreach (var c in columns) { c.Owner = owner; base.Add(c); } owner.ColumnsChanged(); }
-        public TreeListColumn AddField(string fieldName) { var c = new TreeListColumn { FieldName = fieldName, Caption = fieldName }; Add(c); return c; }
-        public TreeListColumn ColumnByFieldName(string fieldName) => this[fieldName];
     }
 }
 

@@ -7,13 +7,11 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum DefaultBoolean { True, False }
+    public enum HorzAlignment { Default, Center, Far }
+    public enum Trimming { Default, EllipsisCharacter }
+    public enum FormatType { None, Numeric, DateTime }
+    public enum ToolTipIconType { None, Information }
 
     public class AppearanceOptions
     {
@@ -22,15 +20,12 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
         public bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
         public Trimming Trimming { get; set; }
-        public WordWrap WordWrap { get; set; }
     }
 
     /// <summary>Colours and font of a part of a control; Changed lets the owning control repaint with them.</summary>
@@ -50,7 +45,6 @@ namespace DevExpress.Utils
         public Font Font { get => font ?? DefaultFont; set { font = value; OnChanged(); } }
         public Color ForeColor { get => foreColor; set { foreColor = value; OnChanged(); } }
         public Color BackColor { get => backColor; set { backColor = value; OnChanged(); } }
-        public Color BackColor2 { get; set; }
         public Color BorderColor { get => borderColor; set { borderColor = value; OnChanged(); } }
         public Image Image { get; set; }
         public int FontSizeDelta { get; set; }
@@ -157,14 +151,11 @@ namespace DevExpress.Utils
         private readonly ToolTip tip = new ToolTip();
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
-        public ToolTipIconType IconType { get; set; }
         public void SetToolTip(Control control, string text) { tip.SetToolTip(control, text); }
-        public void SetToolTipIconType(Control control, ToolTipIconType type) { IconType = type; }
-        public void SetTitle(Control control, string title) { tip.ToolTipTitle = title; }
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
     }
 
-    public enum SmartTagActionType { None, RefreshAfterExecute, RefreshBoundsAfterExecute, RefreshContentAfterExecute }
+    public enum SmartTagActionType { None, RefreshBoundsAfterExecute }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public class SmartTagPropertyAttribute : Attribute
@@ -213,8 +204,7 @@ namespace DevExpress.Utils.Design
 
 namespace DevExpress.Data
 {
-    public enum ColumnSortOrder { None, Ascending, Descending }
-    public enum CollectionChangeActionEx { Add, Remove, Refresh }
+    public enum ColumnSortOrder { None, Descending }
     public class SelectionChangedEventArgs : EventArgs
     {
         public SelectionChangedEventArgs() { }
@@ -240,14 +230,11 @@ namespace DevExpress.Skins
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat }
     public partial class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
         public string SkinName { get; set; }
         public LookAndFeelStyle Style { get; set; }
-        public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public void SetSkinStyle(string name) { SkinName = name; }
     }
 }
