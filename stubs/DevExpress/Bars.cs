@@ -209,7 +209,6 @@ namespace DevExpress.XtraBars
         public bool AllowRename { get; set; }
         public bool DrawDragBorder { get; set; } = true;
         public bool UseWholeRow { get; set; }
-        public bool DrawBorder { get; set; } = true;
     }
 
     /// <summary>A toolbar: a ToolStrip shown in its StandaloneBarDockControl, or in the manager's dock control on its side.</summary>

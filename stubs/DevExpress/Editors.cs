@@ -624,7 +624,6 @@ namespace DevExpress.XtraEditors
         public object EditValue { get => Value; set => Value = Math.Min(Maximum, Math.Max(Minimum, Convert.ToDecimal(value))); }
         private TextBox Box => Controls.OfType<TextBox>().FirstOrDefault();
         public int SelectionLength { get => Box?.SelectionLength ?? 0; set { if (Box != null) Box.SelectionLength = value; } }
-        public int SelectionStart { get => Box?.SelectionStart ?? 0; set { if (Box != null) Box.SelectionStart = value; } }
         public object MenuManager { get; set; }
         public event EventHandler EditValueChanged;
         protected override void OnValueChanged(EventArgs e) { base.OnValueChanged(e); EditValueChanged?.Invoke(this, EventArgs.Empty); }
@@ -680,7 +679,6 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl() { Properties.Changed += (s, e) => { Minimum = Properties.Minimum; Maximum = Properties.Maximum; }; }
         public RepositoryItemProgressBar Properties { get; } = new RepositoryItemProgressBar();
         public object EditValue { get => Value; set => Value = Math.Min(Maximum, Math.Max(Minimum, Convert.ToInt32(value))); }
-        public int Position { get => Value; set => EditValue = value; }
         public bool ShowProgressInTaskBar { get; set; }
         public void BeginInit() { }
         public void EndInit() { }

@@ -25,9 +25,7 @@ namespace DevExpress.XtraGrid
         public NavigatorButton Edit { get; } = new NavigatorButton();
         public NavigatorButton EndEdit { get; } = new NavigatorButton();
         public NavigatorButton Remove { get; } = new NavigatorButton();
-        public NavigatorButton First { get; } = new NavigatorButton();
         public NavigatorButton Last { get; } = new NavigatorButton();
-        public NavigatorButton Next { get; } = new NavigatorButton();
     }
     public class ControlNavigator { public NavigatorButtons Buttons { get; } = new NavigatorButtons(); }
 
@@ -383,7 +381,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? Grid.Rows[rowHandle].Tag : null;
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
 
-        private string Field(object column) => column is GridColumn c ? c.FieldName : Convert.ToString(column);
         public object GetRowCellValue(int rowHandle, GridColumn column) => GetRecordValue(GetRow(rowHandle), column?.FieldName);
         public object GetRowCellValue(int rowHandle, string fieldName) => GetRecordValue(GetRow(rowHandle), fieldName);
         public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(FocusedRowHandle, column);
@@ -436,7 +433,6 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (records != null && !records.IsReadOnly && !records.IsFixedSize) records.Remove(record);
         }
 
-        public void RefreshData() => Populate();
         public void MoveFirst() => FocusedRowHandle = 0;
         public void ShowEditor() => Grid?.BeginEdit(true);
         public void BeginUpdate() => Grid?.SuspendLayout();

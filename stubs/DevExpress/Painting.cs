@@ -47,11 +47,6 @@ namespace DevExpress.Skins.XtraForm
             cache.DrawString(Text, appearance.Font, new SolidBrush(appearance.ForeColor), TextBounds, appearance.GetStringFormat());
         protected virtual int CalcTextHeight(GraphicsCache cache, AppearanceObject appearance) => (int)Math.Ceiling(cache.Graphics.MeasureString(Text ?? "", appearance.Font).Height);
         protected virtual void DrawTextShadow(GraphicsCache cache, AppearanceObject appearance, Rectangle bounds) { }
-        /// <summary>Draws the caption: background, then text.</summary>
-        public void Draw(Graphics g)
-        {
-            using (var cache = new GraphicsCache(g)) { DrawBackground(cache); DrawText(cache); }
-        }
     }
 }
 
@@ -66,14 +61,12 @@ namespace DevExpress.Utils.Drawing
         public void FillRectangle(Brush brush, Rectangle r) => Graphics.FillRectangle(brush, r);
         public void FillRectangle(Color color, Rectangle r) { using (var b = new SolidBrush(color)) Graphics.FillRectangle(b, r); }
         public void DrawRectangle(Pen pen, Rectangle r) => Graphics.DrawRectangle(pen, r);
-        public void DrawLine(Pen pen, Point a, Point b) => Graphics.DrawLine(pen, a, b);
-        public void DrawImage(Image image, Rectangle r) => Graphics.DrawImage(image, r);
         public void DrawString(string text, Font font, Brush brush, Rectangle r, StringFormat format) => Graphics.DrawString(text ?? "", font, brush, r, format);
         public void DrawString(string text, Font font, Brush brush, RectangleF r, StringFormat format) => Graphics.DrawString(text ?? "", font, brush, r, format);
         public void Dispose() { }
     }
 
-    public class ObjectInfoArgs { public GraphicsCache Cache { get; set; } }
+    public class ObjectInfoArgs { }
     public class BaseCheckObjectInfoArgs : ObjectInfoArgs { public CheckState CheckState { get; set; } }
     public class ToggleObjectInfoArgs : BaseCheckObjectInfoArgs { public bool IsOn { get; set; } }
 

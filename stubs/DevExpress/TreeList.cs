@@ -389,7 +389,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeList TreeList => tree;
         public TreeListNode ParentNode => Parent as TreeListNode;
         public bool HasChildren => base.Nodes.Count > 0;
-        public int Level => base.Level;
         public bool Expanded { get => IsExpanded; set { if (value) Expand(); else Collapse(); } }
         public bool Selected { get => IsSelected; set { if (value && tree != null) tree.SelectedNode = this; } }
         public new bool Checked { get => checkState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
