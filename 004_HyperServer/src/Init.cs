@@ -71,6 +71,17 @@ namespace HyperServer
             Handler.RegisterHandler(Command.CMD_TS_M_OGRANDTERMINALS, OrganizationHandler.GetOrganizationAndTerminals);
             Handler.RegisterHandler(Command.CMD_TS_DLP_M_DEAPP, DLPHandler.GetDeApps);
             Handler.RegisterHandler(Command.CMD_TS_DLP_M_DEAPPHANDLE, DLPHandler.HandleDeApp);
+            Handler.RegisterHandler(Command.CMD_TS_C_CAPTURERECORD, DLPHandler.SaveCaptureRecords);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_MC_DESAPPS, DLPHandler.GetDESApps);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_MC_BASIC, DLPHandler.GetDESBasicPara);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_C_DESSOFTS, DLPHandler.GetDESSofts);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_C_DEAPP, DLPHandler.SaveDeApp);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_C_DEAPPRESULT, DLPHandler.GetDeAppResults);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_C_BACKUP, DLPHandler.InsertBackup);
+            Handler.RegisterHandler(Command.CMD_TS_DLP_C_BACKUP_REQ, DLPHandler.DESBackupExist);
+            Handler.RegisterHandler(Command.CMD_TS_C_GETDISKCRYPTTASK, DLPHandler.GetDiskCryptTasks);
+            Handler.RegisterHandler(Command.CMD_TS_C_REPORTDISKCRYPT, DLPHandler.SaveTasksProcess);
+            Handler.RegisterHandler(Command.CMD_TS_M_DELETEDISKCRYPTTASK, DLPHandler.DeleteDiskCryptTasks);
             Handler.RegisterHandler(Command.CMD_TS_M_DELETEDISTASK, OperationsHandler.DeleteDistributionTask);
             Handler.RegisterHandler(Command.CMD_TS_C_STAT_BASIC, ReportformHandler.ReportBasicStat);
             Handler.RegisterHandler(Command.CMD_TS_M_INTERNALLOG, InternalHandler.SaveInternalHandler);

@@ -89,8 +89,8 @@ namespace RequestHandler1.RequestHandler.DES.Model
                 {
                     if (!string.IsNullOrEmpty(one))
                     {
-                        // Each processor id is followed by ";", so "a;b;" splits back with an
-                        // empty last entry.
+                        // Each processor id is followed by ";" ("a;b;"); ConvertXmlToObj drops
+                        // the empty last entry.
                         proc += one + ";";
                     }
                 }
@@ -149,7 +149,7 @@ namespace RequestHandler1.RequestHandler.DES.Model
                         type = int.Parse(((XmlElement)node).GetAttribute("type")),
                         person = int.Parse(((XmlElement)node).GetAttribute("person")),
                         result = StringHelper.StringToInt(((XmlElement)node).GetAttribute("result"), 2),
-                        processor = ((XmlElement)node).GetAttribute("processor").Split(';').ToList()
+                        processor = ((XmlElement)node).GetAttribute("processor").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList()
                     };
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
