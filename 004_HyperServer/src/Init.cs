@@ -83,6 +83,17 @@ namespace HyperServer
             Handler.RegisterHandler(Command.CMD_TS_C_REPORTDISKCRYPT, DLPHandler.SaveTasksProcess);
             Handler.RegisterHandler(Command.CMD_TS_M_DELETEDISKCRYPTTASK, DLPHandler.DeleteDiskCryptTasks);
             Handler.RegisterHandler(Command.CMD_TS_M_DELETEDISTASK, OperationsHandler.DeleteDistributionTask);
+            Handler.RegisterHandler(Command.CMD_TS_C_GETDISTRIBUTIONTASKS, OperationsHandler.GetDistributionTasks);
+            Handler.RegisterHandler(Command.CMD_TS_C_REPORTDISTASK, OperationsHandler.ReportDistributionTaskState);
+            Handler.RegisterHandler(Command.CMD_TS_C_GETDISTASKSTATE, OperationsHandler.GetDistributionTaskState);
+            Handler.RegisterHandler(Command.CMD_TS_C_REPORTWU, OperationsHandler.ReportWindowsPatch);
+            Handler.RegisterHandler(Command.CMD_TS_C_IDENTITYAUTH, OperationsHandler.GetIdentityAccounts);
+            Handler.RegisterHandler(Command.CMD_TS_C_REPORTTICKET, OperationsHandler.ReportTicket);
+            Handler.RegisterHandler(Command.CMD_TS_C_GETALLTICKETINFO, OperationsHandler.GetAllTicketInfo);
+            Handler.RegisterHandler(Command.CMD_TS_C_GETUNINSTALLINFO, OperationsHandler.GetUninstallApp);
+            Handler.RegisterHandler(Command.CMD_TS_C_REPORTUNINSTALLINFO, OperationsHandler.ReportUninstallApp);
+            Handler.RegisterHandler(Command.CMD_TS_M_SETIMDATA, OperationsHandler.SetIMData);
+            Handler.RegisterHandler(Command.CMD_TS_C_GETIMDATA, OperationsHandler.GetIMData);
             Handler.RegisterHandler(Command.CMD_TS_C_STAT_BASIC, ReportformHandler.ReportBasicStat);
             Handler.RegisterHandler(Command.CMD_TS_M_INTERNALLOG, InternalHandler.SaveInternalHandler);
             Handler.RegisterHandler(Command.CMD_TS_C_SESSIONINFO, OSHandler.ReportSessionInfo);

@@ -81,33 +81,13 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
             return e;
         }
 
-        private static XmlDocument Body(RequestInfo req)
-        {
-            XmlDocument body = new XmlDocument();
-            body.XmlResolver = null;
-            body.Load(req.body);
-            return body;
-        }
-
-        private static ResponseInfo Answer(XmlDocument doc)
-        {
-            return new ResponseInfo { stream = new MemoryStream(Encoding.UTF8.GetBytes(doc.InnerXml)), error = TSError.TS_ERROR_SUCCESS };
-        }
-
-        private static XmlElement Item(XmlDocument doc, XmlNode parent, string name = "item")
-        {
-            XmlElement e = doc.CreateElement(name);
-            (parent ?? doc).AppendChild(e);
-            return e;
-        }
-
         /// <summary>
         /// cmd 32: &lt;CaptureRecords&gt;&lt;item date file/&gt; → tbl_capturerecord.
         /// </summary>
         public static ResponseInfo SaveCaptureRecords(RequestInfo req)
         {
             List<CaptureRecord> records = new List<CaptureRecord>();
-            foreach (XmlElement e in Body(req).DocumentElement.ChildNodes.OfType<XmlElement>())
+            foreach (XmlElement e in XmlBody.Items(req))
             {
                 records.Add(new CaptureRecord { uid = req.uid, date = e.GetAttribute("date"), file = e.GetAttribute("file") });
             }
@@ -125,10 +105,10 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
                 return new ResponseInfo { error = TSError.TS_ERROR_DATABASE };
             }
             XmlDocument doc = new XmlDocument();
-            XmlElement root = Item(doc, null, "DESApps");
+            XmlElement root = XmlBody.Add(doc, null, "DESApps");
             foreach (DESApp app in apps)
             {
-                XmlElement e = Item(doc, root);
+                XmlElement e = XmlBody.Add(doc, root);
                 e.SetAttribute("guid", app.guid);
                 e.SetAttribute("des", app.des);
                 e.SetAttribute("process", app.process);
@@ -141,7 +121,7 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
                 e.SetAttribute("custom_excpath", app.custom_excpath);
                 e.SetAttribute("ruletype", app.ruletype.ToString());
             }
-            return Answer(doc);
+            return XmlBody.Answer(doc);
         }
 
         /// <summary>
@@ -155,16 +135,16 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
                 return new ResponseInfo { error = TSError.TS_ERROR_DATABASE };
             }
             XmlDocument doc = new XmlDocument();
-            XmlElement root = Item(doc, null, "DESSofts");
+            XmlElement root = XmlBody.Add(doc, null, "DESSofts");
             foreach (DESSoft soft in softs)
             {
-                XmlElement e = Item(doc, root);
+                XmlElement e = XmlBody.Add(doc, root);
                 e.SetAttribute("guid", soft.guid);
                 e.SetAttribute("appGuids", soft.appGuids);
                 e.SetAttribute("cryptSuffix", soft.cryptSuffix);
                 e.SetAttribute("r3SubApps", soft.r3SubApps);
             }
-            return Answer(doc);
+            return XmlBody.Answer(doc);
         }
 
         /// <summary>
@@ -172,18 +152,18 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
         /// </summary>
         public static ResponseInfo GetDESBasicPara(RequestInfo req)
         {
-            DESBasicPara para = DLPDao.GetDESBasicPara(Body(req).DocumentElement.GetAttribute("guid"));
+            DESBasicPara para = DLPDao.GetDESBasicPara(XmlBody.Load(req).DocumentElement.GetAttribute("guid"));
             if (para == null)
             {
                 return new ResponseInfo { error = TSError.TS_ERROR_DATABASE };
             }
             XmlDocument doc = new XmlDocument();
-            XmlElement e = Item(doc, null, "DESBasicPara");
+            XmlElement e = XmlBody.Add(doc, null, "DESBasicPara");
             e.SetAttribute("guid", para.guid);
             e.SetAttribute("time", para.time);
             e.SetAttribute("para", para.para);
             e.SetAttribute("valid", para.valid ? "1" : "0");
-            return Answer(doc);
+            return XmlBody.Answer(doc);
         }
 
         /// <summary>
@@ -192,7 +172,7 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
         /// </summary>
         public static ResponseInfo SaveDeApp(RequestInfo req)
         {
-            XmlElement root = Body(req).DocumentElement;
+            XmlElement root = XmlBody.Load(req).DocumentElement;
             DeApp app = new DeApp
             {
                 uid = req.uid,
@@ -221,25 +201,25 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
                 return new ResponseInfo { error = TSError.TS_ERROR_DATABASE };
             }
             XmlDocument doc = new XmlDocument();
-            XmlElement root = Item(doc, null, "DeApps");
+            XmlElement root = XmlBody.Add(doc, null, "DeApps");
             foreach (DeApp app in apps)
             {
                 XmlElement e = DeAppElement(doc, app);
                 root.AppendChild(e);
                 foreach (DeAppFile file in app.lstFiles)
                 {
-                    XmlElement f = Item(doc, e);
+                    XmlElement f = XmlBody.Add(doc, e);
                     f.SetAttribute("id", file.id);
                     f.SetAttribute("file", file.file);
                     f.SetAttribute("size", file.size.ToString());
                 }
             }
-            return Answer(doc);
+            return XmlBody.Answer(doc);
         }
 
         private static DESBackupFile BackupFile(RequestInfo req)
         {
-            XmlElement e = Body(req).DocumentElement;
+            XmlElement e = XmlBody.Load(req).DocumentElement;
             return new DESBackupFile
             {
                 uid = req.uid,
@@ -259,8 +239,8 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
         public static ResponseInfo DESBackupExist(RequestInfo req)
         {
             XmlDocument doc = new XmlDocument();
-            Item(doc, null, "DESBackupFile").SetAttribute("exist", DLPDao.DESBackupExist(BackupFile(req)) ? "1" : "0");
-            return Answer(doc);
+            XmlBody.Add(doc, null, "DESBackupFile").SetAttribute("exist", DLPDao.DESBackupExist(BackupFile(req)) ? "1" : "0");
+            return XmlBody.Answer(doc);
         }
 
         /// <summary>
@@ -278,16 +258,16 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
         public static ResponseInfo GetDiskCryptTasks(RequestInfo req)
         {
             XmlDocument doc = new XmlDocument();
-            XmlElement root = Item(doc, null, "DiskCryptTasks");
+            XmlElement root = XmlBody.Add(doc, null, "DiskCryptTasks");
             foreach (DiskCryptTask task in DLPDao.GetDiskCryptTasks(req.uid))
             {
-                XmlElement e = Item(doc, root);
+                XmlElement e = XmlBody.Add(doc, root);
                 e.SetAttribute("guid", task.guid);
                 e.SetAttribute("type", task.type.ToString());
                 e.SetAttribute("additional", task.additional);
                 e.SetAttribute("date", task.date);
             }
-            return Answer(doc);
+            return XmlBody.Answer(doc);
         }
 
         /// <summary>
@@ -297,7 +277,7 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
         public static ResponseInfo SaveTasksProcess(RequestInfo req)
         {
             List<DESTasksProcess> records = new List<DESTasksProcess>();
-            foreach (XmlElement e in Body(req).DocumentElement.ChildNodes.OfType<XmlElement>())
+            foreach (XmlElement e in XmlBody.Items(req))
             {
                 records.Add(new DESTasksProcess
                 {
@@ -319,7 +299,7 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
         /// </summary>
         public static ResponseInfo DeleteDiskCryptTasks(RequestInfo req)
         {
-            List<string> guids = Body(req).SelectNodes("tasks/item").OfType<XmlElement>().Select(e => e.GetAttribute("guid")).ToList();
+            List<string> guids = XmlBody.Load(req).SelectNodes("tasks/item").OfType<XmlElement>().Select(e => e.GetAttribute("guid")).ToList();
             return new ResponseInfo { error = DLPDao.DeleteDiskCryptTasks(guids) < 0 ? TSError.TS_ERROR_DATABASE : TSError.TS_ERROR_SUCCESS };
         }
     }
