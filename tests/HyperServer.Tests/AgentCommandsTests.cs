@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 using NSEC.Util;
 using Xunit;
 using static TestSupport;
@@ -35,7 +36,10 @@ namespace HyperServer.Tests
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(73, uid, "<tasks><item guid=\"" + task + "\" source=\"ffffff\" begin_time=\"2026-01-02 03:04:05\" " +
                 "end_time=\"2026-01-02 03:05:00\" state=\"2\"/></tasks>").error);
             Assert.Null(Xml(Send(72, uid, null)).SelectSingleNode("/tasks/item[@guid='" + task + "']"));
-            Assert.Equal("2", Xml(Send(77, uid, "<task guid=\"" + task + "\"/>")).SelectSingleNode("/tasks/item[@uid='" + uid + "']/@state").Value);
+            // the times come back in the form the agent sends them
+            XmlElement state = (XmlElement)Xml(Send(77, uid, "<task guid=\"" + task + "\"/>")).SelectSingleNode("/tasks/item[@uid='" + uid + "']");
+            Assert.Equal("2", state.GetAttribute("state"));
+            Assert.Equal("2026-01-02 03:04:05", state.GetAttribute("begin_time"));
 
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(78, uid, "<patches><item KBID=\"5001\" VFlags=\"1\" OS=\"Win10\" installed=\"0\" Name=\"KB5001\" " +
                 "Warnlevel=\"2\" Exclusive=\"0\"/></patches>").error);

@@ -210,7 +210,7 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
                 {
                     DataRow row = set.Tables[0].Rows[0];
                     basicPara.guid = DBHelper.GetString(row["id"]);
-                    basicPara.time = DBHelper.GetString(row["init_time"]);
+                    basicPara.time = DBHelper.GetTimeString(row["init_time"]);
                     basicPara.para = DBHelper.GetString(row["parameter"]);
                     // valid is true only when the column is exactly 1; any other value reads as
                     // false.
@@ -636,7 +636,7 @@ namespace HyperServer.TCPServer.RequestHandler.DLP
                             guid = DBHelper.GetString(row["guid"]),
                             type = DBHelper.GetInt(row["type"]),
                             additional = DBHelper.GetString(row["additional"]),
-                            date = DBHelper.GetString(row["date"])
+                            date = DBHelper.GetTimeString(row["date"])
                         };
                         result.Add(task);
                     }

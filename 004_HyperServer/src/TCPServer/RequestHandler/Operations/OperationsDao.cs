@@ -49,7 +49,7 @@ namespace HyperServer.TCPServer.RequestHandler.Operations
 							raw_name = DBHelper.GetString(row["raw_name"]),
 							dst_path = DBHelper.GetString(row["dst_path"]),
 							additional = DBHelper.GetString(row["additional"]),
-							date = DBHelper.GetString(row["date"]),
+							date = DBHelper.GetTimeString(row["date"]),
 							sha256 = DBHelper.GetString(row["sha256"])
 						};
 						list.Add(item);
@@ -183,8 +183,8 @@ namespace HyperServer.TCPServer.RequestHandler.Operations
 							guid = DBHelper.GetString(row["guid"]),
 							uid = DBHelper.GetString(row["uid"]),
 							source = DBHelper.GetString(row["source"]),
-							begin_time = DBHelper.GetString(row["begin_time"]),
-							end_time = DBHelper.GetString(row["end_time"]),
+							begin_time = DBHelper.GetTimeString(row["begin_time"]),
+							end_time = DBHelper.GetTimeString(row["end_time"]),
 							state = DBHelper.GetInt(row["state"])
 						};
 						list.Add(item);
@@ -502,7 +502,7 @@ namespace HyperServer.TCPServer.RequestHandler.Operations
 							title = DBHelper.GetString(row["title"]),
 							content = DBHelper.GetString(row["content"]),
 							tel = DBHelper.GetString(row["tel"]),
-							time = DBHelper.GetString(row["time"]),
+							time = DBHelper.GetTimeString(row["time"]),
 							state = DBHelper.GetInt(row["state"]),
 							result = DBHelper.GetString(row["result"])
 						};
@@ -616,7 +616,7 @@ namespace HyperServer.TCPServer.RequestHandler.Operations
 							real_name = DBHelper.GetString(row["staff_name"]),
 							valid = DBHelper.GetInt(row["valid"]) == 1,
 							expiration = DBHelper.GetInt(row["expiration"]) == 1,
-							expiration_date = DBHelper.GetString(row["expiration_date"])
+							expiration_date = DBHelper.GetTimeString(row["expiration_date"])
 						};
 						list.Add(item);
 						continue;
