@@ -258,9 +258,11 @@ namespace DevExpress.XtraBars
         }
     }
 
+    /// <summary>A manager's dock control: it takes no room until a bar docks in it (a standalone one keeps its own bounds).</summary>
     public class BarDockControl : Panel
     {
         private BarManager manager;
+        public BarDockControl() { if (AutoSizeToBars) Size = Size.Empty; }
         internal virtual bool AutoSizeToBars => true;
         public BarManager Manager { get => manager; set { manager = value; foreach (var b in value?.Bars ?? new List<Bar>()) b.Place(); } }
         public XtraEditors.Controls.BorderStyles BorderStyle2 { get; set; }
@@ -294,7 +296,16 @@ namespace DevExpress.XtraBars
     {
         private readonly BarManager manager;
         internal BarDockControls(BarManager m) { manager = m; }
-        public new void Add(BarDockControl c) { base.Add(c); c.Manager = manager; }
+        private static readonly System.Windows.Forms.DockStyle[] Sides = { System.Windows.Forms.DockStyle.Top, System.Windows.Forms.DockStyle.Bottom, System.Windows.Forms.DockStyle.Left, System.Windows.Forms.DockStyle.Right };
+
+        /// <summary>A dock control added without a side takes the next one in the designer's order: top, bottom, left, right.</summary>
+        public new void Add(BarDockControl c)
+        {
+            int side = this.Count(d => d.AutoSizeToBars);
+            base.Add(c);
+            if (c.AutoSizeToBars && c.Dock == System.Windows.Forms.DockStyle.None && side < Sides.Length) c.Dock = Sides[side];
+            c.Manager = manager;
+        }
     }
 
     public class BarManager : Component, ISupportInitialize
@@ -385,7 +396,8 @@ namespace DevExpress.XtraBars.Ribbon
         internal void RaiseItemClick() => ItemClick?.Invoke(this, EventArgs.Empty);
     }
 
-    public class BackstageViewClientControl : Panel { }
+    /// <summary>A tab's content: scrolls to the fields that lie beyond its visible part.</summary>
+    public class BackstageViewClientControl : Panel { public BackstageViewClientControl() { AutoScroll = true; } }
 
     public class BackstageViewControlItemCollecton : List<BackstageViewItemBase>
     {
@@ -430,6 +442,8 @@ namespace DevExpress.XtraBars.Ribbon
             if (building) return;
             if (selected == null) selected = Items.OfType<BackstageViewTabItem>().FirstOrDefault();
             strip.Controls.Clear();
+            // the tab column is as wide as its widest caption
+            strip.Width = Items.Where(i => i.Visible).Select(i => TextRenderer.MeasureText(i.Caption ?? "", i.Appearance.FontSet ? i.Appearance.Font : Font).Width + 30).DefaultIfEmpty(140).Max();
             foreach (var item in Items.Where(i => i.Visible))
             {
                 var b = new RadioButton { Appearance = System.Windows.Forms.Appearance.Button, Text = item.Caption, Width = strip.Width - 6, Height = 32, Enabled = item.Enabled, Checked = item == selected, FlatStyle = FlatStyle.Flat };
@@ -537,7 +551,8 @@ namespace DevExpress.XtraBars.Navigation
         public object Tag { get; set; }
         public ElementStyle Style { get; set; }
         public bool Visible { get => Header.Visible; set => Header.Visible = value; }
-        public AccordionContentContainer ContentContainer { get; set; }
+        private AccordionContentContainer content;
+        public AccordionContentContainer ContentContainer { get => content; set { content = value; Owner?.PlaceContent(this); } }
         public HeaderTemplate HeaderTemplate { get; } = new HeaderTemplate();
         public StateAppearances Appearance { get; } = new StateAppearances();
         public XtraEditors.ImageOptions ImageOptions { get; } = new XtraEditors.ImageOptions();
@@ -577,14 +592,23 @@ namespace DevExpress.XtraBars.Navigation
         {
             SelectedElement = e;
             ElementClick?.Invoke(this, new ElementClickEventArgs(e));
+            if (e.ContentContainer != null) e.Expanded = !e.Expanded;
         }
         internal void AddElement(AccordionControlElement e)
         {
             e.Owner = this;
-            if (e.ContentContainer != null) { e.ContentContainer.Dock = DockStyle.Top; Controls.Add(e.ContentContainer); e.ContentContainer.BringToFront(); e.ContentContainer.Visible = e.Expanded; }
             Controls.Add(e.Header);
             e.Header.BringToFront();
-            if (e.ContentContainer != null) e.ContentContainer.BringToFront();
+            PlaceContent(e);
+        }
+        /// <summary>An element's content sits under its header, shown while the element is expanded.</summary>
+        internal void PlaceContent(AccordionControlElement e)
+        {
+            if (e.ContentContainer == null) return;
+            e.ContentContainer.Dock = DockStyle.Top;
+            Controls.Add(e.ContentContainer);
+            e.ContentContainer.BringToFront();
+            e.ContentContainer.Visible = e.Expanded;
         }
         public void BeginInit() { }
         public void EndInit() { }
