@@ -374,6 +374,14 @@ namespace DevExpress.XtraEditors
             AutoCheck = !properties.ReadOnly;
             if (properties.AutoWidth) AutoSize = true;
         }
+        /// <summary>The caption is never cut: the box is at least as wide as the check glyph and the caption on one line.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (!AutoSize && Text.Length > 0) width = Math.Max(width, TextRenderer.MeasureText(Text, Font).Width + 19);
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); SetBoundsCore(Left, Top, Width, Height, BoundsSpecified.Width); }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); SetBoundsCore(Left, Top, Width, Height, BoundsSpecified.Width); }
         public object EditValue
         {
             get => CheckState == CheckState.Indeterminate ? properties.ValueGrayed : Checked ? properties.ValueChecked : properties.ValueUnchecked;
