@@ -100,7 +100,20 @@ namespace DevExpress.XtraBars
             return link;
         }
 
-        protected virtual ToolStripItem CreateStripItem(bool inMenu) => inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
+        protected virtual ToolStripItem CreateStripItem(bool inMenu) => inMenu ? (ToolStripItem)new ToolStripMenuItem() : new BarStripButton();
+
+        /// <summary>A bar button as wide as a bar link: glyph, a small indent, caption, and a few pixels on each side.</summary>
+        private class BarStripButton : ToolStripButton
+        {
+            public override Size GetPreferredSize(Size constrainingSize)
+            {
+                var size = base.GetPreferredSize(constrainingSize);
+                bool glyph = Image != null && DisplayStyle != ToolStripItemDisplayStyle.Text;
+                bool text = Text.Length > 0 && DisplayStyle != ToolStripItemDisplayStyle.Image;
+                int width = (glyph ? Image.Width : 0) + (glyph && text ? 3 : 0) + (text ? TextRenderer.MeasureText(Text, Font, Size.Empty, TextFormatFlags.NoPadding).Width : 0) + 6;
+                return new Size(width, size.Height);
+            }
+        }
 
         internal virtual void OnClick(BarItemLink link)
         {
