@@ -454,17 +454,23 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (building) return;
             if (selected == null) selected = Items.OfType<BackstageViewTabItem>().FirstOrDefault();
-            strip.Controls.Clear();
-            // the tab column is as wide as its widest caption
-            strip.Width = Items.Where(i => i.Visible).Select(i => TextRenderer.MeasureText(i.Caption ?? "", i.Appearance.FontSet ? i.Appearance.Font : Font).Width + 30).DefaultIfEmpty(140).Max();
-            foreach (var item in Items.Where(i => i.Visible))
+            // the buttons are made again only when the items change; a new selection checks its button
+            var visible = Items.Where(i => i.Visible).ToList();
+            if (!strip.Controls.Cast<Control>().Select(c => c.Tag).SequenceEqual(visible))
             {
-                var b = new RadioButton { Appearance = System.Windows.Forms.Appearance.Button, Text = item.Caption, Width = strip.Width - 6, Height = 32, Enabled = item.Enabled, Checked = item == selected, FlatStyle = FlatStyle.Flat };
-                if (item.Appearance.FontSet) b.Font = item.Appearance.Font;
-                var tab = item as BackstageViewTabItem;
-                b.Click += (s, e) => { if (tab != null) SelectedTab = tab; else (item as BackstageViewButtonItem)?.RaiseItemClick(); };
-                strip.Controls.Add(b);
+                strip.Controls.Clear();
+                // the tab column is as wide as its widest caption
+                strip.Width = visible.Select(i => TextRenderer.MeasureText(i.Caption ?? "", i.Appearance.FontSet ? i.Appearance.Font : Font).Width + 30).DefaultIfEmpty(140).Max();
+                foreach (var item in visible)
+                {
+                    var b = new RadioButton { Appearance = System.Windows.Forms.Appearance.Button, Text = item.Caption, Width = strip.Width - 6, Height = 32, Enabled = item.Enabled, Tag = item, FlatStyle = FlatStyle.Flat };
+                    if (item.Appearance.FontSet) b.Font = item.Appearance.Font;
+                    var tab = item as BackstageViewTabItem;
+                    b.Click += (s, e) => { if (tab != null) SelectedTab = tab; else (item as BackstageViewButtonItem)?.RaiseItemClick(); };
+                    strip.Controls.Add(b);
+                }
             }
+            foreach (RadioButton b in strip.Controls) b.Checked = b.Tag == selected;
             foreach (var tab in Items.OfType<BackstageViewTabItem>().Where(t => t.ContentControl != null))
             {
                 var c = tab.ContentControl;
