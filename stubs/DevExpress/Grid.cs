@@ -679,7 +679,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (RowHeight > 0) foreach (DataGridViewRow r in g.Rows) r.Height = RowHeight;
             if (Appearance.Row.FontSet) g.DefaultCellStyle.Font = Appearance.Row.Font;
             if (Appearance.HeaderPanel.FontSet) g.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
-            if (!Appearance.Empty.BackColor.IsEmpty) g.BackgroundColor = Appearance.Empty.BackColor;
+            // A DataGridView draws a see-through background black: a transparent empty area is white.
+            if (!Appearance.Empty.BackColor.IsEmpty) g.BackgroundColor = Appearance.Empty.BackColor.A == 255 ? Appearance.Empty.BackColor : Color.White;
             if (OptionsView.EnableAppearanceEvenRow && !Appearance.EvenRow.BackColor.IsEmpty) g.AlternatingRowsDefaultCellStyle.BackColor = Appearance.EvenRow.BackColor;
             g.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             g.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
