@@ -834,6 +834,8 @@ namespace NSEC.View.Collection2.Views.CommonControls
                     dresult = systemSetting13.ShowDialog();
                     systemSetting13.Dispose();
                     break;
+                case 23:
+                case 52:
                 case 50:
                     var systemSetting14 = new PolicySelectForm(_policytext, _bbiFlg, htPolicy2, item);
                     dresult = systemSetting14.ShowDialog();
@@ -1017,6 +1019,8 @@ namespace NSEC.View.Collection2.Views.CommonControls
                     dresult = systemSetting13.ShowDialog();
                     systemSetting13.Dispose();
                     break;
+                case 23:
+                case 52:
                 case 50:
                     var systemSetting14 = new PolicySelectForm(_policytext, _bbiFlg, htPolicy2, null);
                     dresult = systemSetting14.ShowDialog();
