@@ -28,7 +28,7 @@ namespace NSEC.Console.Tests
     // database (MariaDB on 127.0.0.1).
     public class ConsoleTests
     {
-        private static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
