@@ -72,6 +72,7 @@ namespace DevExpress.XtraBars
         private string caption = "";
         private bool enabled = true;
         private BarItemVisibility visibility;
+        private BarItemPaintStyle paintStyle;
         private readonly List<BarItemLink> links = new List<BarItemLink>();
         public BarItem() { ImageOptions.Changed += (s, e) => Update(); ItemAppearance.Normal.Changed += (s, e) => Update(); }
         public string Caption { get => caption; set { caption = value ?? ""; Update(); } }
@@ -86,7 +87,7 @@ namespace DevExpress.XtraBars
         public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         public Image LargeGlyph { get => ImageOptions.LargeImage; set => ImageOptions.LargeImage = value; }
         public BarItemAppearance ItemAppearance { get; } = new BarItemAppearance();
-        public BarItemPaintStyle PaintStyle { get; set; }
+        public BarItemPaintStyle PaintStyle { get => paintStyle; set { paintStyle = value; Update(); } }
         public List<BarItemLink> Links => links;
         public event ItemClickEventHandler ItemClick;
 
@@ -102,16 +103,49 @@ namespace DevExpress.XtraBars
 
         protected virtual ToolStripItem CreateStripItem(bool inMenu) => inMenu ? (ToolStripItem)new ToolStripMenuItem() : new BarStripButton();
 
-        /// <summary>A bar button as wide as a bar link: glyph, a small indent, caption, and a few pixels on each side.</summary>
-        private class BarStripButton : ToolStripButton
+        /// <summary>A bar button as wide as a bar link: glyph, a small indent, caption, and a few pixels on each side.
+        /// As on a real bar, a glyph in the Standard paint style is shown alone (its caption as the hint), CaptionGlyph shows
+        /// both, and an item without a glyph shows its caption. A glyph that is a blank placeholder gives way to the caption
+        /// where the bar has room for the captions (Bar.Fit); otherwise the button keeps its place and its frame is drawn.</summary>
+        internal class BarStripButton : ToolStripButton
         {
-            public override Size GetPreferredSize(Size constrainingSize)
+            internal bool BlankGlyph;
+            internal ToolStripItemDisplayStyle Style;
+
+            internal int WidthAs(ToolStripItemDisplayStyle style)
             {
-                var size = base.GetPreferredSize(constrainingSize);
-                bool glyph = Image != null && DisplayStyle != ToolStripItemDisplayStyle.Text;
-                bool text = Text.Length > 0 && DisplayStyle != ToolStripItemDisplayStyle.Image;
-                int width = (glyph ? Image.Width : 0) + (glyph && text ? 3 : 0) + (text ? TextRenderer.MeasureText(Text, Font, Size.Empty, TextFormatFlags.NoPadding).Width : 0) + 6;
-                return new Size(width, size.Height);
+                bool glyph = Image != null && style != ToolStripItemDisplayStyle.Text;
+                bool text = Text.Length > 0 && style != ToolStripItemDisplayStyle.Image;
+                int glyphWidth = glyph ? (ImageScaling == ToolStripItemImageScaling.SizeToFit && Owner != null ? Owner.ImageScalingSize.Width : Image.Width) : 0;
+                return glyphWidth + (glyph && text ? 3 : 0) + (text ? TextRenderer.MeasureText(Text, Font, Size.Empty, TextFormatFlags.NoPadding).Width : 0) + 6;
+            }
+
+            public override Size GetPreferredSize(Size constrainingSize) => new Size(WidthAs(DisplayStyle), base.GetPreferredSize(constrainingSize).Height);
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                if (BlankGlyph && DisplayStyle != ToolStripItemDisplayStyle.Text)
+                    ControlPaint.DrawBorder(e.Graphics, new Rectangle(Point.Empty, Size), SystemColors.ControlDark, Enabled ? ButtonBorderStyle.Solid : ButtonBorderStyle.Dotted);
+            }
+        }
+
+        private static readonly Dictionary<Image, bool> BlankArt = new Dictionary<Image, bool>();
+
+        /// <summary>True for a glyph without a visible pixel (the blank placeholder of missing art).</summary>
+        private static bool IsBlank(Image image)
+        {
+            if (!(image is Bitmap b)) return false;
+            lock (BlankArt)
+            {
+                if (!BlankArt.TryGetValue(image, out var blank))
+                {
+                    blank = true;
+                    for (int y = 0; y < b.Height && blank; y++)
+                        for (int x = 0; x < b.Width && blank; x++) blank = b.GetPixel(x, y).A == 0;
+                    BlankArt[image] = blank;
+                }
+                return blank;
             }
         }
 
@@ -136,6 +170,15 @@ namespace DevExpress.XtraBars
                 s.Image = ImageOptions.Image;
                 s.ToolTipText = Hint;
                 s.DisplayStyle = ImageOptions.Image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
+                if (s is BarStripButton b)
+                {
+                    b.BlankGlyph = IsBlank(ImageOptions.Image);
+                    b.Style = ImageOptions.Image == null ? ToolStripItemDisplayStyle.Text
+                        : PaintStyle == BarItemPaintStyle.CaptionGlyph || caption.Length == 0 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+                    if (Hint == null) b.ToolTipText = caption;
+                    b.DisplayStyle = b.BlankGlyph && caption.Length > 0 ? ToolStripItemDisplayStyle.Text : b.Style;
+                    (b.Owner?.Tag as Bar)?.Fit();
+                }
                 if (ItemAppearance.Normal.FontSet) s.Font = ItemAppearance.Normal.Font;
                 if (!ItemAppearance.Normal.ForeColor.IsEmpty) s.ForeColor = ItemAppearance.Normal.ForeColor;
             }
@@ -230,7 +273,7 @@ namespace DevExpress.XtraBars
         private StandaloneBarDockControl standalone;
         private BarDockStyle dockStyle = BarDockStyle.Top;
         internal readonly ToolStrip Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = System.Windows.Forms.DockStyle.Fill, AutoSize = true };
-        public Bar() { LinksPersistInfo = new LinksInfo(() => Strip.Items, false); }
+        public Bar() { LinksPersistInfo = new LinksInfo(() => Strip.Items, false); Strip.Tag = this; Strip.SizeChanged += (s, e) => Fit(); }
         public Bar(BarManager manager) : this() { Manager = manager; manager?.Bars.Add(this); }
         public Bar(BarManager manager, string name) : this(manager) { BarName = name; Text = name; }
         public BarManager Manager { get; internal set; }
@@ -247,6 +290,17 @@ namespace DevExpress.XtraBars
         public BarDockStyle DockStyle { get => dockStyle; set { dockStyle = value; Place(); } }
         public StandaloneBarDockControl StandaloneBarDockControl { get => standalone; set { standalone = value; Place(); } }
         public BarItemLink AddItem(BarItem item) { LinksPersistInfo.Add(new LinkPersistInfo(item)); return item.Links.Last(); }
+
+        /// <summary>Blank-glyph buttons show their captions while all the bar's items fit its width, else their glyph alone.</summary>
+        internal void Fit()
+        {
+            var buttons = Strip.Items.OfType<BarItem.BarStripButton>().Where(b => b.Available).ToList();
+            int room = Strip.DisplayRectangle.Width;
+            bool captions = room <= 0 || buttons.Sum(b => b.WidthAs(b.BlankGlyph && b.Text.Length > 0 ? ToolStripItemDisplayStyle.Text : b.Style)) <= room;
+            // Without room for the captions a blank glyph is shown alone, framed, its caption as the hint.
+            foreach (var b in buttons.Where(b => b.BlankGlyph && b.Text.Length > 0))
+                b.DisplayStyle = captions ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
+        }
 
         internal void Place()
         {
