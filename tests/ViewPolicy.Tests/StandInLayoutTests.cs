@@ -44,5 +44,19 @@ namespace ViewPolicy.Tests
                 Assert.True(tab.ClientRectangle.Contains(check.Bounds));
             }
         }
+
+        [Fact]
+        public void ScreenRecordingCaptionsDoNotOverlapTheirFields()
+        {
+            using (var form = new PolicySelectForm("策略", 8, new Hashtable(), null))
+            {
+                form.Show();
+                var speed = (Control)Field(Field(form, "_page"), "tbcSpeed");
+                var captions = speed.Parent.Controls.OfType<LabelControl>().Where(l => l.Visible && l.Text.Length > 0).ToList();
+                Assert.Contains(captions, l => l.Bounds.Right <= speed.Left && l.Bounds.Top < speed.Bounds.Bottom && l.Bounds.Bottom > speed.Top);
+                foreach (var caption in captions)
+                    Assert.DoesNotContain(speed.Parent.Controls.Cast<Control>(), c => c != caption && c.Visible && c.Bounds.IntersectsWith(caption.Bounds));
+            }
+        }
     }
 }
