@@ -298,8 +298,10 @@ namespace DevExpress.XtraBars
             int room = Strip.DisplayRectangle.Width;
             bool captions = room <= 0 || buttons.Sum(b => b.WidthAs(b.BlankGlyph && b.Text.Length > 0 ? ToolStripItemDisplayStyle.Text : b.Style)) <= room;
             // Without room for the captions a blank glyph is shown alone, framed, its caption as the hint.
-            foreach (var b in buttons.Where(b => b.BlankGlyph && b.Text.Length > 0))
-                b.DisplayStyle = captions ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
+            var style = captions ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
+            var changed = buttons.Where(b => b.BlankGlyph && b.Text.Length > 0 && b.DisplayStyle != style).ToList();
+            foreach (var b in changed) b.DisplayStyle = style;
+            if (changed.Count > 0) Strip.PerformLayout();
         }
 
         internal void Place()
