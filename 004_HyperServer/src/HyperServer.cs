@@ -158,11 +158,13 @@ namespace HyperServer
 			}
 			catch (Exception ex)
 			{
-				// Any failure closes the mutex and leaves the registry state at its last value,
-				// Starting or Normal.
+				// Any failure closes the mutex, sets the state to Shutdown and is passed on to the
+				// caller. The local database service is left running.
 				this.instanceMutex.Close();
 				this.instanceMutex = null;
 				Logger.Log(LOG_LEVEL.Error, "TSMain", ex.StackTrace);
+				ServerPerfMonitor.GetInstance().SetServerState(ServerState.Shutdown);
+				throw;
 			}
 		}
 
