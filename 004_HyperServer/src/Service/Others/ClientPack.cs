@@ -42,7 +42,7 @@ namespace HyperServer.Service.Others
                     {
                         DirectoryInfo drinfo = new DirectoryInfo(drs);
                         if (CopyDirectory(drs, DestinationPath + drinfo.Name, overwriteexisting) == false)
-                            ret = false;
+                            return false;
                     }
 
                 }
@@ -81,6 +81,8 @@ namespace HyperServer.Service.Others
                     {
                         // 7zr.exe has to sit beside the running assembly.
                         string _7z_path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\7zr.exe";
+                        if (File.Exists(NSECPack_path))
+                            File.Delete(NSECPack_path);
                         // "a" adds the staging folder to the archive, and -mx=1 picks the fastest
                         // compression level.
                         string arguments = string.Format(@"a -t7z ""{0}"" ""{1}"" -mx=1", NSECPack_path, path_NSEC);
