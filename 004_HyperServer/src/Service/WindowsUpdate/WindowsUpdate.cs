@@ -64,7 +64,17 @@ namespace HyperServer.Service.WindowsUpdate
                         }
 
                         this.UpdateWUA(data);
-                        WindowsUpdateDao.DelPatchUrlData(urls);
+                        local = this.GetDownloadedPatches();
+                        Hashtable done = new Hashtable();
+                        foreach (DictionaryEntry item in urls)
+                        {
+                            WindowsPatchUrl_Data row = item.Value as WindowsPatchUrl_Data;
+                            if (row == null || (local.ContainsKey(item.Key) && row.size == Convert.ToInt64(local[item.Key])))
+                            {
+                                done[item.Key] = item.Value;
+                            }
+                        }
+                        WindowsUpdateDao.DelPatchUrlData(done);
                     }
                 }
                 catch
