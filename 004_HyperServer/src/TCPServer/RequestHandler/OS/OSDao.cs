@@ -298,6 +298,7 @@ namespace HyperServer.TCPServer.RequestHandler.OS
             }
             catch (Exception ex)
             {
+                ret = false;
                 Logger.Log(LOG_LEVEL.ERROR, "OSDao!SaveDeviceEvents " + ex.Message);
             }
             finally
