@@ -106,6 +106,14 @@ namespace HyperServer.Tests
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(110, uid, "<TerminalInfo><BasicInfo><computerDto><pcName>" + Base64Ex.Base64EncodeExUTF8("PC2") +
                 "</pcName><osName>Win11</osName></computerDto></BasicInfo></TerminalInfo>").error);
             Assert.Equal("PC2", Sql("SELECT pc_name FROM tbl_computer WHERE uid = @p0", uid));
+
+            // an account missing from one report is flagged invalid, and valid again once reported
+            string accounts = "<computerDto cpu=\"i7\" pc_name=\"PC2\"><WindowsAccounts><a sid=\"S-1\" name=\"u1\"/>{0}</WindowsAccounts></computerDto>";
+            foreach (string both in new[] { "<a sid=\"S-2\" name=\"u2\"/>", "", "<a sid=\"S-2\" name=\"u2\"/>" })
+            {
+                Send(5, uid, string.Format(accounts, both));
+                Assert.Equal(both == "" ? 0 : 1, Convert.ToInt32(Sql("SELECT valid FROM tbl_om_accounts WHERE uid = @p0 AND sid = 'S-2'", uid)));
+            }
         }
 
         [Fact]

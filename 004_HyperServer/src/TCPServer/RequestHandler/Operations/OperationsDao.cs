@@ -531,8 +531,8 @@ namespace HyperServer.TCPServer.RequestHandler.Operations
 			MySqlConnection dbConnection = DBCPool.GetInstance().GetConnection(DB_Type.Core);
 			string str = "INSERT IGNORE INTO tbl_om_accounts (uid, sid, account_type, account_name) VALUES ";
 			// The account type is always written as 0 here, so the type of an existing row is
-			// overwritten on every report.
-			str = (str + " (@uid, @sid, @account_type, @account_name) ON DUPLICATE KEY UPDATE") + " account_type=@account_type, account_name=@account_name";
+			// overwritten on every report; a reported account is marked valid again.
+			str = (str + " (@uid, @sid, @account_type, @account_name) ON DUPLICATE KEY UPDATE") + " account_type=@account_type, account_name=@account_name, valid=1";
 			MySqlCommand command = new MySqlCommand
 			{
 				Connection = dbConnection
