@@ -30,7 +30,7 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
             }
             lock (locker)
             {
-                return _orgs;
+                return new List<OrganizationInfo>(_orgs);
             }
         }
 
