@@ -96,7 +96,10 @@ namespace HyperServer.Tests
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(5, uid, "<computerDto cpu=\"i7\" pc_name=\"PC1\" ram=\"8G\" os_name=\"Win10\" agent_version=\"3.1\" ip=\"10.0.0.5\"/>").error);
             Assert.Equal("PC1", Sql("SELECT pc_name FROM tbl_computer WHERE uid = @p0", uid));
 
-            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(84, "", "<Dept deptId=\"D-42\"><user uid=\"" + uid + "\"/></Dept>").error);
+            string move = "<Dept deptId=\"D-42\"><user uid=\"" + uid + "\"/></Dept>";
+            Assert.Equal(NSTPError.TS_ERROR_ACCESSDENIED, Send(84, "", move).error);
+            string session = Xml(Logon(NewAdmin("Pw-4", 1), "Pw-4")).SelectSingleNode("/adminTokenDto/SessionID").InnerText;
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, Send(84, "", move, session).error);
             Assert.Equal("D-42", Sql("SELECT dept FROM tbl_computer WHERE uid = @p0", uid));
 
             XmlDocument dto = Xml(Send(6, uid, null));

@@ -173,6 +173,12 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
         {
             ResponseInfo resp = new ResponseInfo();
 
+            if (!SessionManager.GetInstance().VerifySession(req.session))
+            {
+                resp.error = TSError.TS_ERROR_ACCESSDENIED;
+                return resp;
+            }
+
             try
             {
                 XmlDocument doc = new XmlDocument();
