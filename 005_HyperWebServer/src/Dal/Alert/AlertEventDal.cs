@@ -199,8 +199,8 @@ namespace HyperWebServer.Dal.Alert
                 do
                 {
                     mc.CommandText = minId > 0 ? sql2 : sql1;
-                    // Both parameters are added on every pass, and Parameters is never cleared
-                    // between passes.
+                    // Parameters is cleared and both parameters are added again on every pass.
+                    mc.Parameters.Clear();
                     mc.Parameters.AddWithValue("@id", minId);
                     // The cutoff is a "yyyyMMdd" string. The comparison with time therefore
                     // depends on how time is stored in that column. For example, day=7 gives the
@@ -210,9 +210,10 @@ namespace HyperWebServer.Dal.Alert
                     //获取搜索到的记录
                     using (MySqlDataReader reader = mc.ExecuteReader())
                     {
-                        rowNum = reader.FieldCount;
+                        rowNum = 0;
                         while (reader.Read())
                         {
+                            rowNum++;
                             try
                             {
                                 result.Add(new AlertRecordModel()
