@@ -89,7 +89,7 @@ namespace HyperWebServer.Dal.Backup
             {
                 byte[] xmlByte = Helper.StreamToBytes(dataXml);
                 // The upload is decoded as UTF-8 whatever encoding the XML declaration names.
-                string xmlstr = Encoding.UTF8.GetString(xmlByte);
+                string xmlstr = Encoding.UTF8.GetString(xmlByte).TrimStart('\uFEFF');
                 xmlDocument.LoadXml(xmlstr);
                 XmlNodeList itemList = xmlDocument.GetElementsByTagName("item");
                 foreach (XmlNode node in itemList)
