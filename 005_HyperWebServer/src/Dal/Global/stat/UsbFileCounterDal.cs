@@ -181,7 +181,7 @@ namespace HyperWebServer.Dal.Global.stat
                 transaction = conn.BeginTransaction();
                 // All rows share one transaction; a row that throws is skipped and the rest still
                 // commit.
-                using (var command = new MySqlCommand("INSERT INTO tbl_usb_driver(usb_id,friendly_name,usb_type,insert_date,last_date,last_uid) VALUES (@usbid,@friendlyname,@usbtype,NOW(),NOW(),@uid) ON DUPLICATE KEY UPDATE friendly_name=@friendlyname,type=@usbtype,last_date=NOW(),last_uid=@uid;", conn, transaction))
+                using (var command = new MySqlCommand("INSERT INTO tbl_usb_driver(usb_id,friendly_name,usb_type,insert_date,last_date,last_uid) VALUES (@usbid,@friendlyname,@usbtype,NOW(),NOW(),@uid) ON DUPLICATE KEY UPDATE friendly_name=@friendlyname,usb_type=@usbtype,last_date=NOW(),last_uid=@uid;", conn, transaction))
                 {
                     foreach (var model in records)
                     {
