@@ -66,7 +66,8 @@ namespace HyperWebServer.Dal.Monitor.Record
             catch(Exception e)
             {
                 // Reached when the transaction cannot start or commit; ids gathered so far are
-                // still returned even though the rows are rolled back.
+                // discarded because the rows are rolled back.
+                dbIds.Clear();
                 Logger.Log(LOG_LEVEL.EveryThing, "USBLogDal",
                  "2-SaveUSBLogs " + e.Message);
 

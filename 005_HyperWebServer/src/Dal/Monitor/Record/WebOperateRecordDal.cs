@@ -75,8 +75,9 @@ namespace HyperWebServer.Dal.Monitor.Record
                 Logger.Log(LOG_LEVEL.EveryThing, "WebOperateRecordDal",
                  "2-SaveWebOperateRecords " + e.Message);
 
-                // Commit or begin failures roll back the whole batch, but the returned list still
-                // holds ids added before the failure.
+                // Commit or begin failures roll back the whole batch, so the ids added before the
+                // failure are discarded.
+                dbIds.Clear();
                 if (transaction != null)
                 {
                     transaction.Rollback();

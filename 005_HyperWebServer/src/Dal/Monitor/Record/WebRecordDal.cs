@@ -76,6 +76,8 @@ namespace HyperWebServer.Dal.Monitor.Record
             catch (Exception e)
             {
                 transaction.Rollback();
+                // The rolled-back rows' ids are dropped; only the untitled records stay reported.
+                dbIds.RemoveAll(id => records.Exists(r => r.DBId == id));
 
                 Logger.Log(LOG_LEVEL.EveryThing, "WebRecordDal",
                 "2-SaveWebRecords " + e.Message);
