@@ -11,7 +11,7 @@ namespace HyperWebServer.Dal.Monitor.Record
     {
         /// <summary>
         /// Returns the DbId of each record whose insert succeeded, in input order; an empty list
-        /// means nothing was saved or the batch failed before the loop.
+        /// means nothing was saved or the batch failed and was rolled back.
         /// </summary>
         public static List<int> SaveUnAuthedConnectionRecords(List<UnAuthedConnectionModel> records)
         {
@@ -66,10 +66,13 @@ namespace HyperWebServer.Dal.Monitor.Record
                     transaction.Commit();
                 }
             }
-            catch
+            catch (Exception e)
             {
+                Logger.Log(LOG_LEVEL.EveryThing, "UnAuthedConnectionDal",
+                    "1-SaveUnAuthedConnectionRecords " + e.Message);
                 // Rollback runs only if BeginTransaction succeeded; ids collected before the
-                // failure are still returned.
+                // failure are discarded since nothing was stored.
+                dbIds.Clear();
                 if (transaction != null)
                 {
                     transaction.Rollback();
