@@ -26,9 +26,12 @@ namespace HyperWebServer.Dal.Terminal
             try
             {
                 // This delete and the inserts below report failure only through their return
-                // values and never throw, which are ignored here. A failed insert is therefore
-                // still committed, with that row missing.
-                OmInstalledSoftwareDal.DeleteOmInstalledSoftwareData(model.computerDto.uid, conn, ref trans);
+                // values and never throw. A failed delete is raised here to roll back the whole
+                // transaction; a failed insert is still committed, with that row missing.
+                if(!OmInstalledSoftwareDal.DeleteOmInstalledSoftwareData(model.computerDto.uid, conn, ref trans))
+                {
+                    throw new Exception("Delete of installed software failed.");
+                }
                 foreach(var item in model.software)
                 {
                     // Entries without a name or version are skipped.
