@@ -31,8 +31,9 @@ namespace NSEC.Common.Controls.View
         /// <param name="e">EventArgs参数</param>
         private void ActiveLookAndFeel_HandleCreated(object sender, System.EventArgs e)
         {
-            // This runs when the handle is created, so only children present at that moment are
+            // This runs when the handle is first created, so only children present at that moment are
             // wired; controls added later do not forward events.
+            HandleCreated -= ActiveLookAndFeel_HandleCreated;
             WireMouseEvents(this);
         }
 
