@@ -52,8 +52,8 @@ namespace NSEC.Common.Controls.Views
             bool isSame = true;
 
             Object key = null;
-            // Rebinding and state restore happen only once the handle exists; before that this
-            // call leaves the data source untouched.
+            // State restore happens only once the handle exists; before that this call only
+            // assigns the data source.
             if (this.IsHandleCreated)
             {
                 focusedRowHandle = view.FocusedRowHandle;
@@ -96,6 +96,10 @@ namespace NSEC.Common.Controls.Views
                 //设置滚动条
                 view.TopRowIndex = topRowIndex;
                 this.EndUpdate();
+            }
+            else
+            {
+                this.DataSource = collection;
             }
         }
 
