@@ -296,6 +296,9 @@ namespace NSEC.Controls.Views.CommonView
         {
             if (view == null)
                 return;
+            // A page that already holds its module reuses it instead of building another.
+            if (view.View == null && _frame.Pages[pagenum].Controls.Count > 0)
+                view.View = _frame.Pages[pagenum].Controls[0] as BaseModule;
             // True only when the module is constructed here. It is passed to ShowModule.
             bool isfirst = view.View == null;
             if (isfirst)
