@@ -98,8 +98,7 @@ namespace NSEC.Core.Models.Backup
             {
                 mySqlCommand.CommandText = strSQL;
                 mySqlCommand.Connection = msc;
-                MySqlDataReader msdReader = mySqlCommand.ExecuteReader();
-
+                using (MySqlDataReader msdReader = mySqlCommand.ExecuteReader())
                 while (msdReader.Read())
                 {
                     var tTerminal = TerminalPool.GetInstance().GetComputer(msdReader["uid"].ToString());
@@ -204,7 +203,7 @@ namespace NSEC.Core.Models.Backup
                         else
                         {
 
-                            info.size = Convert.ToDouble(Math.Round((1.0) * CommonUtil.GetDbZero(msdReader["size"]) / 1024, 1).ToString(CultureInfo.InvariantCulture));
+                            info.size = Convert.ToDouble(Math.Round((1.0) * CommonUtil.GetDbZero(msdReader["size"]) / 1024, 1).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         }
                         // Overwrites the file_extension value read above with the category name
                         // derived from file_type.
