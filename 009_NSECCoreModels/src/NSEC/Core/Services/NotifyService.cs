@@ -80,6 +80,12 @@ namespace NSEC.Core.Services
         /// </summary>
         bool DlCallback(ref int downloadedThisTime)
         {
+            // A transfer whose thread has been replaced by a later Start ends here.
+            Thread current = thread;
+            if (current != null && current != Thread.CurrentThread)
+            {
+                return false;
+            }
             downloaded = this.downloaded + downloadedThisTime;
             if (downloaded == total)
             {
@@ -118,6 +124,12 @@ namespace NSEC.Core.Services
         /// </summary>
         bool DlUploadCallback(ref int uploadedThisTime)
         {
+            // A transfer whose thread has been replaced by a later UploadStart ends here.
+            Thread current = thread;
+            if (current != null && current != Thread.CurrentThread)
+            {
+                return false;
+            }
             downloaded = this.downloaded + uploadedThisTime;
             if (downloaded == total)
             {
