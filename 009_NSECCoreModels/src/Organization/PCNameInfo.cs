@@ -34,8 +34,7 @@ namespace NSEC.Core.Models.Organization
 
                 var pack = new COMMAND();
                 int index = Marshal.SizeOf(pack);
-                byte[] retBytes = new byte[index];
-                ns.Read(retBytes, 0, index);
+                byte[] retBytes = ReadPayload(ns, index);
 
                 var ptr = Marshal.AllocHGlobal(index);
                 Marshal.Copy(retBytes, 0, ptr, index);
@@ -83,8 +82,7 @@ namespace NSEC.Core.Models.Organization
 
                 var pack = new COMMAND();
                 int index = Marshal.SizeOf(pack);
-                byte[] retBytes = new byte[index];
-                ns.Read(retBytes, 0, index);
+                byte[] retBytes = ReadPayload(ns, index);
 
                 var ptr = Marshal.AllocHGlobal(index);
                 Marshal.Copy(retBytes, 0, ptr, index);
