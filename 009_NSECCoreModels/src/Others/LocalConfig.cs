@@ -58,6 +58,7 @@ namespace NSEC.Core.Models.Others
         private LocalConfig()
         {
             Parse();
+            Parse2();
         }
 
         private void Parse()
