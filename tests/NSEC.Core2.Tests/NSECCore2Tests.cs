@@ -82,6 +82,18 @@ namespace NSEC.Core2.Tests
         }
 
         [Fact]
+        public void LeakReportKeepsEachDayOfATerminalApart()
+        {
+            Terminals();
+            Sql("DELETE FROM tbl_report_leaktrack WHERE uid = @p0", Uid1);
+            Sql("INSERT INTO tbl_report_leaktrack (uid, date, `key`, 1level_count) VALUES (@p0, '2001-05-03', 'p_web', 2), (@p0, '2001-05-04', 'p_web', 3), (@p0, '2001-05-04', 'p_im', 1)", Uid1);
+
+            OperBackgroundPara para = new OperBackgroundPara { Date = 5, Timestart = "2001-05-01 00:00:00", Timeend = "2001-05-31 23:59:59", Uids = new List<string> { Uid1 } };
+            Assert.Equal(new[] { "2001-05-03 2 0", "2001-05-04 3 1" }, LeaktrackReportData.infos(para)
+                .Select(i => i.date.ToString("yyyy-MM-dd") + " " + i.webcount + " " + i.imcount).OrderBy(s => s).ToArray());
+        }
+
+        [Fact]
         public void DepartmentFilterLimitsAnOrdinaryAdminOnly()
         {
             Terminals();

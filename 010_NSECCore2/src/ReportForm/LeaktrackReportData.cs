@@ -81,9 +81,9 @@ namespace NSEC.Core2.ReportForm
             MySqlCommand command = new MySqlCommand();
             string str = string.Empty;
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
-            // Each row sums the five level counters for one uid and key. With GROUP BY uid,`key`,
-            // several rows per uid arrive, one per channel key, and they are folded into one
-            // record below.
+            // Each row sums the five level counters for one uid, date and key. With GROUP BY
+            // uid,date,`key`, several rows per uid and date arrive, one per channel key, and they
+            // are folded into one record below.
             builder.Append("SELECT uid,date,`key`,(SUM(1level_count) + SUM(2level_count) + SUM(3level_count) + SUM(4level_count) + SUM(5level_count)) AS count FROM tbl_report_leaktrack WHERE ");
             switch (para.Date)
             {
@@ -139,7 +139,7 @@ namespace NSEC.Core2.ReportForm
                     command.Parameters.AddWithValue("@end", para.Timeend);
                     break;
             }
-            builder.Append(" GROUP BY uid,`key`;");
+            builder.Append(" GROUP BY uid,date,`key`;");
             try
             {
                 str = builder.ToString();
