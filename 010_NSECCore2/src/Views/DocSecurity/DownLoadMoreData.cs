@@ -145,7 +145,7 @@ namespace NSEC.Core2.Views.DocSecurity
 						// part, so "a.tar.gz" loses ".gz".
 						string[] array = item.pathName.Split(new char[] { '.' });
 						string s1 = item.pathName;
-						string t1 = item.File_path.Substring(0,item.File_path.LastIndexOf(".", System.StringComparison.Ordinal));
+						string t1 = item.File_path.Substring(0, item.File_path.LastIndexOf(".", System.StringComparison.Ordinal) >= 0 ? item.File_path.LastIndexOf(".", System.StringComparison.Ordinal) : item.File_path.Length);
 						if (s1.Contains("(") && s1.Contains(")"))
 						{
 							// An existing "(n)" before the extension continues numbering from n+1
@@ -157,7 +157,7 @@ namespace NSEC.Core2.Views.DocSecurity
 								array[0] = array[0].Replace(s2, "");
 							}
 						}
-						item.pathName = string.Format("{0}({1}){2}{3}", array[0], i, ".", array[1]);
+						item.pathName = string.Format("{0}({1}){2}", array[0], i, array.Length > 1 ? "." + array[1] : "");
 						item.File_path = string.Format("{0}{1}",item.File_path.Replace(s1,""), item.pathName);
 					}
 					i++;
@@ -181,7 +181,7 @@ namespace NSEC.Core2.Views.DocSecurity
 
 		private static bool IsNumber(string value)
 		{
-			return Regex.IsMatch(value, "^[+-]?\\d*[.]?\\d*$");
+			return Regex.IsMatch(value, "^[+-]?\\d+$");
 		}
 
 		/// <summary>
@@ -198,10 +198,10 @@ namespace NSEC.Core2.Views.DocSecurity
                 while (System.IO.File.Exists(str))
 				{
 					string[] array = text.Split(new char[] { '.' });
-					string text2 = "." + array[1];
+					string text2 = array.Length > 1 ? "." + array[1] : "";
 					string text3 = array[0];
 					
-                    string s1 = str.Substring(0, str.LastIndexOf(".", System.StringComparison.Ordinal));
+                    string s1 = str.Substring(0, str.LastIndexOf(".", System.StringComparison.Ordinal) >= 0 ? str.LastIndexOf(".", System.StringComparison.Ordinal) : str.Length);
                     if (s1.Contains("(") && s1.Contains(")"))
                     {
                         string s2 = s1.Substring(s1.LastIndexOf("(", System.StringComparison.Ordinal), s1.Length - s1.LastIndexOf("(", System.StringComparison.Ordinal));
