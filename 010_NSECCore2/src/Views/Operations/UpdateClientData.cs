@@ -45,8 +45,8 @@ namespace NSEC.Core2.Views.Operations
             {
                 state =
                     NSTP.TSUploadFile(_dst, string.Format(@"\app\update\update{0}", _dstName), null)
-                        ? UpdateState.Success
-                        : UpdateState.Failure;
+                        ? UpdateState.success
+                        : UpdateState.fail;
             }
             _dst = "";
             _dstName = "";

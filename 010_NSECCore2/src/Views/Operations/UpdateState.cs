@@ -16,8 +16,6 @@ namespace NSEC.Core2.Views.Operations
         /// <summary>
         /// 升级失败
         /// </summary>
-        fail = 2,
-        Success = success,
-        Failure = fail
+        fail = 2
     }
 }
