@@ -27,7 +27,7 @@ namespace NSEC.Core2.Views.Operations
             {
                 VersionInfo versionInfo = new VersionInfo();
                 // Rts values containing "-" or empty ones are left out of the ranking.
-                if (!terminalInfo.Rts.Contains("-") && !string.IsNullOrEmpty(terminalInfo.Rts))
+                if (!string.IsNullOrEmpty(terminalInfo.Rts) && !terminalInfo.Rts.Contains("-"))
                 {
                     versionInfo.Rts = terminalInfo.Rts;
                     // Dots are removed to get a sortable number, for example "3.0.12" becomes
