@@ -28,13 +28,17 @@ namespace NSEC.Core2.Views.Other
 
         public static void InitData(string url, string additional, bool _register)
         {
+            if (_thread != null)
+            {
+                return;
+            }
             _url = url;
             _additional = additional;
             RegisterData._register = _register;
             if (_thread == null)
             {
                 // A new thread is only created when none is stored. A second call while a request
-                // is still running calls Start on a thread that has already started, which throws.
+                // is still running returns without changing the stored request.
                 _thread = new Thread(GetHttpPostResult);
                 _thread.IsBackground = true;
             }
