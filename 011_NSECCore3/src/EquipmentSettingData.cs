@@ -37,14 +37,13 @@ namespace NSEC.Core3
                     // The list always holds exactly one uid, so this loop body runs once per row.
                     foreach (string info in list)
                     {
-                        // GetComputer is called with the row's uid; if it returns null, the next
-                        // two lines throw and the outer catch ends the whole read, returning only
-                        // the rows gathered so far.
+                        // GetComputer is called with the row's uid; if it returns null, the
+                        // department and user are left empty and the row is still added.
                         Terminal terminal = TerminalPool.GetInstance().GetComputer(dr["uid"].ToString());
                         policy2Info.WhiteInfo list_per = new policy2Info.WhiteInfo();
                         list_per.ID = dr["id"].ToString();
-                        list_per.DeptName = terminal.deptName;
-                        list_per.UserName = terminal.userName;
+                        list_per.DeptName = terminal?.deptName;
+                        list_per.UserName = terminal?.userName;
                         list_per.Description = dr["description"].ToString();
                         // Class is compared as text, so only the strings "0" to "7" get a label;
                         // any other value leaves Class null, though the query's range already
