@@ -40,6 +40,7 @@ namespace NSEC.OneDLP.Views.DLPApproval {
                 timer.Interval = 1000;
                 timer.Tick += new System.EventHandler(RefreshWindowTimer);
                 timer.Start();
+                this.FormClosed += (s, args) => { timer.Stop(); timer.Dispose(); };
             }
         }
         /// <summary>
