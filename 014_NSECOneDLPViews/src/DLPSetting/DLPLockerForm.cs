@@ -151,17 +151,18 @@ namespace NSEC.OneDLP.Views.DLPSetting
 			// The picker works on clones, so cancelling it leaves FileType unchanged.
 			var _infos = _item.FileType.Select(info => info.Clone() as NSEC.Core.Models.DLP.Dao.DLPFileTypeInfo).ToList();
 
-			// Only rows that carry a guid take part in the merge below. Rows without one are never
-			// removed here.
+			// Only rows that carry a guid take part in the merge below. Rows without one are
+			// removed only when the list is rebuilt from the picker's result.
 			var addtype = _item.FileType.Where(x => !string.IsNullOrEmpty(x.guid)).ToList();
 
 			var f = new DLPSuffixForm(ref _infos);
 			if (f.ShowDialog() == DialogResult.OK)
 			{
-				// With no guid rows, every returned entry with a non-empty type is appended.
+				// With no guid rows, the list is rebuilt from every returned entry with a non-empty type.
 				if (addtype.Count <= 0)
 				{
 					_infos = _infos.Where(x => !string.IsNullOrEmpty(x.type)).ToList();
+					_item.FileType.Clear();
 					_item.FileType.AddRange(_infos);
 				}
 				else {
@@ -276,6 +277,7 @@ namespace NSEC.OneDLP.Views.DLPSetting
 				if (addtype.Count <= 0)
 				{
 					_infos = _infos.Where(x => !string.IsNullOrEmpty(x.type)).ToList();
+					_item.FilePath.Clear();
 					_item.FilePath.AddRange(_infos);
 				}
 				else
