@@ -207,8 +207,8 @@ namespace NSEC.ReportTemplate.Leaktrack
             Dictionary<string, decimal> size = GetSize(months);
             List<lUser> leaktrack = new List<lUser>();
 
-            // The uids come from the size query. Each one must also exist in ips, names, depts and
-            // amounts, or the indexers below throw KeyNotFoundException.
+            // The uids come from the size query. Each one must also exist in amounts, or the indexer
+            // below throws KeyNotFoundException; a uid missing from ips, names or depts gets an empty value.
             List<string> uid = size.Keys.ToList();
             Dictionary<string, string> ips = GetIP();
             Dictionary<string, string> names = GetUserName();
@@ -218,10 +218,22 @@ namespace NSEC.ReportTemplate.Leaktrack
             for (int i = 0; i < size.Count; i++)
             {
                 string id = uid[i];
-                leaktrack.Add(new lUser { uid = id, ip = ips[id], amount = amounts[id], deptname = depts[id], size = size[id], username = names[id] });
+                leaktrack.Add(new lUser { uid = id, ip = Lookup(ips, id), amount = amounts[id], deptname = Lookup(depts, id), size = size[id], username = Lookup(names, id) });
             }
 
             return leaktrack;
+        }
+
+        /// <summary>
+        /// Get a value from a map, or an empty string when the key is absent
+        /// </summary>
+        /// <param name="map">Source map</param>
+        /// <param name="key">Key to look up</param>
+        /// <returns>Value or empty string</returns>
+        private static string Lookup(Dictionary<string, string> map, string key)
+        {
+            string value;
+            return map.TryGetValue(key, out value) ? value : string.Empty;
         }
 
         /// <summary>
