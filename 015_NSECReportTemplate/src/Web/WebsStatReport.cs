@@ -123,6 +123,11 @@ namespace NSEC.ReportTemplate.Web
             return dict;
         }
 
+        private static string LookupOrEmpty(Dictionary<string, string> dict, string key) {
+            string value;
+            return dict.TryGetValue(key, out value) ? value : "";
+        }
+
         private static List<wUser> GetWebReport(List<string> months) {
             var amountDict = GetAmount(months);
             var infoList = new List<wUser>();
@@ -132,15 +137,14 @@ namespace NSEC.ReportTemplate.Web
             var deptDict = GetDeptName();
             for (int i = 0; i < amountDict.Count; i++) {
                 var uid = keys[i];
-                // Every uid that has visits must also exist in the IP, user and department
-                // lookups. Otherwise the indexer throws KeyNotFoundException and the whole report
-                // fails.
+                // A uid that has visits but is missing from the IP, user or department lookups
+                // gets an empty value for that field.
                 infoList.Add(new wUser() {
                     uid = uid,
-                    ip = ipDict[uid],
+                    ip = LookupOrEmpty(ipDict, uid),
                     amount = amountDict[uid],
-                    deptname = deptDict[uid],
-                    username = userDict[uid]
+                    deptname = LookupOrEmpty(deptDict, uid),
+                    username = LookupOrEmpty(userDict, uid)
                 });
             }
             return infoList;
