@@ -29,7 +29,7 @@ namespace NSEC.View.Collection.CommonControl
                 ismove = true;
                 this.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
             }
-
+            base.OnMouseMove(e);
         }
         protected override void OnMouseLeave(EventArgs e)
         {
@@ -39,6 +39,7 @@ namespace NSEC.View.Collection.CommonControl
                 // Restores plain white, not whatever background the label had before hovering.
                 this.BackColor = System.Drawing.Color.White;
             }
+            base.OnMouseLeave(e);
         }
 
         protected override void Dispose(bool disposing)
