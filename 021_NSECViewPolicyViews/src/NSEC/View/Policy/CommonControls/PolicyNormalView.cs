@@ -91,7 +91,7 @@ namespace NSEC.View.Policy.CommonControls
             // A blank name falls back to the Tag, which LoadLayout sets to the loaded name.
             return new CommonParam
             {
-                name = string.IsNullOrEmpty(teName.Text.Trim()) ? teName.Tag.ToString() : teName.Text.Trim(),
+                name = string.IsNullOrEmpty(teName.Text.Trim()) ? Convert.ToString(teName.Tag) : teName.Text.Trim(),
                 commonpara = GetAdditional()
             };
         }
