@@ -48,8 +48,17 @@ namespace ServerCore.Patch
                         srcStream.Close();
 
                         FileStream encodeStream = new FileStream(encodePath, FileMode.CreateNew, FileAccess.ReadWrite, FileShare.ReadWrite);
-                        encodeStream.Write(srcData, 0, srcData.Length);
-                        encodeStream.Close();
+                        try
+                        {
+                            encodeStream.Write(srcData, 0, srcData.Length);
+                            encodeStream.Close();
+                        }
+                        catch
+                        {
+                            encodeStream.Close();
+                            File.Delete(encodePath);
+                            throw;
+                        }
                     }
                     res.stream = new FileStream(encodePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
                     res.error = TSError.TS_ERROR_SUCCESS;
