@@ -24,7 +24,7 @@ namespace HyperWebServer.Route.Assets
             try
             {
                 byte[] buffer = Helper.StreamToBytes(ctx.Request.Data);
-                string strXml = Encoding.UTF8.GetString(buffer);
+                string strXml = Encoding.UTF8.GetString(buffer).TrimStart('\uFEFF');
 
                 vAssetestDt.LoadXml(strXml);
                 XmlElement vElement = (XmlElement)vAssetestDt.SelectSingleNode("CrackSoftware");

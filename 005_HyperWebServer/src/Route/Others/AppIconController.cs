@@ -18,7 +18,7 @@ namespace HyperWebServer.Route.Others {
             doc.XmlResolver = null;
             try {
                 byte[] data = Helper.StreamToBytes(ctx.Request.Data);
-                string xml = Encoding.UTF8.GetString(data);
+                string xml = Encoding.UTF8.GetString(data).TrimStart('\uFEFF');
 
                 doc.LoadXml(xml);
                 XmlElement eleList = (XmlElement)doc.SelectSingleNode("IconSet");
