@@ -65,20 +65,20 @@ namespace HyperServer
 				{
 					break;
 				}
-				bool flag = false;
+				bool serviceRunning = false;
 				try
 				{
 					Mutex mutex = Mutex.OpenExisting(Common.ServerProfile.InternalServiceMutexName, MutexRights.Synchronize);
 					if (mutex != null)
 					{
-						flag = true;
+						serviceRunning = true;
 						mutex.Close();
 					}
 				}
 				catch
 				{
 				}
-				if (!flag)
+				if (!serviceRunning)
 				{
 					this.StartInternalService();
 				}

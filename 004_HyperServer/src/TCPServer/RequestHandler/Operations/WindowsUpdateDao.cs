@@ -21,13 +21,13 @@ namespace HyperServer.TCPServer.RequestHandler.Operations
 					{
 						while (mySqlDataReader.Read())
 						{
-							string text = mySqlDataReader["os"].ToString();
-							string text2 = mySqlDataReader["filename"].ToString();
-							string key = string.Format("{0}-{1}", text, text2);
+							string os = mySqlDataReader["os"].ToString();
+							string filename = mySqlDataReader["filename"].ToString();
+							string key = string.Format("{0}-{1}", os, filename);
 							WindowsPatchUrl_Data value = new WindowsPatchUrl_Data
 							{
-								os = text,
-								filename = text2,
+								os = os,
+								filename = filename,
 								url = GetDBValue(mySqlDataReader["url"], ""),
 								size = Convert.ToInt64(GetDBValue(mySqlDataReader["size"], "0"))
 							};

@@ -21,8 +21,8 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 			ResponseInfo result = new ResponseInfo();
 			XmlDocument xml = new XmlDocument();
 			xml.Load(req.body);
-			bool flag = TerminalInfoHandler.BasicInfoHandler(req.uid, xml.DocumentElement);
-			result.error = ((!flag) ? TSError.TS_ERROR_DATABASE : TSError.TS_ERROR_SUCCESS);
+			bool saved = TerminalInfoHandler.BasicInfoHandler(req.uid, xml.DocumentElement);
+			result.error = ((!saved) ? TSError.TS_ERROR_DATABASE : TSError.TS_ERROR_SUCCESS);
 			return result;
 		}
 
@@ -81,30 +81,30 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 				XmlElement hardwareelement = root.SelectSingleNode("HardInfo") == null ? null : (XmlElement)root.SelectSingleNode("HardInfo").FirstChild;
 				if (hardwareelement != null)
 				{
-                    string path2 = string.Format("{0}\\static\\data\\hardinfo\\{1}.xml", ServerProfile.TSData, req.uid);
-					EnsureInFolder(string.Format("{0}\\static\\data\\hardinfo", ServerProfile.TSData), path2);
-					string text = Path.GetDirectoryName(path2);
-					if (!Directory.Exists(text) && text != null)
+                    string hardPath = string.Format("{0}\\static\\data\\hardinfo\\{1}.xml", ServerProfile.TSData, req.uid);
+					EnsureInFolder(string.Format("{0}\\static\\data\\hardinfo", ServerProfile.TSData), hardPath);
+					string hardDir = Path.GetDirectoryName(hardPath);
+					if (!Directory.Exists(hardDir) && hardDir != null)
 					{
-						Directory.CreateDirectory(text);
+						Directory.CreateDirectory(hardDir);
 					}
 					XmlDocument xmlDocument = new XmlDocument();
 					xmlDocument.LoadXml(hardwareelement.OuterXml);
-					xmlDocument.Save(path2);
+					xmlDocument.Save(hardPath);
 				}
 				XmlElement diskelement = root.SelectSingleNode("DiskInfo") == null ? null : (XmlElement)root.SelectSingleNode("DiskInfo").FirstChild;
 				if (diskelement != null)
 				{
-                    string path3 = string.Format("{0}\\static\\data\\diskinfo\\{1}.xml", ServerProfile.TSData, req.uid);
-					EnsureInFolder(string.Format("{0}\\static\\data\\diskinfo", ServerProfile.TSData), path3);
-					string text2 = Path.GetDirectoryName(path3);
-					if (!Directory.Exists(text2) && text2 != null)
+                    string diskPath = string.Format("{0}\\static\\data\\diskinfo\\{1}.xml", ServerProfile.TSData, req.uid);
+					EnsureInFolder(string.Format("{0}\\static\\data\\diskinfo", ServerProfile.TSData), diskPath);
+					string diskDir = Path.GetDirectoryName(diskPath);
+					if (!Directory.Exists(diskDir) && diskDir != null)
 					{
-						Directory.CreateDirectory(text2);
+						Directory.CreateDirectory(diskDir);
 					}
 					XmlDocument xmlDocument2 = new XmlDocument();
 					xmlDocument2.LoadXml(diskelement.OuterXml);
-					xmlDocument2.Save(path3);
+					xmlDocument2.Save(diskPath);
 				}
 				result.error = TSError.TS_ERROR_SUCCESS;
 			}
@@ -141,7 +141,7 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 
 		private static bool BasicInfoHandler(string uid, XmlElement root)
 		{
-			bool flag = false;
+			bool saved = false;
 			try
 			{
 				Terminal computer = new Terminal();
@@ -182,8 +182,8 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 					OperationsDao.UpdateWindowsAccountsInfo(uid, WinActs);
 				}
 
-				flag = TerminalDao.InsertComputer(computer, uid);
-				if (flag && !string.IsNullOrEmpty(osMark)) 
+				saved = TerminalDao.InsertComputer(computer, uid);
+				if (saved && !string.IsNullOrEmpty(osMark)) 
 				{
 					OperationsDao.UpdateOSMark(uid, osMark, bit);
 				}
@@ -191,7 +191,7 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 			catch
 			{
 			}
-			return flag;
+			return saved;
 		}
 
 		private static bool DetailInfoHandler(string uid, string xml)
