@@ -102,12 +102,12 @@ namespace HyperWebServer.Services
                             cmd.CommandText = text;
                             for (int i = 0; i < records.Count; i++)
                             {
-                                cmd.Parameters.AddWithValue(string.Format("@type"), records[i].Type);
-                                cmd.Parameters.AddWithValue(string.Format("@cid"), records[i].Cid);
-                                cmd.Parameters.AddWithValue(string.Format("@uid"), records[i].Uid);
-                                cmd.Parameters.AddWithValue(string.Format("@data"), records[i].EncodeData);
-                                cmd.Parameters.AddWithValue(string.Format("@time"), records[i].Time);
-                                cmd.Parameters.AddWithValue(string.Format("@file"), records[i].File);
+                                cmd.Parameters.AddWithValue("@type", records[i].Type);
+                                cmd.Parameters.AddWithValue("@cid", records[i].Cid);
+                                cmd.Parameters.AddWithValue("@uid", records[i].Uid);
+                                cmd.Parameters.AddWithValue("@data", records[i].EncodeData);
+                                cmd.Parameters.AddWithValue("@time", records[i].Time);
+                                cmd.Parameters.AddWithValue("@file", records[i].File);
                                 // The statement text is the same for every row, so it is prepared
                                 // once and only the parameter values change.
                                 if (i == 0)
@@ -172,8 +172,8 @@ namespace HyperWebServer.Services
                             // the stored times compare.
                             string text = @"Select * from record where type = @type ORDER BY time limit @readCount;";
                             cmd.CommandText = text;
-                            cmd.Parameters.AddWithValue(string.Format("@type"), (int)type);
-                            cmd.Parameters.AddWithValue(string.Format("@readCount"), readCount);
+                            cmd.Parameters.AddWithValue("@type", (int)type);
+                            cmd.Parameters.AddWithValue("@readCount", readCount);
                             using (SQLiteDataReader reader = cmd.ExecuteReader())
                             {
                                 while(reader.Read())
