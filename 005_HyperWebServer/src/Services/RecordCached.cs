@@ -98,8 +98,7 @@ namespace HyperWebServer.Services
                         {
                             // No column list is given, so the values must follow the table's
                             // column order. NULL for the first column lets SQLite assign the id.
-                            string text = @"insert into record values (NULL, @type, @cid, @uid, @data, @time, @file);"; ;
-                            cmd.CommandText = text;
+                            cmd.CommandText = @"insert into record values (NULL, @type, @cid, @uid, @data, @time, @file);";
                             for (int i = 0; i < records.Count; i++)
                             {
                                 cmd.Parameters.AddWithValue("@type", records[i].Type);
@@ -170,8 +169,7 @@ namespace HyperWebServer.Services
                         {
                             // The time column is read back as a string, so the order follows how
                             // the stored times compare.
-                            string text = @"Select * from record where type = @type ORDER BY time limit @readCount;";
-                            cmd.CommandText = text;
+                            cmd.CommandText = @"Select * from record where type = @type ORDER BY time limit @readCount;";
                             cmd.Parameters.AddWithValue("@type", (int)type);
                             cmd.Parameters.AddWithValue("@readCount", readCount);
                             using (SQLiteDataReader reader = cmd.ExecuteReader())
@@ -229,8 +227,7 @@ namespace HyperWebServer.Services
 
                         try
                         {
-                            string text = @"Select count(id) as count from record;";
-                            cmd.CommandText = text;
+                            cmd.CommandText = @"Select count(id) as count from record;";
                             using (SQLiteDataReader reader = cmd.ExecuteReader())
                             {
                                 while (reader.Read())
@@ -366,8 +363,7 @@ namespace HyperWebServer.Services
                             {
                                 // Each row gets its own parameter names, using the row index as a
                                 // suffix. For example, row 2 uses @type2 through @file2.
-                                string text = string.Format(@"insert into record values (NULL, @type{0}, @cid{0}, @uid{0}, @data{0}, @time{0}, @file{0});", i);
-                                cmd.CommandText = text;
+                                cmd.CommandText = string.Format(@"insert into record values (NULL, @type{0}, @cid{0}, @uid{0}, @data{0}, @time{0}, @file{0});", i);
                                 cmd.Parameters.AddWithValue(string.Format("@type{0}", i), records[i].Type);
                                 cmd.Parameters.AddWithValue(string.Format("@cid{0}", i), records[i].Cid);
                                 cmd.Parameters.AddWithValue(string.Format("@uid{0}", i), records[i].Uid);

@@ -64,7 +64,7 @@ namespace HyperServer.TCPServer.RequestHandler.Alert
                     else if (alert.type == AlarmType.HugeLeak)
                     {
                         XmlElement info = (XmlElement)dataDoc.SelectSingleNode("info");
-                        alert.message = info.GetAttribute("leakTrackDes"); ;
+                        alert.message = info.GetAttribute("leakTrackDes");
                     }
 
                     AlertService.GetInstance().PushAlert(alert);
