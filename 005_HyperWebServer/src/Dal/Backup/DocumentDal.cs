@@ -6,6 +6,7 @@ using HyperWebServer.Model.Backup;
 using MySql.Data.MySqlClient;
 using Common.DB;
 using Common;
+using NSEC.Common;
 using HyperWebServer.Util;
 using HyperWebServer.Cache.Policy;
 using HyperWebServer.Model.Policy;
@@ -161,7 +162,7 @@ namespace HyperWebServer.Dal.Backup
             ReportBackuplogModel model = new ReportBackuplogModel();
             foreach (PolicyModel tmpModel in policyCacheModels)
             {
-                if (tmpModel.policy_id == 40)
+                if (tmpModel.policy_id == PolicyID.POLICY_BACKUP)
                 {
                     string customPath = string.Empty;
                     Common.Service.Config.GetInstance().GetConfigData("global-backup_custom_path", ref customPath);
