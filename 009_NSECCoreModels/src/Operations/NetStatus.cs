@@ -8,6 +8,7 @@ using System.Xml;
 using NSEC.Core.PO;
 using NSEC.Core.Util;
 using NSEC.Util;
+using NSEC.Common;
 
 namespace NSEC.Core.Models.Operations
 {
@@ -44,7 +45,7 @@ namespace NSEC.Core.Models.Operations
             try
             {
                 tcpClient = ConnectEx.Connect(uid, PortType.ServerPort);
-                var cmdData = SocketHelper.BuildPacketHeader(2, 0);
+                var cmdData = SocketHelper.BuildPacketHeader(Command.CMD_NETSTATE, 0);
                 networkStream = tcpClient.GetStream();
                 networkStream.Write(cmdData, 0, cmdData.Length);
                 // The timeout is set after the request is written but before the header read, so
@@ -108,7 +109,7 @@ namespace NSEC.Core.Models.Operations
                 while (true)
                 {
                     if (closing) break;
-                    var cmdData = SocketHelper.BuildPacketHeader(2, 0);
+                    var cmdData = SocketHelper.BuildPacketHeader(Command.CMD_NETSTATE, 0);
                     networkStream = tcpClient.GetStream();
                     networkStream.Write(cmdData, 0, cmdData.Length);
 

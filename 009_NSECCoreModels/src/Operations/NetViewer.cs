@@ -12,6 +12,7 @@ using NSEC.Core.PO;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
 using NSEC.Util;
+using NSEC.Common;
 
 namespace NSEC.Core.Models.Operations
 {
@@ -133,7 +134,7 @@ namespace NSEC.Core.Models.Operations
             try
             {
                 ConnectEx.Connect(ref tcpClient, uid, PortType.ServerPort);
-                var cmdData = SocketHelper.BuildPacketHeader(19, 0);
+                var cmdData = SocketHelper.BuildPacketHeader(Command.CMD_STARTVNCSERVER, 0);
                 networkStream = tcpClient.GetStream();
                 networkStream.Write(cmdData, 0, cmdData.Length);
 

@@ -8,6 +8,7 @@ using System.Xml;
 using NSEC.Core.PO;
 using NSEC.Core.Util;
 using NSEC.Util;
+using NSEC.Common;
 
 namespace NSEC.Core.Models.Operations
 {
@@ -95,7 +96,7 @@ namespace NSEC.Core.Models.Operations
                 tcpClient = ConnectEx.Connect(uid, PortType.ServerPort);
                 if (tcpClient != null)
                 {
-                    var cmdData = SocketHelper.BuildPacketHeader(17, 0);
+                    var cmdData = SocketHelper.BuildPacketHeader(Command.CMD_ENUMSHARED, 0);
                     networkStream = tcpClient.GetStream();
                     networkStream.Write(cmdData, 0, cmdData.Length);
                     tcpClient.ReceiveTimeout = 3000;
@@ -171,7 +172,7 @@ namespace NSEC.Core.Models.Operations
                     var data = Encoding.UTF8.GetBytes(xml);
                     // The header carries the byte length of the encoded body, which follows it
                     // directly on the stream.
-                    var cmdData = SocketHelper.BuildPacketHeader(18, (uint) data.Length);
+                    var cmdData = SocketHelper.BuildPacketHeader(Command.CMD_DELETESHARED, (uint) data.Length);
                     networkStream = tcpClient.GetStream();
                     networkStream.Write(cmdData, 0, cmdData.Length);
                     networkStream.Write(data, 0, data.Length);

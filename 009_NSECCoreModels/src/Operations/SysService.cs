@@ -38,7 +38,7 @@ namespace NSEC.Core.Models.Operations
                 if (client != null)
                 {          
                     // Command 26 with a zero-length body requests the service list.
-                    var header = SocketHelper.BuildPacketHeader(26, 0);
+                    var header = SocketHelper.BuildPacketHeader(Command.CMD_WINSERVICES, 0);
                     stream = client.GetStream();
                     stream.Write(header, 0, header.Length);
 
@@ -160,7 +160,7 @@ namespace NSEC.Core.Models.Operations
                 {
                     // Command 29; the header length is the UTF-8 byte count, not the character
                     // count, so non-ASCII names are sized correctly.
-                    var header = SocketHelper.BuildPacketHeader(29, (uint)Encoding.UTF8.GetBytes(strxml).Length);
+                    var header = SocketHelper.BuildPacketHeader(Command.CMD_OPERWINSERVICE, (uint)Encoding.UTF8.GetBytes(strxml).Length);
                     stream = client.GetStream();
                     stream.Write(header, 0, header.Length);
                     // Only the reply wait gets a 30 second limit; a slow service change otherwise

@@ -9,6 +9,7 @@ using System.Xml;
 using NSEC.Core.PO;
 using NSEC.Core.Util;
 using NSEC.Util;
+using NSEC.Common;
 
 namespace NSEC.Core.Models.Operations
 {
@@ -92,7 +93,7 @@ namespace NSEC.Core.Models.Operations
                 while (!closing)
                 {
                     // killPid travels in the header's second field; 0 means nothing to kill.
-                    var cmdData = SocketHelper.BuildPacketHeader(3, killPid);
+                    var cmdData = SocketHelper.BuildPacketHeader(Command.CMD_TASKMGR, killPid);
                     killPid = 0;
                     networkStream = tcpClient.GetStream();
                     networkStream.Write(cmdData, 0, cmdData.Length);

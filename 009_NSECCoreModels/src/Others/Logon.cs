@@ -4,6 +4,7 @@ using NSEC.Core.PO;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
 using NSEC.Util;
+using NSEC.Common;
 using System;
 using System.Collections;
 using System.Data;
@@ -51,7 +52,7 @@ namespace NSEC.Core.Models.Others
                 dto.AppendChild(psw);
 
                 NSTPRequest req = new NSTPRequest();
-                req.cmd = 1;
+                req.cmd = Command.CMD_TS_M_LOGON;
                 req.para.encode = true;
 
                 req.stream = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(document.InnerXml));
