@@ -377,13 +377,11 @@ namespace NSEC.OneDLP.Views.DLPSofts
 			appRuleData.Sha256Official = text;
 			string[] array = meKernel.Lines.Where((string s) => !string.IsNullOrEmpty(s)).ToArray();
 			string[] array2 = meApplication.Lines.Where((string s) => !string.IsNullOrEmpty(s)).ToArray();
-			string[] array3 = array;
-			foreach (string str in array3)
+			foreach (string str in array)
 			{
 				appRuleData.L1Ctrl += $"{str};";
 			}
-			string[] array4 = array2;
-			foreach (string str2 in array4)
+			foreach (string str2 in array2)
 			{
 				appRuleData.L2Ctrl += $"{str2};";
 			}
