@@ -272,7 +272,7 @@ namespace NSEC.Util
             try
             {
                 newChild.SetAttribute("cmd", req.cmd.ToString());
-                newChild.SetAttribute("len", ((req.stream == null) ? ((long)0L) : req.stream.Length).ToString());
+                newChild.SetAttribute("len", ((req.stream == null) ? 0L : req.stream.Length).ToString());
                 newChild.SetAttribute("wid", req.wid);
                 newChild.SetAttribute("uri", req.uri);
                 newChild.SetAttribute("reqComp", ((int)req.para.reqCompType).ToString());
