@@ -20,7 +20,7 @@ namespace NSEC.Util
 
         public static bool TSDownloadFileToFile(NSConnection con, string uri, string dst, NSTP_PARA para)
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 NSTPRequest request = new NSTPRequest();
@@ -34,13 +34,13 @@ namespace NSEC.Util
                 InternalResponse response = TSSendRequestInternal(con.GetStream(), request, cache);
                 if (response.error == NSTPError.TS_ERROR_SUCCESS)
                 {
-                    flag = true;
+                    success = true;
                 }
                 if (response.stream != null)
                 {
                     response.stream.Close();
                 }
-                if (flag)
+                if (success)
                 {
                     if (File.Exists(dst))
                     {
@@ -51,34 +51,34 @@ namespace NSEC.Util
             }
             catch (Exception)
             {
-                flag = false;
+                success = false;
             }
-            return flag;
+            return success;
         }
 
         public static bool TSDownloadFileToFile(string uri, string dst, NSTP_PARA para)
         {
-            bool flag = false;
+            bool success = false;
             NSConnection con = null;
             try
             {
                 con = new NSConnection(IP, PORT);
-                flag = TSDownloadFileToFile(con, uri, dst, para);
+                success = TSDownloadFileToFile(con, uri, dst, para);
             }
             catch (Exception)
             {
-                flag = false;
+                success = false;
             }
             if (con != null)
             {
                 con.Close();
             }
-            return flag;
+            return success;
         }
 
         public static bool TSDownloadToFile(NSTPRequest req, string dst)
         {
-            bool flag = false;
+            bool success = false;
             NSConnection con = null;
             try
             {
@@ -87,13 +87,13 @@ namespace NSEC.Util
                 InternalResponse response = TSSendRequestInternal(con.GetStream(), req, cache);
                 if (response.error == NSTPError.TS_ERROR_SUCCESS)
                 {
-                    flag = true;
+                    success = true;
                 }
                 if (response.stream != null)
                 {
                     response.stream.Close();
                 }
-                if (flag)
+                if (success)
                 {
                     if (File.Exists(dst))
                     {
@@ -104,14 +104,14 @@ namespace NSEC.Util
             }
             catch (Exception)
             {
-                flag = false;
+                success = false;
             }
 
             if (con != null)
             {
                 con.Close();
             }
-            return flag;
+            return success;
         }
 
         public static byte[] TSDownloadFileToBuffer(string uri, NSTP_PARA para)
@@ -151,7 +151,7 @@ namespace NSEC.Util
 
         public static bool TSUploadFile(string file, string uri, NSTP_PARA para)
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 Stream stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
@@ -166,19 +166,19 @@ namespace NSEC.Util
                 NSTPResponse response = TSSendRequest(request);
                 if (response.error == NSTPError.TS_ERROR_SUCCESS)
                 {
-                    flag = true;
+                    success = true;
                 }
             }
             catch (Exception exception)
             {
                 Logger.Log(LOG_LEVEL.ERROR, "UPLOADFILE_ERROR!!" + exception.StackTrace);
             }
-            return flag;
+            return success;
         }
 
         public static bool TSUploadFileFromBuffer(byte[] buffer, string uri, NSTP_PARA para)
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 Stream stream = new MemoryStream(buffer);
@@ -193,13 +193,13 @@ namespace NSEC.Util
                 NSTPResponse response = TSSendRequest(request);
                 if (response.error == NSTPError.TS_ERROR_SUCCESS)
                 {
-                    flag = true;
+                    success = true;
                 }
             }
             catch (Exception)
             {
             }
-            return flag;
+            return success;
         }
 
         public static NSTPResponse TSSendRequest(NSConnection con, NSTPRequest request)
@@ -368,22 +368,22 @@ namespace NSEC.Util
                         response.stream = new FileStream(cache, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
                     }
                     debugTrace += "a";
-                    int num4 = 0;
-                    while (num4 < response.bufferLen)
+                    int received = 0;
+                    while (received < response.bufferLen)
                     {
                         byte[] buffer7 = new byte[0x1000];
-                        int num5 = 0x1000;
-                        if ((response.bufferLen - num4) < 0x1000)
+                        int toRead = 0x1000;
+                        if ((response.bufferLen - received) < 0x1000)
                         {
-                            num5 = response.bufferLen - num4;
+                            toRead = response.bufferLen - received;
                         }
-                        int count = stream.Read(buffer7, 0, num5);
+                        int count = stream.Read(buffer7, 0, toRead);
                         if (count == 0)
                         {
                             throw new Exception();
                         }
                         response.stream.Write(buffer7, 0, count);
-                        num4 += count;
+                        received += count;
                     }
                     debugTrace += "b";
                     if (request.para.encode && (response.stream != null))

@@ -49,9 +49,9 @@ namespace NSEC.Core2.ReportForm
                     element.SetAttribute("additional", data.Additional);
                     newChild.AppendChild(element);
                 }
-                string str2 = string.Format("http://{0}:{1}/internal/log", AppProfile.ServIP, AppProfile.SVPort);
+                string url = string.Format("http://{0}:{1}/internal/log", AppProfile.ServIP, AppProfile.SVPort);
                 RequestItem requestOptions = new RequestItem {
-                    URL = str2,
+                    URL = url,
                     ContentType = "utf-8",
                     Method = "Post",
                     Postdata = Convert.ToBase64String(Encoding.UTF8.GetBytes(document.InnerXml))

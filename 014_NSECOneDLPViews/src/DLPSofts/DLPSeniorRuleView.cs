@@ -375,15 +375,15 @@ namespace NSEC.OneDLP.Views.DLPSofts
 				text = _sha256.Aggregate(text, (string current, string s) => current + $"{s};");
 			}
 			appRuleData.Sha256Official = text;
-			string[] array = meKernel.Lines.Where((string s) => !string.IsNullOrEmpty(s)).ToArray();
-			string[] array2 = meApplication.Lines.Where((string s) => !string.IsNullOrEmpty(s)).ToArray();
-			foreach (string str in array)
+			string[] kernelLines = meKernel.Lines.Where((string s) => !string.IsNullOrEmpty(s)).ToArray();
+			string[] applicationLines = meApplication.Lines.Where((string s) => !string.IsNullOrEmpty(s)).ToArray();
+			foreach (string line in kernelLines)
 			{
-				appRuleData.L1Ctrl += $"{str};";
+				appRuleData.L1Ctrl += $"{line};";
 			}
-			foreach (string str2 in array2)
+			foreach (string line in applicationLines)
 			{
-				appRuleData.L2Ctrl += $"{str2};";
+				appRuleData.L2Ctrl += $"{line};";
 			}
 			// Check edits hold "1" or "0" through ValueChecked and ValueUnchecked, so every flag
 			// is saved as that string.

@@ -211,14 +211,14 @@ namespace NSEC.View.Policy.Views.Monitor
 		{
 			// Labels are indexed by list position, and positions 0..5 carry values 0..5, so value
 			// 3 reads Labels[3]. The -1 label sits last, at index Count-1 (6).
-			int num = (this.tbcCutOff.Value == -1) ? (this.tbcCutOff.Properties.Labels.Count - 1) : this.tbcCutOff.Value;
-			int level = Convert.ToInt32(this.tbcCutOff.Properties.Labels[num].Label.ToString());
+			int labelIndex = (this.tbcCutOff.Value == -1) ? (this.tbcCutOff.Properties.Labels.Count - 1) : this.tbcCutOff.Value;
+			int level = Convert.ToInt32(this.tbcCutOff.Properties.Labels[labelIndex].Label.ToString());
 			// A quality value of -1 falls back to index 2, the designer default.
-			num = ((this.tbcQuality.Value == -1) ? 2 : this.tbcQuality.Value);
-			int num2 = Convert.ToInt32(this.tbcQuality.Properties.Labels[num].Label.ToString());
+			labelIndex = ((this.tbcQuality.Value == -1) ? 2 : this.tbcQuality.Value);
+			int quality = Convert.ToInt32(this.tbcQuality.Properties.Labels[labelIndex].Label.ToString());
 			// Backup is checked as "1" and unchecked as "0" strings, while shutdown upload uses
 			// the integers 1 and 0.
-			return ScreenVideo.CreateXml(new ScSettingData(this.tbcSpeed.Value, (int)this.seKeep.Value, level, this.ceBackup.EditValue.ToString(), num2)
+			return ScreenVideo.CreateXml(new ScSettingData(this.tbcSpeed.Value, (int)this.seKeep.Value, level, this.ceBackup.EditValue.ToString(), quality)
 			{
 				shutdownupload = Convert.ToInt16(this.ceShutDownload.EditValue)
 			});
