@@ -84,7 +84,7 @@ namespace HyperServer.Service.WindowsUpdate
         {
             bool retVal = false;
 
-            string url = string.Format("https://www.baidu.com");
+            string url = "https://www.baidu.com";
             RequestItem request = new RequestItem
             {
                 URL = url
