@@ -56,7 +56,7 @@ namespace HyperServer.Service.WindowsUpdate
                             WindowsPatchUrl_Data row = item.Value as WindowsPatchUrl_Data;
                             if (row != null)
                             {
-                                if (!local.ContainsKey(item.Key) || row.size != Convert.ToInt64(local[item.Key]))
+                                if (!IsDownloaded(local, item.Key, row))
                                 {
                                     data.Add(row);
                                 }
@@ -69,7 +69,7 @@ namespace HyperServer.Service.WindowsUpdate
                         foreach (DictionaryEntry item in urls)
                         {
                             WindowsPatchUrl_Data row = item.Value as WindowsPatchUrl_Data;
-                            if (row == null || (local.ContainsKey(item.Key) && row.size == Convert.ToInt64(local[item.Key])))
+                            if (row == null || IsDownloaded(local, item.Key, row))
                             {
                                 done[item.Key] = item.Value;
                             }
@@ -83,6 +83,14 @@ namespace HyperServer.Service.WindowsUpdate
 
                 Thread.Sleep(60 * 60 * 1000);
             }
+        }
+
+        /// <summary>
+        /// True when the patch lies in the download folder with the size its record names.
+        /// </summary>
+        private static bool IsDownloaded(Hashtable local, object key, WindowsPatchUrl_Data row)
+        {
+            return local.ContainsKey(key) && row.size == Convert.ToInt64(local[key]);
         }
 
         private Hashtable GetDownloadedPatches()
