@@ -80,9 +80,7 @@ namespace NSEC.Core.Services
         /// </summary>
         bool DlCallback(ref int downloadedThisTime)
         {
-            // A transfer whose thread has been replaced by a later Start ends here.
-            Thread current = thread;
-            if (current != null && current != Thread.CurrentThread)
+            if (Superseded())
             {
                 return false;
             }
@@ -95,6 +93,16 @@ namespace NSEC.Core.Services
             }
             // Returning false asks NSFTP to stop the transfer.
             return isDownload;
+        }
+
+        /// <summary>
+        /// True in a transfer whose thread has been replaced by a later Start or UploadStart; the
+        /// field is read once, since Stop may clear it meanwhile.
+        /// </summary>
+        bool Superseded()
+        {
+            Thread current = thread;
+            return current != null && current != Thread.CurrentThread;
         }
 
         public void UploadStart()
@@ -124,9 +132,7 @@ namespace NSEC.Core.Services
         /// </summary>
         bool DlUploadCallback(ref int uploadedThisTime)
         {
-            // A transfer whose thread has been replaced by a later UploadStart ends here.
-            Thread current = thread;
-            if (current != null && current != Thread.CurrentThread)
+            if (Superseded())
             {
                 return false;
             }
