@@ -60,6 +60,32 @@ namespace HyperServer.Tests
         }
 
         [Fact]
+        public void BackupRotation_DeletesTheOwnersOldVersionFile_ButNotAnotherUsersFile()
+        {
+            string uid = NewUid();
+            string other = NewUid();
+            string dir = Path.GetDirectoryName(typeof(FileBackupServer.RequestHandler.FileBackupDeepHandler).Assembly.Location);
+            string theirs = Path.Combine(dir, "backup", "file", other, "v.docx");
+            string own = Path.Combine(dir, "backup", "file", uid, "v.docx");
+            foreach (string f in new[] { theirs, own })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(f));
+                File.WriteAllText(f, "v");
+            }
+            // three versions are kept: the 4th upload drops the 1st, the 5th the 2nd
+            string[] urls = { "\\backup\\file\\" + other + "\\v.docx", "\\backup\\file\\" + uid + "\\v.docx", "", "", "" };
+            for (int v = 0; v < urls.Length; v++)
+            {
+                string info = "<uploadfile id=\"F8\" src=\"C:\\d\\b.docx\" size=\"1\" modifytime=\"2026-01-0" + (v + 1) + " 01:00:00\" url=\"" + urls[v] + "\"/>";
+                Assert.Equal(NSTPError.TS_ERROR_SUCCESS, SendWithAdditional(112, uid, "\\backup\\file\\" + uid + "\\b.docx", info, "data"));
+            }
+            Assert.Equal(3L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_backup WHERE uid = @p0 AND fileid = 'F8'", uid)));
+            Assert.False(File.Exists(own));
+            Assert.True(File.Exists(theirs));
+            File.Delete(theirs);
+        }
+
+        [Fact]
         public void AuthSetting_OnAnUnlicensedServer_LeavesNoSeatTaken()
         {
             AuthService.GetInstance().AuthCheckNow();

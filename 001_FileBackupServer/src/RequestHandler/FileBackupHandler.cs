@@ -432,9 +432,9 @@ namespace FileBackupServer.RequestHandler
                 {
                     try
                     {
-                        // Null means the url resolves outside the server directory; such a file is
-                        // not touched.
-                        string path = GetBackupFilePath(data.url);
+                        // Null means the url resolves outside the user's backup folder; such a file
+                        // is not touched.
+                        string path = GetBackupFilePath(uid, data.url);
                         if (path != null)
                         {
                             System.IO.File.Delete(path);
@@ -929,7 +929,7 @@ namespace FileBackupServer.RequestHandler
                     foreach(FileSelectParam delete in datas)
                     {
                         //ファイル削除
-                        string path = GetBackupFilePath(delete.url);
+                        string path = GetBackupFilePath(data.uid, delete.url);
                         if (path != null)
                         {
                             System.IO.File.Delete(path);
@@ -989,14 +989,15 @@ namespace FileBackupServer.RequestHandler
 
         /// <summary>
         /// url is appended to the server directory as-is, so it should start with a separator. The
-        /// prefix ends in a separator, so a sibling such as the directory name plus "2" fails the
-        /// StartsWith test and gives null.
+        /// path must stay inside the user's own backup folder (server directory\backup\file\uid\),
+        /// so a url naming another user's file, or a sibling folder such as the uid plus "2",
+        /// gives null.
         /// </summary>
-        private static string GetBackupFilePath(string url)
+        private static string GetBackupFilePath(string uid, string url)
         {
             string baseDir = System.IO.Path.GetFullPath(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
             string fullPath = System.IO.Path.GetFullPath(String.Format("{0}{1}", baseDir, url));
-            string prefix = baseDir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? baseDir : baseDir + System.IO.Path.DirectorySeparatorChar;
+            string prefix = System.IO.Path.Combine(baseDir, "backup", "file") + System.IO.Path.DirectorySeparatorChar + uid + System.IO.Path.DirectorySeparatorChar;
             if (!fullPath.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
             {
                 return null;
