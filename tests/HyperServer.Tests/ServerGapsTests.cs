@@ -53,6 +53,8 @@ namespace HyperServer.Tests
                           "\" backuptime=\"2026-01-02 03:04:06\"/>";
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, SendWithAdditional(112, uid, url, info, "data"));
             Assert.Equal(url, Sql("SELECT url FROM tbl_backup WHERE uid = @p0 AND fileid = 'F9' AND newest_flg = 1", uid));
+            // a .docx is counted as a document on its backup day
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT document FROM tbl_report_backup WHERE uid = @p0 AND date = '2026-01-02'", uid)));
 
             string leak = "<r sid=\"S1\" guid=\"" + NewUid() + "\" MK_Time_Stamp=\"2026-01-02 03:04:05\" MK_Up_File=\"C:\\d\\plan.xlsx\" MK_Up_Size=\"9\" MK_Up_Process=\"mail.exe\"/>";
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, SendWithAdditional(11, uid, "\\data\\leakbackup\\" + uid + "\\plan.xlsx", leak, "data"));

@@ -790,6 +790,8 @@ namespace FileBackupServer.RequestHandler
                         // entry with defaults, such as an empty src, which is then processed.
                         FileUploadData fileinfo = GetFileData(xmlString);
                         fileinfo.uid = uid;
+                        // The report counts the file under its suffix's category, as InsertBackup stores it.
+                        fileinfo.filetype = SuffixHandler.GetInstance().GetSuffixType("*" + System.IO.Path.GetExtension(fileinfo.src));
 
                         // A client-supplied id selects lookup by fileid; otherwise versions are
                         // matched by src.
