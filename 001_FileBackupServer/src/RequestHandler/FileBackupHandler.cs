@@ -920,6 +920,9 @@ namespace FileBackupServer.RequestHandler
                 for (int i = 0; i < datas.Count(); i++)
                 {
                     ssql += i == datas.Count() - 1 ? string.Format("@id{0})", i) : string.Format("@id{0},", i);
+                    // @id0.. were bound to the unsorted list for the flag update; rebind them to
+                    // the oldest versions whose files are deleted below.
+                    command.Parameters["@id" + i.ToString()].Value = datas[i].id;
                 }
                 sql += ssql;
 
