@@ -102,6 +102,14 @@ namespace HyperWebServer.Tests
                 + "\"TransFileCtrl\":[{\"file\":\"C:\\\\a.docx\",\"id\":\"1\",\"name\":\"a.docx\",\"size\":3,\"modify_time\":\"x\"}]}";
             Assert.Equal(200, Post("/dlp/outdoc_approval", B64(json)));
             Assert.Equal(405, Http("GET", "/dlp/outdoc_approval", null, out _));
+            // a refused duplicate gives its database connection back
+            string open = "SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = 'nsec'";
+            long before = Convert.ToInt64(Sql(open));
+            for (int i = 0; i < 10; i++)
+            {
+                Assert.Equal(500, Post("/dlp/outdoc_approval", B64(json)));
+            }
+            Assert.True(Convert.ToInt64(Sql(open)) - before <= 1);
 
             string xml = Get("/dlp/outdoc_approval_result", out int status);
             Assert.Equal(200, status);

@@ -54,7 +54,7 @@ namespace HyperWebServer.Dal.Dlp.OutFile
 
         /// <summary>
         /// Inserts one approval request. Any database error is rethrown as a bare Exception without
-        /// the original detail, and the connection is then not returned to the pool.
+        /// the original detail; the connection is returned to the pool either way.
         /// </summary>
         public static bool InsertOmApprovalData(OmApprovalModel model)
         {
@@ -88,8 +88,8 @@ namespace HyperWebServer.Dal.Dlp.OutFile
             {
                 command.Parameters.Clear();
                 command.Dispose();
+                DBCPool.GetInstance().ReleaseConnection(conn);
             }
-            DBCPool.GetInstance().ReleaseConnection(conn);
             return isSuccess;
         }
 
