@@ -333,7 +333,7 @@ namespace NSEC.Core.Models.DLP
             // The apps are deleted first because the subquery reads sub_apps from the software
             // row, which the second statement removes. Reversing the order would find no row and
             // delete no apps.
-            var sql = "DELETE FROM tbl_des_apps WHERE FIND_IN_SET(guid,(SELECT sub_apps FROM tbl_des_softs WHERE guid=@guid))";
+            var sql = "DELETE FROM tbl_des_apps WHERE FIND_IN_SET(guid,REPLACE((SELECT sub_apps FROM tbl_des_softs WHERE guid=@guid),';',','))";
             sql += "; DELETE FROM tbl_des_softs WHERE guid = @guid";
 
             using (var conn = DBCPool.GetInstance().CreateConnection(DB_Type.DB))
