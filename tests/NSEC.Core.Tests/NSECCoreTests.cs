@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
@@ -11,6 +13,7 @@ using Common.DB;
 using MySql.Data.MySqlClient;
 using NSEC.Core;
 using NSEC.Core.Models.Common;
+using NSEC.Core.Models.DLP;
 using NSEC.Core.Models.Others;
 using NSEC.Core.Models.Reportform;
 using NSEC.Core.Services;
@@ -194,6 +197,52 @@ namespace NSEC.Core.Tests
             finally
             {
                 Sql("DELETE FROM tbl_stat_imcount WHERE uid = @p0", uid);
+            }
+        }
+
+        private static SoftRuleData Soft(string guid, params AppRuleData[] apps)
+        {
+            var soft = new SoftRuleData { Guid = guid, Name = "Word", Des = "", Type = "office", Icon16 = "", Version = "1" };
+            soft.Apps.AddRange(apps);
+            soft.SubApps.AddRange(apps.Select(a => a.Guid));
+            return soft;
+        }
+
+        // Deleting a software deletes the apps its sub_apps ("a;b;") lists with it.
+        [Fact]
+        public void SoftRules_DeleteTakesItsApps()
+        {
+            string id = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                Assert.True(DLPType.InsertSoftsRule(new List<SoftRuleData> { Soft(id, new AppRuleData { Guid = id + "a1" }, new AppRuleData { Guid = id + "a2" }) }) > 0);
+                Assert.True(DLPType.DeleteSoftsRule(id) > 0);
+                Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM tbl_des_apps WHERE guid LIKE @p0", id + "%")));
+            }
+            finally
+            {
+                Sql("DELETE FROM tbl_des_apps WHERE guid LIKE @p0", id + "%");
+                Sql("DELETE FROM tbl_des_softs WHERE guid = @p0", id);
+            }
+        }
+
+        // An exported rule brings its apps' custom exclusion paths back on import.
+        [Fact]
+        public void SoftRules_ExportKeepsExclusionPaths()
+        {
+            var app = new AppRuleData { Guid = "a1", Process = "winword.exe" };
+            app.CustomExcpath.AddRange(new[] { @"C:\tmp", @"D:\cache" });
+            string file = Path.GetTempFileName();
+            try
+            {
+                Assert.True(DLPType.CreateXml(file, new List<SoftRuleData> { Soft("s1", app) }));
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(DesMethod.Decrypt(File.ReadAllText(file)));
+                Assert.Equal(app.CustomExcpath, DLPType.GetSofts(doc).Single().Apps.Single().CustomExcpath);
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
     }

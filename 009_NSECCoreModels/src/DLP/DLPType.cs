@@ -667,6 +667,7 @@ namespace NSEC.Core.Models.DLP
                     n.SetAttribute("control_attributes", app.ControlAttributes);
                     n.SetAttribute("l1_ctrl", app.L1Ctrl);
                     n.SetAttribute("l2_ctrl", app.L2Ctrl);
+                    n.SetAttribute("custom_excpath", app.CustomExcpath.Aggregate(string.Empty, (current, s) => current + string.Format("{0};", s)));
                     n.SetAttribute("ruletype", app.Ruletype.ToString());
                     
                     node.AppendChild(n);
@@ -684,6 +685,7 @@ namespace NSEC.Core.Models.DLP
                     n.SetAttribute("control_attributes", r3app.ControlAttributes);
                     n.SetAttribute("l1_ctrl", r3app.L1Ctrl);
                     n.SetAttribute("l2_ctrl", r3app.L2Ctrl);
+                    n.SetAttribute("custom_excpath", r3app.CustomExcpath.Aggregate(string.Empty, (current, s) => current + string.Format("{0};", s)));
                     n.SetAttribute("ruletype", r3app.Ruletype.ToString());
 
                     node.AppendChild(n);
@@ -778,6 +780,7 @@ namespace NSEC.Core.Models.DLP
                                             ControlAttributes = n1.Attributes["control_attributes"].Value,
                                             L1Ctrl = n1.Attributes["l1_ctrl"].Value,
                                             L2Ctrl = n1.Attributes["l2_ctrl"].Value,
+                                            CustomExcpath = CommonUtil.IsNullAttributes(n1.Attributes["custom_excpath"]).Split(';').Where(s => !string.IsNullOrEmpty(s)).ToList(),
                                             Ruletype = CommonUtil.AttributesZero(n1.Attributes["ruletype"])
                                         };
 
