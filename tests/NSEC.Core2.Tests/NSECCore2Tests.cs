@@ -93,6 +93,21 @@ namespace NSEC.Core2.Tests
                 .Select(i => i.date.ToString("yyyy-MM-dd") + " " + i.webcount + " " + i.imcount).OrderBy(s => s).ToArray());
         }
 
+        // A terminal counts as online or offline by its last event up to the end of the range.
+        [Fact]
+        public void OnlineReportTakesTheLastEventsState()
+        {
+            Terminals();
+            Sql("DELETE FROM tbl_internal_onlinelog WHERE uid IN (@p0, @p1)", Uid1, Uid2);
+            Sql("INSERT INTO tbl_internal_onlinelog (uid, type, time) VALUES (@p0, 1, '2001-06-02 08:00:00'), (@p0, 0, '2001-06-02 12:00:00'), (@p0, 1, '2001-06-03 08:00:00'), " +
+                "(@p1, 1, '2001-06-02 08:00:00'), (@p1, 0, '2001-06-02 18:00:00')", Uid1, Uid2);
+
+            Func<string, string[]> names = state => UserOnlineData.getReport(new SearchMessage(state, "2001-06-01 00:00:00", "2001-06-30 23:59:59"))
+                .Select(r => r.userName).Where(n => n == "alice" || n == "bob").ToArray();
+            Assert.Equal(new[] { "alice" }, names("1"));
+            Assert.Equal(new[] { "bob" }, names("0"));
+        }
+
         [Fact]
         public void DepartmentFilterLimitsAnOrdinaryAdminOnly()
         {

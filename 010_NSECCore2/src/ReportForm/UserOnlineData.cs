@@ -129,11 +129,12 @@ namespace NSEC.Core2.ReportForm
             var ret = new List<Report>();
             using (var cmd = new MySqlCommand())
             {
-                string strb = "SELECT uid,COUNT(*)countall, SUM(type)count2 FROM" +
+                string strb = "SELECT uid,COUNT(*)countall, SUM(type)count2,(SELECT type FROM tbl_internal_onlinelog z WHERE z.id = MAX(A1.id))last FROM" +
                     " (SELECT id,uid,type,time FROM tbl_internal_onlinelog ";
                 strb += " WHERE time >= @start AND time <= @end UNION select id, uid, type, time from tbl_internal_onlinelog y ";
                 // COUNT(*) is the number of events and SUM(type) is the number of events with type
-                // 1. UNION removes duplicate rows, so the same event is never counted twice.
+                // 1; last is the type of the uid's latest event. UNION removes duplicate rows, so
+                // the same event is never counted twice.
                 strb += " where exists(select 1 from(select uid, max(id) as id from tbl_internal_onlinelog WHERE time<@start group by uid) x where x.id = y.id))A1 GROUP BY A1.uid;";
 
                 // Start and end are passed as strings exactly as SearchMessage holds them and are
@@ -154,15 +155,14 @@ namespace NSEC.Core2.ReportForm
                             if (AppProfile.Token.SuperAdmin || AppProfile.Token.Orgs == null || AppProfile.Token.Orgs.Count <= 0 ||
                                 AppProfile.Token.Orgs.Contains(ter.deptID))
                             {
-                                // Both values are compared as text: "3" and "3" match, but a
-                                // differently formatted decimal sum would not.
-                                var countall = rd["countall"].ToString();
-                                var count2 = rd["count2"].ToString();
+                                // The final state is the type of the latest event: "1" online,
+                                // "0" offline.
+                                var last = rd["last"].ToString();
                                 //查询在线终端
                                 if (message.SelectTime == "1")
                                 {
-                                    //countall和count2相等就是最终状态为上线
-                                    if (countall.Equals(count2))
+                                    //last为1就是最终状态为上线
+                                    if (last.Equals("1"))
                                     {
                                         var stat = new Report
                                         {
@@ -176,9 +176,8 @@ namespace NSEC.Core2.ReportForm
                                 }
                                 else if (message.SelectTime == "0") //查询离线终端
                                 {
-                                    // A uid counts as offline only when none of its rows has type
-                                    // 1; a uid with mixed rows appears in neither list.
-                                    if (count2.Equals("0"))
+                                    // A uid counts as offline when its latest event has type 0.
+                                    if (last.Equals("0"))
                                     {
                                         var stat = new Report
                                         {
