@@ -32,8 +32,9 @@ namespace NSEC.Core2.Views.Operations
             StringBuilder sb = new StringBuilder();
             // The inner query takes at most 3000 newest rows, below miniid when it is positive.
             // The outer query groups them per KBid, joins their uids and keeps the smallest id as
-            // the next page cursor.
-            sb.Append("SELECT *,GROUP_CONCAT(uid) as uids,MIN(a.id)as minid FROM(SELECT * FROM tbl_om_patch WHERE ");
+            // the next page cursor. The session's group_concat_max_len is raised first, so the
+            // uids of all 3000 rows fit (the server default, 1024, cuts them after a few dozen).
+            sb.Append("SET SESSION group_concat_max_len = 1048576; SELECT *,GROUP_CONCAT(uid) as uids,MIN(a.id)as minid FROM(SELECT * FROM tbl_om_patch WHERE ");
             if (miniid > 0)
             {
                 sb.Append(" id < @id AND ");
@@ -52,8 +53,6 @@ namespace NSEC.Core2.Views.Operations
                 while (mysqlAdapter.Read())
                 {
                     PatchInfo pi = new PatchInfo();
-                    // GROUP_CONCAT output is cut at the server's group_concat_max_len, so a patch
-                    // on many terminals may list fewer uids.
                     var uid = CommonUtil.GetNullDbValue(mysqlAdapter["uids"]).Split(',');
                     if (uid.Length > 0)
                     {
