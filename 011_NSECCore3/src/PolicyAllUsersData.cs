@@ -79,10 +79,9 @@ namespace NSEC.Core3
                                     _policyData.Devicename = terminal.devicename;
                                     _policyData.Ip = terminal.ip;
                                     // The detail is fetched again for each terminal; a null
-                                    // PolicyName or PolicyDes here throws and the catch ends the
-                                    // listing with the rows gathered so far.
-                                    _policyData.Policyname = NSEC.Core.Models.Common.PolicyInfo.GetPolicyDetail(System.Convert.ToInt32(dr["policy_id"])).PolicyName.ToString();
-                                    _policyData.Des = NSEC.Core.Models.Common.PolicyInfo.GetPolicyDetail(System.Convert.ToInt32(dr["policy_id"])).PolicyDes.ToString();
+                                    // PolicyName or PolicyDes is passed on as it is.
+                                    _policyData.Policyname = NSEC.Core.Models.Common.PolicyInfo.GetPolicyDetail(System.Convert.ToInt32(dr["policy_id"])).PolicyName;
+                                    _policyData.Des = NSEC.Core.Models.Common.PolicyInfo.GetPolicyDetail(System.Convert.ToInt32(dr["policy_id"])).PolicyDes;
                                     // update_date is passed through GetNullDbValue so a database
                                     // null does not fail the conversion.
                                     _policyData.Time = CommonUtil.GetNullDbValue(dr["update_date"]);
