@@ -354,7 +354,16 @@ namespace NSEC.Util
                     debugTrace += "8";
                 }
                 buffer = new byte[512];
-                stream.Read(buffer, 0, buffer.Length);
+                int headerRead = 0;
+                while (headerRead < buffer.Length)
+                {
+                    int count = stream.Read(buffer, headerRead, buffer.Length - headerRead);
+                    if (count == 0)
+                    {
+                        throw new Exception();
+                    }
+                    headerRead += count;
+                }
                 ParseResponseHeader(buffer, ref response);
                 debugTrace += "9";
                 if (response.bufferLen != 0)

@@ -111,5 +111,33 @@ namespace NSEC.Util.Tests
             Assert.Equal(NSTPError.TS_ERROR_FILENOTFOUND, response.error);
             Assert.Null(response.buffer);
         }
+
+        [Fact]
+        public void AnswerHeaderArrivingInTwoSegmentsIsReadWhole()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task peer = Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream s = client.GetStream();
+                    ReadExactly(s, 512);
+                    byte[] reply = Frame(0, 0, Encoding.UTF8.GetBytes("answer"));
+                    s.Write(reply, 0, 100);
+                    s.Flush();
+                    System.Threading.Thread.Sleep(300);
+                    s.Write(reply, 100, reply.Length - 100);
+                }
+            });
+            NSConnection con = new NSConnection("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            NSTPResponse response = NSTP.TSSendRequest(con, new NSTPRequest { cmd = 10, uri = "\\x" });
+            con.Close();
+            peer.Wait();
+            listener.Stop();
+
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, response.error);
+            Assert.Equal("answer", Encoding.UTF8.GetString(response.buffer));
+        }
     }
 }
