@@ -17,8 +17,7 @@ namespace RequestHandler1.RequestHandler.Operations
         public static bool InsertMysql(string uid , List<AssetsInfo> Info)
         {
             int res = 0;
-            // The delete runs outside the transaction below, so it stays committed even when every
-            // insert fails or is rolled back.
+            // The delete runs in the same transaction as the inserts, so a rollback keeps the old rows.
             const string sqlDelPara = "DELETE FROM tbl_om_assets WHERE uid = @uid AND type BETWEEN 2 AND 16;";
             const string sqlPara = "INSERT INTO tbl_om_assets(type, mark, update_time, uid) VALUES (@type, @mark, NOW(), @uid)";
 
@@ -27,6 +26,8 @@ namespace RequestHandler1.RequestHandler.Operations
             MySqlTransaction trans = null;
             try
             {
+                trans = conn.BeginTransaction();
+                cmd.Transaction = trans;
                 cmd.Parameters.AddWithValue("@uid", uid);
                 cmd.ExecuteNonQuery();
             }
@@ -42,9 +43,7 @@ namespace RequestHandler1.RequestHandler.Operations
             }
             try
             {
-                trans = conn.BeginTransaction();
                 cmd.CommandText = sqlPara;
-                cmd.Transaction = trans;
                 // A failing row is skipped and the loop goes on, so the commit keeps whatever rows
                 // did insert.
                 foreach (var info in Info)
