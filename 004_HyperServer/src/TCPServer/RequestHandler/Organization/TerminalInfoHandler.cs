@@ -34,8 +34,8 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 				StreamReader sr = new StreamReader(req.body, Encoding.UTF8);
 				string xml = sr.ReadToEnd();
 				sr.Close();
-				TerminalInfoHandler.DetailInfoHandler(req.uid, xml);
-				result.error = TSError.TS_ERROR_SUCCESS;
+				bool saved = TerminalInfoHandler.DetailInfoHandler(req.uid, xml);
+				result.error = ((!saved) ? TSError.TS_ERROR_DATABASE : TSError.TS_ERROR_SUCCESS);
 			}
 			catch (Exception ex)
 			{
@@ -53,15 +53,16 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 				doc.Load(req.body);
 
 				XmlElement root = doc.DocumentElement;
+				bool saved = true;
 				XmlElement basicelement = root.SelectSingleNode("BasicInfo") == null ? null : (XmlElement)root.SelectSingleNode("BasicInfo").FirstChild;
 				if (basicelement != null)
 				{
-					TerminalInfoHandler.BasicInfoHandler(req.uid, basicelement);
+					saved = TerminalInfoHandler.BasicInfoHandler(req.uid, basicelement);
 				}
 				XmlElement detailelement = root.SelectSingleNode("DetailInfo") == null ? null : (XmlElement)root.SelectSingleNode("DetailInfo").FirstChild;
 				if (detailelement != null)
 				{
-					TerminalInfoHandler.DetailInfoHandler(req.uid, detailelement.OuterXml);
+					saved = TerminalInfoHandler.DetailInfoHandler(req.uid, detailelement.OuterXml) && saved;
 				}
 				XmlElement softwareelement = root.SelectSingleNode("SoftWareInfo") == null ? null : (XmlElement)root.SelectSingleNode("SoftWareInfo").FirstChild;
 				if (softwareelement != null)
@@ -106,7 +107,7 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 					xmlDocument2.LoadXml(diskelement.OuterXml);
 					xmlDocument2.Save(diskPath);
 				}
-				result.error = TSError.TS_ERROR_SUCCESS;
+				result.error = ((!saved) ? TSError.TS_ERROR_DATABASE : TSError.TS_ERROR_SUCCESS);
 			}
 			catch (Exception)
 			{
