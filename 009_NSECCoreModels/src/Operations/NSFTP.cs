@@ -60,7 +60,7 @@ namespace NSEC.Core.Models.Operations
                 COMMAND cmdHeader = new COMMAND();
                 int cmdSize = Marshal.SizeOf(cmdHeader);
                 byte[] buffer = new byte[cmdSize];
-                clientStream.Read(buffer, 0, cmdSize);
+                SocketHelper.StreamRead(clientStream, ref buffer, cmdSize);
                 IntPtr pCmd = Marshal.AllocHGlobal(cmdSize);
                 Marshal.Copy(buffer, 0, pCmd, cmdSize);
                 cmdHeader = (COMMAND)Marshal.PtrToStructure(pCmd, cmdHeader.GetType());
@@ -135,7 +135,7 @@ namespace NSEC.Core.Models.Operations
                 COMMAND cmdHeader = new COMMAND();
                 int cmdSize = Marshal.SizeOf(cmdHeader);
                 byte[] buffer = new byte[cmdSize];
-                clientStream.Read(buffer, 0, cmdSize);
+                SocketHelper.StreamRead(clientStream, ref buffer, cmdSize);
                 IntPtr pCmd = Marshal.AllocHGlobal(cmdSize);
                 Marshal.Copy(buffer, 0, pCmd, cmdSize);
                 cmdHeader = (COMMAND)Marshal.PtrToStructure(pCmd, cmdHeader.GetType());
@@ -211,7 +211,7 @@ namespace NSEC.Core.Models.Operations
                 COMMAND cmdHeader = new COMMAND();
                 int cmdSize = Marshal.SizeOf<COMMAND>(cmdHeader);
                 byte[] buffer = new byte[cmdSize];
-                clientStream.Read(buffer, 0, cmdSize);
+                SocketHelper.StreamRead(clientStream, ref buffer, cmdSize);
                 IntPtr pCmd = Marshal.AllocHGlobal(cmdSize);
                 Marshal.Copy(buffer, 0, pCmd, cmdSize);
                 cmdHeader = (COMMAND)Marshal.PtrToStructure(pCmd, cmdHeader.GetType());
@@ -271,7 +271,7 @@ namespace NSEC.Core.Models.Operations
                 COMMAND cmdHeader = new COMMAND();
                 int cmdSize = Marshal.SizeOf<COMMAND>(cmdHeader);
                 byte[] buffer = new byte[cmdSize];
-                clientStream.Read(buffer, 0, cmdSize);
+                SocketHelper.StreamRead(clientStream, ref buffer, cmdSize);
                 IntPtr pCmd = Marshal.AllocHGlobal(cmdSize);
                 Marshal.Copy(buffer, 0, pCmd, cmdSize);
                 cmdHeader = (COMMAND)Marshal.PtrToStructure(pCmd, cmdHeader.GetType());
@@ -349,7 +349,7 @@ namespace NSEC.Core.Models.Operations
                 COMMAND cmdHeader = new COMMAND();
                 int cmdSize = Marshal.SizeOf<COMMAND>(cmdHeader);
                 byte[] buffer = new byte[cmdSize];
-                clientStream.Read(buffer, 0, cmdSize);
+                SocketHelper.StreamRead(clientStream, ref buffer, cmdSize);
                 IntPtr pCmd = Marshal.AllocHGlobal(cmdSize);
                 Marshal.Copy(buffer, 0, pCmd, cmdSize);
                 cmdHeader = (COMMAND)Marshal.PtrToStructure(pCmd, cmdHeader.GetType());
@@ -464,7 +464,7 @@ namespace NSEC.Core.Models.Operations
                 COMMAND cmdHeader = new COMMAND();
                 int cmdSize = Marshal.SizeOf<COMMAND>(cmdHeader);
                 byte[] buffer = new byte[cmdSize];
-                clientStream.Read(buffer, 0, cmdSize);
+                SocketHelper.StreamRead(clientStream, ref buffer, cmdSize);
                 IntPtr pCmd = Marshal.AllocHGlobal(cmdSize);
                 Marshal.Copy(buffer, 0, pCmd, cmdSize);
                 cmdHeader = (COMMAND)Marshal.PtrToStructure(pCmd, cmdHeader.GetType());

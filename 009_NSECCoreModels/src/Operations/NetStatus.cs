@@ -55,9 +55,7 @@ namespace NSEC.Core.Models.Operations
                 var cmd = new COMMAND();
                 var cmdSz = Marshal.SizeOf(cmd);
                 var cmdBuf = new byte[cmdSz];
-                // A single Read may return fewer bytes than the header size; the header is then
-                // marshalled from a partly filled buffer.
-                networkStream.Read(cmdBuf, 0, cmdSz);
+                SocketHelper.StreamRead(networkStream, ref cmdBuf, cmdSz);
                 var unnamedBufPtr = Marshal.AllocHGlobal(cmdSz);
                 Marshal.Copy(cmdBuf, 0, unnamedBufPtr, cmdSz);
                 var responseHeader = (COMMAND) Marshal.PtrToStructure(unnamedBufPtr, cmd.GetType());
@@ -116,7 +114,7 @@ namespace NSEC.Core.Models.Operations
                     var cmd = new COMMAND();
                     var cmdSz = Marshal.SizeOf(cmd);
                     var cmdBuf = new byte[cmdSz];
-                    networkStream.Read(cmdBuf, 0, cmdSz);
+                    SocketHelper.StreamRead(networkStream, ref cmdBuf, cmdSz);
                     var unnamedBufPtr = Marshal.AllocHGlobal(cmdSz);
                     Marshal.Copy(cmdBuf, 0, unnamedBufPtr, cmdSz);
                     var responseHeader = (COMMAND) Marshal.PtrToStructure(unnamedBufPtr, cmd.GetType());

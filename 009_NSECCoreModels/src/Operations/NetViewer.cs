@@ -143,7 +143,7 @@ namespace NSEC.Core.Models.Operations
                 var cmd = new COMMAND();
                 var cmdSz = Marshal.SizeOf(cmd);
                 var cmdBuf = new byte[cmdSz];
-                networkStream.Read(cmdBuf, 0, cmdSz);
+                SocketHelper.StreamRead(networkStream, ref cmdBuf, cmdSz);
                 var unnamedBufPtr = Marshal.AllocHGlobal(cmdSz);
                 Marshal.Copy(cmdBuf, 0, unnamedBufPtr, cmdSz);
                 var responseHeader = (COMMAND) Marshal.PtrToStructure(unnamedBufPtr, cmd.GetType());

@@ -47,8 +47,7 @@ namespace NSEC.Core.Models.Operations
                     // length that follows.
                     int size = Marshal.SizeOf(cmd);
                     byte[] data = new byte[size];
-                    // A single Read is assumed to fill the whole header.
-                    stream.Read(data, 0, size);
+                    SocketHelper.StreamRead(stream, ref data, size);
                     IntPtr ptr = Marshal.AllocHGlobal(size);
                     Marshal.Copy(data, 0, ptr, size);
                     cmd = (COMMAND)Marshal.PtrToStructure(ptr, cmd.GetType());
@@ -171,7 +170,7 @@ namespace NSEC.Core.Models.Operations
                     COMMAND cmd = new COMMAND();
                     int size = Marshal.SizeOf(cmd);
                     byte[] data = new byte[size];
-                    stream.Read(data, 0, size);
+                    SocketHelper.StreamRead(stream, ref data, size);
                     IntPtr ptr = Marshal.AllocHGlobal(size);
                     Marshal.Copy(data, 0, ptr, size);
                     cmd = (COMMAND)Marshal.PtrToStructure(ptr, cmd.GetType());
