@@ -453,7 +453,7 @@ namespace NSEC.Controls
                     {
                         SetLock(1);
                     }
-                    else if ((bbiLock.Tag != null && Convert.ToInt16(bbiLock.Tag) == 1))
+                    else if (state == 1)
                     {
                         SetLock(0);
                     }

@@ -154,6 +154,31 @@ namespace NSEC.Controls.Tests
         }
 
         [Fact]
+        public void LockItemOffersToCancelAfterTheFirstLockSucceeds()
+        {
+            OnUiThread(() =>
+            {
+                using (var form = new Form())
+                {
+                    var users = new UserTreelist { Dock = DockStyle.Fill };
+                    form.Controls.Add(users);
+                    form.Show();
+                    users.DrawTreeList(false, false, false, NSEC.Core.Models.Common.UserType.Both);
+                    var tree = Field<TreeList>(users, "tlUser");
+                    tree.FocusedNode = Node(tree, c1);
+                    var sent = new List<int>();
+                    users.LockEvent += (s, e) => { sent.Add(e.OnlineState); return true; };
+
+                    // No menu has set the item's state yet: the first click locks, the second cancels.
+                    var lockItem = Field<BarButtonItem>(users, "bbiLock");
+                    lockItem.PerformClick();
+                    lockItem.PerformClick();
+                    Assert.Equal(new[] { 1, 0 }, sent);
+                }
+            });
+        }
+
+        [Fact]
         public void DeptTreeGivesTheChosenDepartmentAndItsDescendants()
         {
             OnUiThread(() =>
