@@ -16,6 +16,7 @@ using NSEC.Core2.Views.DocSecurity;
 using NSEC.Core2.Views.PolicySetting;
 using NSEC.Core2.Views.ReportForm;
 using NSEC.Core4.View.Operation;
+using NSEC.ReportTemplate.Clipboard;
 using NSEC.ReportTemplate.Fileoper;
 using NSEC.ReportTemplate.Print;
 using Xunit;
@@ -64,6 +65,34 @@ namespace NSEC.Core2.Tests
             Sql("INSERT INTO tbl_fileoper (uid, date, size) VALUES (@p0, '1999-07-03 10:00:00', 100), (@p0, '1999-08-01 09:00:00', 100)", Uid1);
 
             Assert.Equal(1, FileoperStatReport.GetFileOperMonthReport("1999-07").Single(u => u.uid == Uid1).amount);
+        }
+
+        [Fact]
+        public void MonthlyReportsKeepAUidWithoutATerminalRow()
+        {
+            const string orphan = "H7TEST-0000-0000-0000-000000000009";
+            Terminals();
+            Sql("DELETE FROM tbl_computer WHERE uid = @p0", orphan);
+            Sql("DELETE FROM tbl_fileoper WHERE uid = @p0", orphan);
+            Sql("DELETE FROM tbl_print WHERE uid = @p0", orphan);
+            Sql("DELETE FROM tbl_clipboard WHERE uid = @p0", orphan);
+            Sql("INSERT INTO tbl_fileoper (uid, date, size) VALUES (@p0, '1998-05-03 10:00:00', 100)", orphan);
+            Sql("INSERT INTO tbl_print (uid, date, page) VALUES (@p0, '1998-05-03 10:00:00', 2)", orphan);
+            Sql("INSERT INTO tbl_clipboard (uid, time) VALUES (@p0, '1998-05-03 10:00:00')", orphan);
+            try
+            {
+                fUser user = FileoperStatReport.GetFileOperMonthReport("1998-05").Single(u => u.uid == orphan);
+                Assert.Equal(1, user.amount);
+                Assert.Equal("", user.deptname);
+                Assert.Equal("", PrintStatReport.GetPrintMonthReport("1998-05").Single(u => u.uid == orphan).username);
+                Assert.Equal("", ClipBoardStatReport.GetClipBoardMonthReport("1998-05").Single(u => u.uid == orphan).ip);
+            }
+            finally
+            {
+                Sql("DELETE FROM tbl_fileoper WHERE uid = @p0", orphan);
+                Sql("DELETE FROM tbl_print WHERE uid = @p0", orphan);
+                Sql("DELETE FROM tbl_clipboard WHERE uid = @p0", orphan);
+            }
         }
 
         [Fact]

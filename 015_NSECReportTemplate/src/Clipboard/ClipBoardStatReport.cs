@@ -114,8 +114,8 @@ namespace NSEC.ReportTemplate.Clipboard
         }
 
         /// <summary>
-        /// Every uid with events must also exist in tbl_computer and have a department, or the
-        /// dictionary lookups below throw KeyNotFoundException.
+        /// A uid with events but no tbl_computer row or no department gets an empty value for the
+        /// missing fields.
         /// </summary>
         private static List<cbUser> GetClipBoardReport(List<string> months)
         {
@@ -130,9 +130,9 @@ namespace NSEC.ReportTemplate.Clipboard
             for (int j = 0; j < dAmount.Count; j++)
             {
                 string k = uids[j];
-                // A computer missing from the IP, user or department lookup is not skipped; the
-                // whole report fails.
-                data.Add(new cbUser() { uid = k, ip = dIP[k], deptname = dDeptName[k], amount = dAmount[k], username = dUserName[k] });
+                // A computer missing from the IP, user or department lookup is not skipped; it
+                // gets an empty value there.
+                data.Add(new cbUser() { uid = k, ip = dIP.ContainsKey(k) ? dIP[k] : String.Empty, deptname = dDeptName.ContainsKey(k) ? dDeptName[k] : String.Empty, amount = dAmount[k], username = dUserName.ContainsKey(k) ? dUserName[k] : String.Empty });
             }
             return data;
         }

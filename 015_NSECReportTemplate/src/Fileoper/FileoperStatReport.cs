@@ -170,19 +170,19 @@ namespace NSEC.ReportTemplate.Fileoper
             Dictionary<string, string> deptname = GetDeptName();
             Dictionary<string, int> ops = GetFileOps(months);
             // Only users with file activity in the given months appear; each must also be present
-            // in the IP, user name, department and count maps, or the indexer throws
-            // KeyNotFoundException.
+            // in the count map, or the indexer throws KeyNotFoundException. A uid missing from the
+            // IP, user name or department map gets an empty value.
             for (int i = 0; i < size.Count; i++)
             {
                 string id = listuid[i];
                 list.Add(new fUser
                 {
                     uid = id,
-                    ip = ip[id],
+                    ip = ip.ContainsKey(id) ? ip[id] : string.Empty,
                     amount = ops[id],
-                    deptname = deptname[id],
+                    deptname = deptname.ContainsKey(id) ? deptname[id] : string.Empty,
                     size = size[id],
-                    username = username[id]
+                    username = username.ContainsKey(id) ? username[id] : string.Empty
                     
                 });
 

@@ -161,8 +161,7 @@ namespace NSEC.ReportTemplate.Print {
 
         /// <summary>
         /// Only uids with print records in the given months appear, in the key order of the page
-        /// totals. Each of them must also exist in the ip, user name and department maps, or the
-        /// indexer throws KeyNotFoundException.
+        /// totals. A uid missing from the ip, user name or department map gets an empty value.
         /// </summary>
         private static List<pUser> GetPrintReport(List<string> months)
         {
@@ -177,11 +176,11 @@ namespace NSEC.ReportTemplate.Print {
                 string uid = uids[i];
                 users.Add(new pUser {
                     uid = uid,
-                    ip = ips[uid],
+                    ip = ips.ContainsKey(uid) ? ips[uid] : string.Empty,
                     amount = amounts[uid],
-                    deptname = depts[uid],
+                    deptname = depts.ContainsKey(uid) ? depts[uid] : string.Empty,
                     page = pages[uid],
-                    username = usernames[uid]
+                    username = usernames.ContainsKey(uid) ? usernames[uid] : string.Empty
                 });
             }
             return users;
