@@ -18,6 +18,7 @@ using NSEC.Core2.Views.ReportForm;
 using NSEC.Core4.View.Operation;
 using NSEC.ReportTemplate.Clipboard;
 using NSEC.ReportTemplate.Fileoper;
+using NSEC.ReportTemplate.Leaktrack;
 using NSEC.ReportTemplate.Print;
 using Xunit;
 using static TestSupport;
@@ -93,6 +94,24 @@ namespace NSEC.Core2.Tests
                 Sql("DELETE FROM tbl_print WHERE uid = @p0", orphan);
                 Sql("DELETE FROM tbl_clipboard WHERE uid = @p0", orphan);
             }
+        }
+
+        [Fact]
+        public void QuarterlySizesRoundTheDepartmentTotalNotEachUser()
+        {
+            const string uid3 = "H7TEST-0000-0000-0000-000000000003";
+            Terminals();
+            Sql("REPLACE INTO tbl_computer (uid, ip, user_name, dept) VALUES (@p0, '10.0.0.3', 'carol', 'H7D1')", uid3);
+            Sql("DELETE FROM tbl_fileoper WHERE uid IN (@p0, @p1)", Uid1, uid3);
+            Sql("DELETE FROM tbl_leaktrack WHERE uid IN (@p0, @p1)", Uid1, uid3);
+            // Two users of Dept one with 4 MB each in the first quarter of 1998: 8 MB is 0.01 GB.
+            Sql("INSERT INTO tbl_fileoper (uid, date, size) VALUES (@p0, '1998-02-03 10:00:00', 4194304), (@p1, '1998-02-04 10:00:00', 4194304)", Uid1, uid3);
+            Sql("INSERT INTO tbl_leaktrack (uid, date, size) VALUES (@p0, '1998-02-03 10:00:00', 4194304), (@p1, '1998-02-04 10:00:00', 4194304)", Uid1, uid3);
+            List<string> months = Enumerable.Range(1, 12).Select(m => "1998-" + m.ToString("00")).ToList();
+            string first = FileoperStatReport.GetQuarterList()[0];
+
+            Assert.Equal(0.01m, FileoperStatReport.GetFileOperQuarterlyReport(months).Single(d => d.deptname == "Dept one" && d.quarter == first).size);
+            Assert.Equal(0.01m, LeaktrackStatReport.GetleaktrackQuarterlyReport(months).Single(d => d.deptname == "Dept one" && d.quarter == first).size);
         }
 
         [Fact]

@@ -270,12 +270,11 @@ namespace NSEC.ReportTemplate.Fileoper
                 if (deptname == tmpdept)
                 {
                     // Sizes arrive already in MB with two decimals, so dividing by 1024 again
-                    // gives GB; rounding each user before summing can make the total differ from
-                    // rounding the sum once.
-                    dSize += Math.Round(tmpsize / 1024, 2);
+                    // gives GB; the sum is rounded once, so users of a few MB still count.
+                    dSize += tmpsize / 1024;
                 }
             }
-            return dSize;
+            return Math.Round(dSize, 2);
         }
 
         /// <summary>

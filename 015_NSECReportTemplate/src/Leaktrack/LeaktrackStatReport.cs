@@ -363,13 +363,13 @@ namespace NSEC.ReportTemplate.Leaktrack
                 decimal s = single[j].size;
                 if (deptname == dept)
                 {
-                    // User size is in MB; dividing by 1024 gives GB, rounded per user before
-                    // summing. For example, 1536 MB adds 1.50.
-                    size += Math.Round(s / (decimal)1024, 2);
+                    // User size is in MB; dividing by 1024 gives GB, and the sum is rounded once.
+                    // For example, 1536 MB adds 1.5.
+                    size += s / (decimal)1024;
                 }
             }
 
-            return size;
+            return Math.Round(size, 2);
         }
 
         /// <summary>

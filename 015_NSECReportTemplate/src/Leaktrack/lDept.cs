@@ -9,7 +9,7 @@ namespace NSEC.ReportTemplate.Leaktrack
         public string deptname      { get; set; }
         public string quarter       { get; set; }
         /// <summary>
-        /// Quarter total in GB, summed from per-user values that were each rounded.
+        /// Quarter total in GB, rounded to two decimals after summing the users.
         /// </summary>
         public decimal size         { get; set; }
         /// <summary>
