@@ -170,19 +170,19 @@ namespace NSEC.ReportTemplate.Fileoper
             Dictionary<string, string> deptname = GetDeptName();
             Dictionary<string, int> ops = GetFileOps(months);
             // Only users with file activity in the given months appear; each must also be present
-            // in the IP, user name, department and count maps, or the indexer throws
-            // KeyNotFoundException.
+            // in the count map, or the indexer throws KeyNotFoundException. A uid missing from the
+            // IP, user name or department map gets an empty value.
             for (int i = 0; i < size.Count; i++)
             {
                 string id = listuid[i];
                 list.Add(new fUser
                 {
                     uid = id,
-                    ip = ip[id],
+                    ip = ip.ContainsKey(id) ? ip[id] : string.Empty,
                     amount = ops[id],
-                    deptname = deptname[id],
+                    deptname = deptname.ContainsKey(id) ? deptname[id] : string.Empty,
                     size = size[id],
-                    username = username[id]
+                    username = username.ContainsKey(id) ? username[id] : string.Empty
                     
                 });
 
@@ -270,12 +270,11 @@ namespace NSEC.ReportTemplate.Fileoper
                 if (deptname == tmpdept)
                 {
                     // Sizes arrive already in MB with two decimals, so dividing by 1024 again
-                    // gives GB; rounding each user before summing can make the total differ from
-                    // rounding the sum once.
-                    dSize += Math.Round(tmpsize / 1024, 2);
+                    // gives GB; the sum is rounded once, so users of a few MB still count.
+                    dSize += tmpsize / 1024;
                 }
             }
-            return dSize;
+            return Math.Round(dSize, 2);
         }
 
         /// <summary>
