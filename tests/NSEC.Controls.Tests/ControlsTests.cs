@@ -83,6 +83,16 @@ namespace NSEC.Controls.Tests
             }
         }
 
+        // A UserTreelist shown on its own in the form, its tree loaded without check boxes.
+        private static UserTreelist ShowUserTree(Form form)
+        {
+            var users = new UserTreelist { Dock = DockStyle.Fill };
+            form.Controls.Add(users);
+            form.Show();
+            users.DrawTreeList(false, false, false, NSEC.Core.Models.Common.UserType.Both);
+            return users;
+        }
+
         private static TreeListNode Node(TreeList tree, string key)
         {
             return All(tree.Nodes).First(n => key.Equals(Convert.ToString(n.GetValue("KeyFieldName"))));
@@ -134,10 +144,7 @@ namespace NSEC.Controls.Tests
             {
                 using (var form = new Form())
                 {
-                    var users = new UserTreelist { Dock = DockStyle.Fill };
-                    form.Controls.Add(users);
-                    form.Show();
-                    users.DrawTreeList(false, false, false, NSEC.Core.Models.Common.UserType.Both);
+                    var users = ShowUserTree(form);
                     var tree = Field<TreeList>(users, "tlUser");
                     tree.FocusedNode = Node(tree, deptA);
 
@@ -160,10 +167,7 @@ namespace NSEC.Controls.Tests
             {
                 using (var form = new Form())
                 {
-                    var users = new UserTreelist { Dock = DockStyle.Fill };
-                    form.Controls.Add(users);
-                    form.Show();
-                    users.DrawTreeList(false, false, false, NSEC.Core.Models.Common.UserType.Both);
+                    var users = ShowUserTree(form);
                     var tree = Field<TreeList>(users, "tlUser");
                     tree.FocusedNode = Node(tree, c1);
                     var sent = new List<int>();
