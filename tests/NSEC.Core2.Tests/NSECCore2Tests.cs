@@ -156,6 +156,23 @@ namespace NSEC.Core2.Tests
             Assert.Equal(new[] { "bob" }, names("0"));
         }
 
+        // The five highest versions are compared part by part; a version that is not all numbers is listed with the others.
+        [Fact]
+        public void VersionReportKeepsTheFiveHighestVersions()
+        {
+            string[] versions = { "3.0.12", "3.1.0", "3.1.1", "3.1.2", "3.1.3", "3.1.4", "3.x" };
+            string items = string.Concat(versions.Select((v, i) => "<item uid='H7VER-" + i + "' name='u" + i + "' additional='" +
+                Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("<DetailInfo RTS='" + v + "'/>")) + "'/>"));
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<OrganizationInfo><Organizations/><Terminals>" + items + "</Terminals></OrganizationInfo>");
+            TerminalPool.GetInstance().Load(doc);
+
+            Dictionary<string, string> labels = NSEC.Core2.Views.Operations.VersionData.version().ToDictionary(v => v.Rts, v => v.message);
+            Assert.Equal("3.1.0", labels["3.1.0"]);
+            Assert.Equal("其他", labels["3.0.12"]);
+            Assert.Equal("其他", labels["3.x"]);
+        }
+
         [Fact]
         public void DepartmentFilterLimitsAnOrdinaryAdminOnly()
         {

@@ -15,13 +15,15 @@ namespace HyperServer.Service
         {
             #region 复制文件到app目录下
             // Copies the upload to a fixed name, overwriting any previous copy. A copy failure is
-            // ignored, so the extraction may then run on a stale copy.
+            // logged and ends the call, so no stale copy is extracted.
             string packfile = Common.ServerProfile.TSData + "\\app\\app_copy.7z";
             try
             {
                 System.IO.File.Copy(file, packfile, true);
-            }catch
+            }catch (Exception ex)
             {
+                Logger.Log(LOG_LEVEL.ERROR, ex, "PackService.Pack");
+                return;
             }
             #endregion
             #region 解压文件 console.7z

@@ -70,10 +70,11 @@ namespace NSEC.Core.Models.Reportform {
             MySqlConnection conn = DBCPool.GetInstance().CreateConnection(DB_Type.DB);
             using (MySqlCommand cmd = new MySqlCommand("SELECT MIN(date)min,MAX(date)max FROM tbl_stat_imcount;", conn)) {
                 try {
-                    MySqlDataReader reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-                    while (reader.Read()) {
-                        month.monthmin = Convert.ToDateTime(reader["min"].ToString());
-                        month.monthmax = Convert.ToDateTime(reader["max"].ToString());
+                    using (MySqlDataReader reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection)) {
+                        while (reader.Read()) {
+                            month.monthmin = Convert.ToDateTime(reader["min"].ToString());
+                            month.monthmax = Convert.ToDateTime(reader["max"].ToString());
+                        }
                     }
                 } catch {
 

@@ -586,11 +586,13 @@ namespace NSEC.Core.Models.Reportform
             {
                 try
                 {
-                    MySqlDataReader reader = mycommand.ExecuteReader(CommandBehavior.CloseConnection);
-                    while (reader.Read())
+                    using (MySqlDataReader reader = mycommand.ExecuteReader(CommandBehavior.CloseConnection))
                     {
-                        reportMonth.monthmin = Convert.ToDateTime(reader["min"].ToString());
-                        reportMonth.monthmax = Convert.ToDateTime(reader["max"].ToString());
+                        while (reader.Read())
+                        {
+                            reportMonth.monthmin = Convert.ToDateTime(reader["min"].ToString());
+                            reportMonth.monthmax = Convert.ToDateTime(reader["max"].ToString());
+                        }
                     }
                 }
                 catch { }

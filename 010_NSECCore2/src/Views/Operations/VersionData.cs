@@ -26,23 +26,21 @@ namespace NSEC.Core2.Views.Operations
             foreach (TerminalInfoData terminalInfo in terminalInfoList)
             {
                 VersionInfo versionInfo = new VersionInfo();
-                // Rts values containing "-" or empty ones are left out of the ranking.
-                if (!string.IsNullOrEmpty(terminalInfo.Rts) && !terminalInfo.Rts.Contains("-"))
+                Version parsed;
+                // Rts values containing "-", empty ones and ones that are not a dotted version of
+                // numbers are left out of the ranking.
+                if (!string.IsNullOrEmpty(terminalInfo.Rts) && !terminalInfo.Rts.Contains("-") && Version.TryParse(terminalInfo.Rts, out parsed))
                 {
                     versionInfo.Rts = terminalInfo.Rts;
-                    // Dots are removed to get a sortable number, for example "3.0.12" becomes
-                    // 3012. Versions with parts of different widths can sort out of order, for
-                    // example "3.1.2" becomes 312.
-                    versionInfo.rts = Convert.ToInt32(terminalInfo.Rts.Replace(".", ""));
                     vertionrts.Add(versionInfo);
                 }
             }
-            // The five highest distinct versions are kept; each terminal on one of them is listed
-            // under its own version.
+            // The five highest distinct versions, compared part by part, are kept; each terminal
+            // on one of them is listed under its own version.
             List<string> mylist = (from v in (from x in vertionrts
                                               group x by x.Rts into y
-                                              select new VersionInfo { Rts = y.Key, rts = y.First().rts })
-                                   orderby v.rts descending
+                                              select new VersionInfo { Rts = y.Key })
+                                   orderby Version.Parse(v.Rts) descending
                                    select v).Take(5).Select(versionInfo => versionInfo.Rts).ToList();
             foreach (TerminalInfoData terminalInfo in terminalInfoList)
             {

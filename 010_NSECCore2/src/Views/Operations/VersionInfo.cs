@@ -51,7 +51,7 @@ namespace NSEC.Core2.Views.Operations
             set;
         }
         /// <summary>
-        /// Numeric form of Rts with the dots removed, used only for ordering.
+        /// Not set in VersionData.version, which orders by Rts as a Version.
         /// </summary>
         public int rts
         {
